@@ -1,0 +1,9 @@
+namespace RENLABEX.EntityLayer.REST;
+
+public class PrivilegeList
+{
+    public PrivilegeList() { Privileges = []; }
+
+    public int StartIndex { get; set; }
+    public List<PrivilegeContract> Privileges { get; set; }
+}

@@ -1,0 +1,6 @@
+namespace RENLABEX.EntityLayer.REST.Response;
+
+public class BodyResponse : CmdResponse
+{
+    public NullObject Body { get; set; } = new();
+}

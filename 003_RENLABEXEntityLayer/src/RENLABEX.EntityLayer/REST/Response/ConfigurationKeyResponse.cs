@@ -1,0 +1,6 @@
+namespace RENLABEX.EntityLayer.REST.Response;
+
+public class ConfigurationKeyResponse : CmdResponse
+{
+    public ConfigurationKeyContract Body { get; set; }
+}

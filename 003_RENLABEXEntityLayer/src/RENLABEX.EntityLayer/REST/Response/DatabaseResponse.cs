@@ -1,0 +1,6 @@
+namespace RENLABEX.EntityLayer.REST.Response;
+
+public class DatabaseResponse : CmdResponse
+{
+    public DatabaseEntry Body { get; set; }
+}

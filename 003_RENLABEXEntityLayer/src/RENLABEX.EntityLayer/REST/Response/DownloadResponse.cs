@@ -1,0 +1,7 @@
+namespace RENLABEX.EntityLayer.REST.Response;
+
+public class DownloadResponse : BodyResponse
+{
+    public int FileSize { get; set; }
+
+}

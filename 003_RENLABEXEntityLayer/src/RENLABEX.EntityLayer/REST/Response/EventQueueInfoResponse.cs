@@ -1,0 +1,6 @@
+namespace RENLABEX.EntityLayer.REST.Response;
+
+public class EventQueueInfoResponse : CmdResponse
+{
+    public EventQueueInfo Body { get; set; }
+}

@@ -1,0 +1,6 @@
+namespace RENLABEX.EntityLayer.REST.Response;
+
+public class GetCardsResponse : CmdResponse
+{
+    public CardsContract Body { get; set; }
+}

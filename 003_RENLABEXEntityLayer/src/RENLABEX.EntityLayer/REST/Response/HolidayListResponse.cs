@@ -1,0 +1,6 @@
+namespace RENLABEX.EntityLayer.REST.Response;
+
+public class HolidayListResponse : CmdResponse
+{
+    public HolidayListContract Body { get; set; }
+}

@@ -1,0 +1,6 @@
+namespace RENLABEX.EntityLayer.REST.Response;
+
+public class NullObject
+{
+    public string Ignore { get; set; } = "ignore";
+}

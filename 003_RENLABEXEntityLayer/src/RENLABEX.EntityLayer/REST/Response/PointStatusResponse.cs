@@ -1,0 +1,6 @@
+namespace RENLABEX.EntityLayer.REST.Response;
+
+public class PointStatusResponse : CmdResponse
+{
+    public PointStatus Body { get; set; }
+}

@@ -1,0 +1,6 @@
+namespace RENLABEX.EntityLayer.REST.Response;
+
+public class ScheduleListResponse : CmdResponse
+{
+    public ScheduleListContract Body { get; set; }
+}

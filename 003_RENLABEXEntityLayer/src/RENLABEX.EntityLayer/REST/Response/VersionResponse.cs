@@ -1,0 +1,6 @@
+namespace RENLABEX.EntityLayer.REST.Response;
+
+public class VersionResponse : CmdResponse
+{
+    public VersionInfo Body { get; set; }
+}

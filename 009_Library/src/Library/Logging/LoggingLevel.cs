@@ -1,0 +1,12 @@
+namespace Connect.Library.Logging
+{
+	public enum LoggingLevel
+	{
+		Verbose,
+		Debug,
+		Information,
+		Warning,
+		Error,
+		Fatal
+	}
+}

@@ -1,0 +1,9 @@
+namespace ZensaVex.Views;
+
+public partial class ConnectionView : Grid
+{
+    public ConnectionView()
+    {
+        InitializeComponent();
+    }
+}

@@ -1,0 +1,6 @@
+namespace ZensaVex.CommandClasses.Interfaces;
+
+public interface ILogoutViewModelCommands : IBaseViewModelCommands
+{
+    Task LogoutAsync();
+}

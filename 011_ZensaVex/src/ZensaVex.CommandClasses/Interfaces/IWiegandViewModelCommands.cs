@@ -1,0 +1,12 @@
+using System.Windows.Input;
+
+namespace ZensaVex.CommandClasses.Interfaces;
+
+public interface IWiegandViewModelCommands : IDeviceBaseViewModelCommands, IBaseViewModelCommands
+{
+    ICommand SendCommand { get; set; }
+
+    Task<bool> SendToDeviceAsync();
+    Task GetAsync();
+    Task GetFromGarbenia();
+}

@@ -1,0 +1,15 @@
+using System.Collections.Generic;
+using System.Text.Json.Serialization;
+using Connect.Models.REST.CommonModels;
+using Connect.Models.REST.Interfaces;
+
+namespace Connect.Models.JSONContext
+{
+    [JsonSourceGenerationOptions(WriteIndented = false, PropertyNamingPolicy = JsonKnownNamingPolicy.CamelCase)]
+    [JsonSerializable(typeof(PointListContract))]
+    [JsonSerializable(typeof(List<IBasePoint>))]
+    internal partial class PointListContractJsonContext : JsonSerializerContext
+    {
+
+    }
+}

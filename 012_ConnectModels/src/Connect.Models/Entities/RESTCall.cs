@@ -1,0 +1,8 @@
+namespace Connect.Models.Entities;
+
+/// <summary>
+///     Creates a structured call for the device and responses
+/// </summary>
+public sealed class RESTCall : BaseCall
+{
+}

@@ -1,0 +1,8 @@
+namespace Connect.Models.JSONContext
+{
+    [global::System.Text.Json.Serialization.JsonSerializable(typeof(global::Connect.Models.REST.RequestContracts.Models.SetControllerDebugContract))]
+    [global::System.Text.Json.Serialization.JsonSourceGenerationOptions(WriteIndented = false, PropertyNamingPolicy = global::System.Text.Json.Serialization.JsonKnownNamingPolicy.CamelCase, GenerationMode = global::System.Text.Json.Serialization.JsonSourceGenerationMode.Metadata | global::System.Text.Json.Serialization.JsonSourceGenerationMode.Serialization)]
+    internal partial class SetControllerDebugContractJsonContext : global::System.Text.Json.Serialization.JsonSerializerContext
+    {
+    }
+}

@@ -1,0 +1,31 @@
+namespace Connect.Models.JSONContext;
+
+using Connect.Models.REST.Converters;
+using Connect.Models.REST.Response;
+using System.Text.Json.Serialization;
+
+[JsonSerializable(typeof(CmdResponse))]
+[JsonSerializable(typeof(CardFormatResponse))]
+[JsonSerializable(typeof(DeviceIdResponse))]
+[JsonSerializable(typeof(DeviceStatusResponse32))]
+[JsonSerializable(typeof(DeviceStatusResponsePlus))]
+[JsonSerializable(typeof(DownloadResponse))]
+[JsonSerializable(typeof(EventDataListResponse))]
+[JsonSerializable(typeof(EventQueueInfoResponse))]
+[JsonSerializable(typeof(GetCardsResponse))]
+[JsonSerializable(typeof(TimeResponse))]
+[JsonSerializable(typeof(HostedConfigResponse32))]
+[JsonSerializable(typeof(HostedConfigResponsePlus))]
+[JsonSerializable(typeof(MultiplePointStatusResponse))]
+[JsonSerializable(typeof(NetworkInformationResponse))]
+[JsonSerializable(typeof(PointStatusResponse))]
+[JsonSerializable(typeof(TimeResponse))]
+[JsonSerializable(typeof(VersionResponse))]
+[JsonSourceGenerationOptions(
+    GenerationMode = JsonSourceGenerationMode.Metadata | JsonSourceGenerationMode.Serialization,
+    WriteIndented = false,
+    PropertyNamingPolicy = JsonKnownNamingPolicy.CamelCase,
+    Converters = [typeof(IPAddressOrStringConverter)])]
+internal partial class CmdResponseJsonContext : JsonSerializerContext
+{
+}

@@ -1,0 +1,26 @@
+using Connect.Models.REST.Converters;
+using Connect.Models.REST.Response;
+using System.Text.Json.Serialization;
+namespace Connect.Models.JSONContext;
+
+[JsonSourceGenerationOptions(WriteIndented = false, PropertyNamingPolicy = JsonKnownNamingPolicy.CamelCase, GenerationMode = JsonSourceGenerationMode.Serialization | JsonSourceGenerationMode.Metadata, Converters = new[] { typeof(IPAddressOrStringConverter) })]
+
+[JsonSerializable(typeof(CmdResponse))]
+
+[JsonSerializable(typeof(CardFormatResponse))]
+[JsonSerializable(typeof(DeviceIdResponse))]
+[JsonSerializable(typeof(DeviceStatusResponse32))]
+[JsonSerializable(typeof(DeviceStatusResponsePlus))]
+[JsonSerializable(typeof(DownloadResponse))]
+[JsonSerializable(typeof(EventDataListResponse))]
+[JsonSerializable(typeof(EventQueueInfoResponse))]
+[JsonSerializable(typeof(GetCardsResponse))]
+[JsonSerializable(typeof(TimeResponse))]
+[JsonSerializable(typeof(HostedConfigResponse32))]
+[JsonSerializable(typeof(HostedConfigResponsePlus))]
+[JsonSerializable(typeof(MultiplePointStatusResponse))]
+[JsonSerializable(typeof(NetworkInformationResponse))]
+[JsonSerializable(typeof(PointStatusResponse))]
+[JsonSerializable(typeof(TimeResponse))]
+[JsonSerializable(typeof(VersionResponse))]
+partial class CmdResponseJsonContext : JsonSerializerContext { }

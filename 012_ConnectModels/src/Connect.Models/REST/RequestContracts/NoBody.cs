@@ -1,0 +1,7 @@
+using Connect.Library;
+
+namespace Connect.Models.REST.RequestContracts;
+
+public sealed class NoBody
+{
+}

@@ -1,0 +1,16 @@
+using System.Text.Json.Serialization;
+using Connect.Models.REST.CommonModels;
+using System.Collections.Generic;
+using Connect.Models.REST.Interfaces;
+
+namespace Connect.Models.JSONContext
+{
+    [JsonSourceGenerationOptions(
+        WriteIndented = false,
+        PropertyNamingPolicy = JsonKnownNamingPolicy.CamelCase)]
+    [JsonSerializable(typeof(PointListContract))]
+    [JsonSerializable(typeof(List<IBasePoint>))]
+    internal partial class PointListContractJsonContext : JsonSerializerContext
+    {
+    }
+}

@@ -1,0 +1,11 @@
+namespace Connect.Models;
+
+public sealed class ProgressUpdateEventArgs : EventArgs
+{
+    public ProgressUpdateEventArgs(double progress)
+    {
+        Progress = progress;
+    }
+
+    public double Progress { get; }
+}
