@@ -197,7 +197,7 @@ namespace Connect.Library
         /// </remarks>
         /// <param name="firstArray">...</param>
         /// <param name="secondArray">...</param>
-        public static byte[] ConcatenateByteArrays(byte[] firstArray, byte[] secondArray)
+        public static byte[] ConcatenateByteArrays(this byte[] firstArray, byte[] secondArray)
         {
             if (firstArray.Length == 0)
             {

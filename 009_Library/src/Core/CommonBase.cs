@@ -1,5 +1,6 @@
 using Microsoft.Extensions.Logging;
 using System.ComponentModel;
+using System.Runtime.CompilerServices;
 using System.Runtime;
 using System.Text.Json;
 using System.Text.Json.Serialization;
@@ -58,7 +59,7 @@ namespace Connect.Library
 
         public event PropertyChangedEventHandler? PropertyChanged;
 
-        public virtual void RaisePropertyChanged(string propertyName)
+        public virtual void RaisePropertyChanged([CallerMemberName] string propertyName = "")
         {
             PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
         }

@@ -1,5 +1,4 @@
 using Connect.Library;
-using Connect.Models.Communication;
 using System.Linq;
 using System.Collections.Generic;
 

@@ -203,7 +203,7 @@ public sealed class Device  : DataList
             { Add(nameof(IsPlus), value); }
 
          _isPlus = _hostedConfig.IsPlus = value;
-         _gizmo.State = value ? ConnectionType.EIDCPlus : ConnectionType.EIDC32;
+         _gizmo.State = value ? ConnectionType.Plus : ConnectionType.ThirtyTwo;
          DeviceImage = value ? "eidcplus_icon.png" : "eidc32_icon.png";
 
          RaisePropertyChanged(nameof(IsPlus));

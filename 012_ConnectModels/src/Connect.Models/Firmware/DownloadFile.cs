@@ -151,7 +151,7 @@ public sealed class DownloadFile
 		header[2] = (byte)(crc & 0xFF);
 		header[3] = (byte)((crc >> 8) & 0xFF);
 
-		if (FileType == FileTypes.Database)
+		if (FileType == FileTypes.DatabaseFile)
 		{
 			header[4] = (byte)SubType;
 		}

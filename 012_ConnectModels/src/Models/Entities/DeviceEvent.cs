@@ -260,8 +260,8 @@ public sealed class DeviceEvent : CommonBase
         PointId = cEvent.PointId;
         Timestamp = cEvent.Timestamp;
         EventType = cEvent.EventType;
-        OldStatus = new PointStatus(cEvent.OldStatus);
-        NewStatus = new PointStatus(cEvent.NewStatus);
+        OldStatus = new PointStatus(cEvent.OldStatus.Bits);
+        NewStatus = new PointStatus(cEvent.NewStatus.Bits);
         TriggerPointId = cEvent.TriggerPointID;
         SiteCode = cEvent.SiteCode;
         CardCode = cEvent.CardCode;

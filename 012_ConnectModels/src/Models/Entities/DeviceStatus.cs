@@ -296,9 +296,8 @@ public sealed class DeviceStatus : CommonBase
             {
                 // Strategy-driven connection state detection using target state
                 OutboundTargetState targetState = (OutboundTargetState)_obTargetState;
-                return targetState == OutboundTargetState.SM_CONNECTING || 
-                       targetState == OutboundTargetState.SM_CONNECTED || 
-                       targetState == OutboundTargetState.SM_AUTH;
+                return targetState == OutboundTargetState.OB_TARGET_IA_CONNECTING || 
+                       targetState == OutboundTargetState.OB_TARGET_IA_CONNECTED;
             }
             else
             {
@@ -313,7 +312,7 @@ public sealed class DeviceStatus : CommonBase
             OutboundTCPState32 state = (OutboundTCPState32)_obState;
             return state == OutboundTCPState32.OB_SM_CONNECTING || 
                    state == OutboundTCPState32.OB_SM_CONNECTED || 
-                   state == OutboundTCPState32.OB_SM_AUTH;
+                   state == OutboundTCPState32.OB_SM_CONNECTIONESTABLISHED;
         }
     }
 

@@ -524,7 +524,7 @@ namespace Connect.Library.Logging
                 IsProperty = true,
                 IsPublic = true,
                 IsVirtual = true,
-                DeclaringType = typeof(global::Connect.Library.Logging.CommonBase),
+                DeclaringType = typeof(global::Connect.Library.CommonBase),
                                 Converter = null,
                 Getter = null,
                 Setter = null,
@@ -534,7 +534,7 @@ namespace Connect.Library.Logging
                 NumberHandling = default,
                 PropertyName = "ErrorMessage",
                 JsonPropertyName = null,
-                AttributeProviderFactory = static () => typeof(global::Connect.Library.Logging.CommonBase).GetProperty("ErrorMessage", global::System.Reflection.BindingFlags.Public | global::System.Reflection.BindingFlags.NonPublic | global::System.Reflection.BindingFlags.Instance, binder: null, returnType: typeof(string), global::System.Array.Empty<global::System.Type>(), modifiers: null)
+                AttributeProviderFactory = static () => typeof(global::Connect.Library.CommonBase).GetProperty("ErrorMessage", global::System.Reflection.BindingFlags.Public | global::System.Reflection.BindingFlags.NonPublic | global::System.Reflection.BindingFlags.Instance, binder: null, returnType: typeof(string), global::System.Array.Empty<global::System.Type>(), modifiers: null)
             };
             properties[19] = JsonMetadataServices.CreatePropertyInfo<string>(options, info19);
             properties[19].IsGetNullable = false;
@@ -545,7 +545,7 @@ namespace Connect.Library.Logging
                 IsProperty = true,
                 IsPublic = true,
                 IsVirtual = true,
-                DeclaringType = typeof(global::Connect.Library.Logging.CommonBase),
+                DeclaringType = typeof(global::Connect.Library.CommonBase),
                                 Converter = null,
                 Getter = null,
                 Setter = null,

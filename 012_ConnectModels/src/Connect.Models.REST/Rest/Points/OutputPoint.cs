@@ -1,7 +1,6 @@
 using System.Text.Json.Serialization;
 using Connect.Models.Enums;
 using Connect.Models.REST.Interfaces;
-using Connect.Models.REST.Utilities;
 using static Connect.Models.Enums.PointFlagMasks;
 
 namespace Connect.Models.REST.Points;

@@ -24,8 +24,8 @@ public sealed class ScheduleManagerPoint : BasePoint
     {
         PointType = SCHEDULE;
         Description = "Schedule Driver Point";
-        PointTick = 0x00000020u;
-        PointFlag = (uint)FLAGS;
+        PointTick = 0x00000020;
+        PointFlag = (int)FLAGS;
     }
 
     /// <summary>

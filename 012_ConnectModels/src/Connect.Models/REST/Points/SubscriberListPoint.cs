@@ -35,7 +35,7 @@ public sealed class SubscriberListPoint : BasePoint
         PointType = SUBSCRIBERLIST;
         Description = "Subscriber List Point";
         PointIds = new int[48];
-        PointFlag = (uint)FLAGS;
+        PointFlag = (int)FLAGS;
     }
 
     /// <summary>

@@ -24,8 +24,8 @@ public sealed class SystemManagerPoint : BasePoint
     {
         PointType = SYSMANAGER;
         Description = "System Driver Point";
-        PointTick = 0x00000001u;
-        PointFlag = (uint)FLAGS;
+        PointTick = 0x00000001;
+        PointFlag = (int)FLAGS;
     }
 
     /// <summary>
