@@ -6,7 +6,6 @@ using System.Net.NetworkInformation;
 using System.Text;
 using Connect.Comms.Interfaces;
 using Connect.Library;
-using Connect.Library.CustomExceptions;
 using Connect.Library.Logging;
 using Connect.Models;
 using Connect.Models.Entities;
@@ -27,6 +26,7 @@ using RecordTypes = Connect.Models.Enums.RecordTypes;
 using HostedConfig = Connect.Models.Entities.HostedConfig;
 using NetworkInformation = Connect.Models.Entities.NetworkInformation;
 using UpdateScheduleRecord = Connect.Models.TCP.UpdateScheduleRecord;
+using Commands = Connect.Models.TCP.Commands;
 
 namespace Connect.Comms;
 
@@ -40,15 +40,16 @@ namespace Connect.Comms;
 /// command modules used by this class.
 /// This allows commands modules to be injected for proper unit testing of the module while in isolation from the device.
 /// </remarks>
-public sealed class ConnectionManager(IHostLogger logger) : CommsCommandBase(logger), IConnectionManager
+public sealed class ConnectionManager(ILogger<ConnectionManager> logger, IDeviceRestClient restCommander, ITCPCommander tcpCommander,
+    IRegistration registration, IFirmwareHandler firmwareHandler) : CommsCommandBase(logger), IConnectionManager
 {
     #region Logging
 
-    private ILogger<ConnectionManager> _commsCommandLogger;
-    private IDeviceRestClient _restCommander;
-    private ITCPCommander _tcpCommander;
-    private IRegistration _registration;
-    private IFirmwareHandler _firmwareHandler;
+    private ILogger<ConnectionManager> _commsCommandLogger = logger;
+    private IDeviceRestClient _restCommander = restCommander;
+    private ITCPCommander _tcpCommander = tcpCommander;
+    private IRegistration _registration = registration;
+    private IFirmwareHandler _firmwareHandler = firmwareHandler;
     private ICollection<EndpointDescriptor> _plusRESTCommands = [];
     private ICollection<EndpointDescriptor> _nonPlusRESTCommands = [];
     private ICollection<EndpointDescriptor> _tcpCommands = [];
@@ -533,7 +534,7 @@ public sealed class ConnectionManager(IHostLogger logger) : CommsCommandBase(log
     /// </summary>
     public async Task<bool> LockAsync(Gizmo gizmo)
     {
-        return await _restCommander.SetLockStatusAsync(LockState.Lock, gizmo);
+        return await _restCommander.SetLockStatusAsync(LockState.Locked, gizmo);
     }
 
     /// <summary>
@@ -541,7 +542,7 @@ public sealed class ConnectionManager(IHostLogger logger) : CommsCommandBase(log
     /// </summary>
     public async Task<bool> MomentaryUnlockAsync(Gizmo gizmo)
     {
-        if (!await _restCommander.SetLockStatusAsync(LockState.Open, gizmo))
+        if (!await _restCommander.SetLockStatusAsync(LockState.Unlocked, gizmo))
             return false;
 
         await Task.Delay(2500);
@@ -553,7 +554,7 @@ public sealed class ConnectionManager(IHostLogger logger) : CommsCommandBase(log
     /// </summary>
     public async Task<bool> RevertToScheduleAsync(Gizmo gizmo)
     {
-        return await _restCommander.SetLockStatusAsync(LockState.Schedule, gizmo);
+        return await _restCommander.SetLockStatusAsync(LockState.Normal, gizmo);
     }
 
     /// <summary>
@@ -561,7 +562,7 @@ public sealed class ConnectionManager(IHostLogger logger) : CommsCommandBase(log
     /// </summary>
     public async Task<bool> UnlockAsync(Gizmo gizmo)
     {
-        return await _restCommander.SetLockStatusAsync(LockState.Open, gizmo);
+        return await _restCommander.SetLockStatusAsync(LockState.Unlocked, gizmo);
     }
 
     /// <summary>
@@ -616,7 +617,7 @@ public sealed class ConnectionManager(IHostLogger logger) : CommsCommandBase(log
         {
             device.Password = gizmo.GetPassword();
             // ------Progress = 21-----
-            await UpdateProgressBarAsync(device, DiscoveryProgress.Step_Zero);
+            await UpdateProgressBarAsync(device, DiscoveryProgress.QueryStart);
 
             var queryResponse = await QueryAsync(device);
             if (!queryResponse.IsEmpty)
@@ -626,9 +627,9 @@ public sealed class ConnectionManager(IHostLogger logger) : CommsCommandBase(log
                     snString);
                 if (snString != "0")
                 {
-                    if (device.SerialNumber.IsUnknown())
+                    if (Global.IsUnknown(device.SerialNumber))
                         device.SerialNumber = snString;
-                    if (device.MACAddress.IsUnknown())
+                    if (Global.IsUnknown(device.MACAddress))
                         device.MACAddress = ConvertSerialToMACAddress(ulong.Parse(device.SerialNumber));
                 }
                 else
@@ -649,7 +650,7 @@ public sealed class ConnectionManager(IHostLogger logger) : CommsCommandBase(log
             }
 
             // ------Progress = 41-----
-            await UpdateProgressBarAsync(device, DiscoveryProgress.Step_One);
+            await UpdateProgressBarAsync(device, DiscoveryProgress.CardFormatStart);
 
             var cardFormatResponse = await GetCardFormatAsync(gizmo);
             if (!string.IsNullOrEmpty(cardFormatResponse))
@@ -657,7 +658,7 @@ public sealed class ConnectionManager(IHostLogger logger) : CommsCommandBase(log
                 device.IsManaged = string.Equals(cardFormatResponse, "short", StringComparison.OrdinalIgnoreCase);
                 device.Add("IsManaged", device.IsManaged);
 
-                if (gizmo.State == ConnectionType.Certification) // meaning this is the first connection attempt
+                if (gizmo.State == ConnectionType.PlusSerial) // meaning this is the first connection attempt
                     device.SerialNumberPassword = true;
             }
             else
@@ -668,7 +669,7 @@ public sealed class ConnectionManager(IHostLogger logger) : CommsCommandBase(log
                     await OnStatusUpdateAsync(DisplayStrings.InvalidDevicePassword);
                     device.SetErrorState(DisplayStrings.InvalidDevicePassword);
                     await OnUpdateDeviceAsync(device);
-                    await UpdateProgressBarAsync(device, DiscoveryProgress.CompletedDiscovery);
+                    await UpdateProgressBarAsync(device, DiscoveryProgress.Complete);
                     return false;
                 }
 
@@ -684,12 +685,12 @@ public sealed class ConnectionManager(IHostLogger logger) : CommsCommandBase(log
             }
 
             // ------Progress = 50-----
-            await UpdateProgressBarAsync(device, DiscoveryProgress.Step_Two);
+            await UpdateProgressBarAsync(device, DiscoveryProgress.CardFormatEnd);
 
             if (!device.RESTCommandsFailing)
             {
                 // ------Progress = 51-----
-                await UpdateProgressBarAsync(device, DiscoveryProgress.SubStep_One);
+                await UpdateProgressBarAsync(device, DiscoveryProgress.VersionStart);
 
                 var versionUpdateFD = await GetFirmwareVersionAsync(gizmo);
                 if (!string.IsNullOrEmpty(versionUpdateFD) && versionUpdateFD.Contains('|'))
@@ -711,13 +712,13 @@ public sealed class ConnectionManager(IHostLogger logger) : CommsCommandBase(log
                 }
 
                 // ------Progress = 60-----
-                await UpdateProgressBarAsync(device, DiscoveryProgress.Step_Three);
+                await UpdateProgressBarAsync(device, DiscoveryProgress.VersionEnd);
             }
 
             if (!device.RESTCommandsFailing)
             {
                 // ------Progress = 61-----
-                await UpdateProgressBarAsync(device, DiscoveryProgress.SubStep_Two);
+                await UpdateProgressBarAsync(device, DiscoveryProgress.HostedConfigStart);
 
                 var outConfigResponse = await GetHostedConfigAsync(gizmo);
                 if (!outConfigResponse.IsEmpty)
@@ -735,11 +736,11 @@ public sealed class ConnectionManager(IHostLogger logger) : CommsCommandBase(log
                 }
 
                 // ------Progress = 70-----
-                await UpdateProgressBarAsync(device, DiscoveryProgress.Step_Four);
+                await UpdateProgressBarAsync(device, DiscoveryProgress.HostedConfigEnd);
             }
 
             // ------Progress = 71-----
-            await UpdateProgressBarAsync(device, DiscoveryProgress.SubStep_Three);
+            await UpdateProgressBarAsync(device, DiscoveryProgress.NetworkInfoStart);
 
             var overallSuccess = true;
             if (!device.IsPlus && device.TCPCommandsFailing)
@@ -772,13 +773,13 @@ public sealed class ConnectionManager(IHostLogger logger) : CommsCommandBase(log
                 }
 
                 // ------Progress = 80-----
-                await UpdateProgressBarAsync(device, DiscoveryProgress.Step_Five);
+                await UpdateProgressBarAsync(device, DiscoveryProgress.NetworkInfoEnd);
             }
 
             if (!device.RESTCommandsFailing)
             {
                 // ------Progress = 81-----
-                await UpdateProgressBarAsync(device, DiscoveryProgress.SubStep_Four);
+                await UpdateProgressBarAsync(device, DiscoveryProgress.DeviceStatusStart);
 
                 var deviceStatus = await GetDeviceStatusAsync(gizmo);
                 if (!deviceStatus.IsEmpty)
@@ -797,13 +798,13 @@ public sealed class ConnectionManager(IHostLogger logger) : CommsCommandBase(log
                 }
 
                 // ------Progress = 90-----
-                await UpdateProgressBarAsync(device, DiscoveryProgress.Step_Six);
+                await UpdateProgressBarAsync(device, DiscoveryProgress.DeviceStatusEnd);
             }
 
             if (!device.RESTCommandsFailing)
             {
                 // ------Progress = 91-----
-                await UpdateProgressBarAsync(device, DiscoveryProgress.SubStep_Five);
+                await UpdateProgressBarAsync(device, DiscoveryProgress.PointEngineStart);
 
                 var point = await GetPointAsync(1, gizmo);
                 if (point.IsEmpty)
@@ -833,7 +834,7 @@ public sealed class ConnectionManager(IHostLogger logger) : CommsCommandBase(log
         }
         finally
         {
-            await UpdateProgressBarAsync(device, DiscoveryProgress.AllComplete);
+            await UpdateProgressBarAsync(device, DiscoveryProgress.Complete);
         }
     }
 
@@ -1038,7 +1039,7 @@ public sealed class ConnectionManager(IHostLogger logger) : CommsCommandBase(log
         var gizmo = device.Gizmo;
         try
         {
-            await UpdateProgressBarAsync(device, DiscoveryProgress.SubStep_Zero);
+            await UpdateProgressBarAsync(device, DiscoveryProgress.QueryStart);
             var response = await _tcpCommander.QueryAsync(gizmo);
 
             if (!response.Success)
@@ -1050,13 +1051,13 @@ public sealed class ConnectionManager(IHostLogger logger) : CommsCommandBase(log
                 switch (retryAttempts)
                 {
                     case 0:
-                        await UpdateProgressBarAsync(device, DiscoveryProgress.Step_One_A);
+                        await UpdateProgressBarAsync(device, DiscoveryProgress.QueryRetry1);
                         break;
                     case 1:
-                        await UpdateProgressBarAsync(device, DiscoveryProgress.Step_One_B);
+                        await UpdateProgressBarAsync(device, DiscoveryProgress.QueryRetry2);
                         break;
                     case 2:
-                        await UpdateProgressBarAsync(device, DiscoveryProgress.Step_One_C);
+                        await UpdateProgressBarAsync(device, DiscoveryProgress.QueryRetry3);
                         break;
                 }
 
@@ -1087,7 +1088,7 @@ public sealed class ConnectionManager(IHostLogger logger) : CommsCommandBase(log
         }
         finally
         {
-            await UpdateProgressBarAsync(device, DiscoveryProgress.Step_One_D);
+            await UpdateProgressBarAsync(device, DiscoveryProgress.QueryEnd);
         }
     }
 
@@ -1261,7 +1262,7 @@ public sealed class ConnectionManager(IHostLogger logger) : CommsCommandBase(log
         var currentMethod = nameof(SaveCertificateToLocalFolder);
         try
         {
-            _firmwareHandler.SaveToLocalFolder(certificate);
+            _firmwareHandler.SaveToLocalFolder(certificate, false);
         }
         catch (Exception ex)
         {
@@ -1278,7 +1279,7 @@ public sealed class ConnectionManager(IHostLogger logger) : CommsCommandBase(log
         var currentMethod = nameof(SaveFirmwareToLocalFolder);
         try
         {
-            _firmwareHandler.SaveToLocalFolder(firmware);
+            _firmwareHandler.SaveToLocalFolder(firmware, false);
         }
         catch (Exception ex)
         {

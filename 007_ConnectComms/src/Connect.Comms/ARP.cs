@@ -66,7 +66,7 @@ namespace Connect.Comms
         /// </summary>
         /// <param name="destinationIP">IP address to resolve.</param>
         /// <param name="macAddress">Returned MAC address.</param>
-        public string SendARPRequest(string destinationIP, out string macAddress)
+        public string SendARPRequest(string destinationIP, ref string macAddress)
         {
             const string CurrentMethod = nameof(SendARPRequest);
 

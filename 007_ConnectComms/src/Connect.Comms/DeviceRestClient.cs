@@ -50,6 +50,19 @@ public sealed class DeviceRestClient : CommsCommandBase, IDeviceRestClient
     private const string LogFourParamsDevice =
         "ⓜ{CurrentMethod}ⓜ₄⁰{Param0}⁰¹{Param1}¹²{Param2}²³{Param3}³🅳{Device}🅳";
 
+    /// <summary>
+    ///     Creates the client; its HttpClient accepts the controller's self-signed certificate
+    /// </summary>
+    /// <param name="logger">Logger of this class</param>
+    /// <param name="handler">Message handler to send through instead of the default one</param>
+    public DeviceRestClient(ILogger<DeviceRestClient> logger, HttpMessageHandler? handler = null) : base(logger)
+    {
+        _logger = logger;
+        _httpClient = new HttpClient(handler ?? new HttpClientHandler { ServerCertificateCustomValidationCallback = ValidateClientCertificate });
+        _restCommands = [];
+        DownloadQueue = new Queue<DownloadFile>();
+    }
+
     /// <inheritdoc />
     public Queue<DownloadFile> DownloadQueue { get; set; }
 
@@ -311,7 +324,7 @@ public sealed class DeviceRestClient : CommsCommandBase, IDeviceRestClient
                     }
 
                     string? password = gizmo.Password;
-                    if (state == ConnectionType.Serial) password = gizmo.SerialNumber;
+                    if (state == ConnectionType.PlusSerial) password = gizmo.SerialNumber;
 
                     header = $"POST /eidc/{"download"}?seq={_sequence++} HTTP/1.1\r\n" +
                              $"Host: 1.1.1.1\r\n" +
@@ -352,10 +365,10 @@ public sealed class DeviceRestClient : CommsCommandBase, IDeviceRestClient
                         throw new Exception(response);
 
                     if (response.StartsWith("401"))
-                        if (state == ConnectionType.TCPIP)
+                        if (state == ConnectionType.Plus)
                         {
                             DownloadQueue.Enqueue(file);
-                            return await SendFilesAsync(gizmo, ConnectionType.Serial);
+                            return await SendFilesAsync(gizmo, ConnectionType.PlusSerial);
                         }
                         else
                         {
@@ -707,22 +720,22 @@ public sealed class DeviceRestClient : CommsCommandBase, IDeviceRestClient
 
             switch (records)
             {
-                case RecordTypes.Cardholder:
+                case RecordTypes.Cards:
                     addr = "clearCards";
                     break;
-                case RecordTypes.Holiday:
+                case RecordTypes.Holidy:
                     addr = "clearHolidays";
                     break;
-                case RecordTypes.Point:
+                case RecordTypes.Points:
                     addr = "clearPoints";
                     break;
-                case RecordTypes.Privilege:
+                case RecordTypes.Privileges:
                     addr = "clearPrivileges";
                     break;
-                case RecordTypes.Schedule:
+                case RecordTypes.Schedules:
                     addr = "clearSchedules";
                     break;
-                case RecordTypes.Wiegand:
+                case RecordTypes.WiegandFormats:
                     addr = "clearFormats";
                     break;
                 case RecordTypes.Events:
@@ -1507,12 +1520,12 @@ public sealed class DeviceRestClient : CommsCommandBase, IDeviceRestClient
 
             if (httpResponse.StatusCode == HttpStatusCode.Unauthorized)
             {
-                if (state == ConnectionType.TCPIP)
+                if (state == ConnectionType.Plus)
                 {
                     FullLogging_LogInformation(LogMessageDevice, currentMethod,
                         "Unauthorized, retrying with serial password", gizmo);
                     return
-                        await TryGetCommandAsync(command, ConnectionType.Serial, gizmo, retryCount);
+                        await TryGetCommandAsync(command, ConnectionType.PlusSerial, gizmo, retryCount);
                 }
 
                 gizmo.Unauthorized = true;
@@ -1568,7 +1581,7 @@ public sealed class DeviceRestClient : CommsCommandBase, IDeviceRestClient
                 commandName += $" ({DisplayStrings.Unlock})";
             else if (body.Contains( LockState.Locked.ToString(), StringComparison.OrdinalIgnoreCase))
                 commandName += $" ({DisplayStrings.Lock})";
-            else if (body.Contains(LockState.RevertToSchedule.ToString(), StringComparison.OrdinalIgnoreCase))
+            else if (body.Contains(LockState.Normal.ToString(), StringComparison.OrdinalIgnoreCase))
                 commandName += $" ({DisplayStrings.RevertToSched})";
         }
 
@@ -1615,12 +1628,12 @@ public sealed class DeviceRestClient : CommsCommandBase, IDeviceRestClient
 
                 if (httpResponse.StatusCode == HttpStatusCode.Unauthorized)
                 {
-                    if (state == ConnectionType.TCPIP)
+                    if (state == ConnectionType.Plus)
                     {
                         FullLogging_LogInformation(LogMessageDevice, currentMethod,
                             "Unauthorized, retrying with serial password", gizmo);
 
-                        return await TryPostCommandAsync(command, body, ConnectionType.Serial, gizmo, ignoreTimeout);
+                        return await TryPostCommandAsync(command, body, ConnectionType.PlusSerial, gizmo, ignoreTimeout);
                     }
 
                     gizmo.Unauthorized = true;

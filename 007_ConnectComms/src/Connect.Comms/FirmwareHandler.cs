@@ -39,6 +39,21 @@ public sealed class FirmwareHandler : CommsCommandBase, IFirmwareHandler
         Path.Join(_generalDownloadFolder, $"Database");
 
     #endregion
+    #region Constructor
+
+    /// <summary>
+    /// Creates the handler, which uploads the firmware files through the given REST client.
+    /// </summary>
+    /// <param name="logger">Logger of this class.</param>
+    /// <param name="client">REST client holding the download queue.</param>
+    public FirmwareHandler(ILogger<FirmwareHandler> logger, IDeviceRestClient client) : base(logger)
+    {
+        _logger         = logger;
+        _client         = client;
+        ParsedFirmware  = new ParsedFirmware();
+    }
+
+    #endregion
     #region Properties
 
     /// <summary>
@@ -817,7 +832,7 @@ public sealed class FirmwareHandler : CommsCommandBase, IFirmwareHandler
             }
         }
 
-        return new SendFileResults(success, reflashNeeded, loadDefaultConfig, refreshCertNeeded);
+        return new SendFileResults(success, reflashNeeded, loadDefaultConfig, refreshCertNeeded, false);
     }
 
     #endregion
@@ -1321,12 +1336,12 @@ public sealed class FirmwareHandler : CommsCommandBase, IFirmwareHandler
         var set = webSets.First();
 
         // Create the structure for easily uploading the file set
-        ParsedFirmware.WebFiles = new(FileTypes.Web, set.Generation, set.Version, set.UpdateFolder, set.ReleasedWith);
+        ParsedFirmware.WebFiles = new(FileTypes.WebPage, set.Generation, set.Version, set.UpdateFolder, set.ReleasedWith);
 
         // Just one file
         if (!string.IsNullOrEmpty(set.UpdateFile))
         {
-            ParsedFirmware.WebFiles.Files.Add(new(FileTypes.Web, set.UpdateFile, ParsedFirmware.Files[set.UpdateFile]));
+            ParsedFirmware.WebFiles.Files.Add(new(FileTypes.WebPage, set.UpdateFile, ParsedFirmware.Files[set.UpdateFile]));
             return;
         }
 
@@ -1350,7 +1365,7 @@ public sealed class FirmwareHandler : CommsCommandBase, IFirmwareHandler
             // Go through each file in the update folder and add them to the download set
             foreach (var fileName in fileNames)
             {
-                ParsedFirmware.WebFiles.Files.Add(new(FileTypes.Web, fileName, ParsedFirmware.Files[fileName]));
+                ParsedFirmware.WebFiles.Files.Add(new(FileTypes.WebPage, fileName, ParsedFirmware.Files[fileName]));
             }
         }
         else
@@ -1401,12 +1416,12 @@ public sealed class FirmwareHandler : CommsCommandBase, IFirmwareHandler
         var set = dataSets.First();
 
         // Create the structure for easily uploading the file set
-        ParsedFirmware.DatabaseFiles = new(FileTypes.Database, set.Generation, set.Version, set.UpdateFolder, set.ReleasedWith);
+        ParsedFirmware.DatabaseFiles = new(FileTypes.DatabaseFile, set.Generation, set.Version, set.UpdateFolder, set.ReleasedWith);
 
         // Just one file
         if (!string.IsNullOrEmpty(set.UpdateFile))
         {
-            ParsedFirmware.DatabaseFiles.Files.Add(new(FileTypes.Database, set.UpdateFile, ParsedFirmware.Files[set.UpdateFile]));
+            ParsedFirmware.DatabaseFiles.Files.Add(new(FileTypes.DatabaseFile, set.UpdateFile, ParsedFirmware.Files[set.UpdateFile]));
             return;
         }
 
@@ -1460,10 +1475,10 @@ public sealed class FirmwareHandler : CommsCommandBase, IFirmwareHandler
 
                 var databaseType = Enum.Parse<DatabaseTypes>(folder);
                 var dbSubType    = string.Equals(folderParts[folderIndex + 1], "attributes.cfg", StringComparison.OrdinalIgnoreCase) 
-                                       ? DatabaseSubType.File 
-                                       : DatabaseSubType.Database;
+                                       ? DatabaseSubType.ATTRIBUTES_FILE 
+                                       : DatabaseSubType.DATABASE_FILE;
 
-                ParsedFirmware.DatabaseFiles.Files.Add(new(FileTypes.Database, databaseType, dbSubType, fileName, ParsedFirmware.Files[fileName]));
+                ParsedFirmware.DatabaseFiles.Files.Add(new(FileTypes.DatabaseFile, databaseType, dbSubType, fileName, ParsedFirmware.Files[fileName]));
             }
         }
         else
@@ -1545,8 +1560,8 @@ public sealed class FirmwareHandler : CommsCommandBase, IFirmwareHandler
         // This should only be one file, but create a plural handler just in case
         var set = instructions.First();
 
-        ParsedFirmware.CertificateFiles = new(FileTypes.Certificates, set.Generation, set.Version);
-        ParsedFirmware.CertificateFiles.Files.Add(new(FileTypes.Certificates, CertificateDownloadTypes.Cert,
+        ParsedFirmware.CertificateFiles = new(FileTypes.Certificate, set.Generation, set.Version);
+        ParsedFirmware.CertificateFiles.Files.Add(new(FileTypes.Certificate, CertificateDownloadTypes.Cert,
             set.UpdateFile, ParsedFirmware.Files[set.UpdateFile]));
     }
 
@@ -1971,11 +1986,11 @@ public sealed class FirmwareHandler : CommsCommandBase, IFirmwareHandler
         var folder = _generalDownloadFolder;
 
         // Database targets
-        if (fileType == FileTypes.Database)
+        if (fileType == FileTypes.DatabaseFile)
         {
             folder = _databaseDownloadFolder;
         }
-        else if (fileType == FileTypes.Web)
+        else if (fileType == FileTypes.WebPage)
         {
             folder = _webDownloadFolder;
         }

@@ -18,6 +18,17 @@ public sealed class Registration : CommsCommandBase, Interfaces.IRegistration
     readonly HttpClient _httpClient;
 
     /// <summary>
+    /// Creates the registration client
+    /// </summary>
+    /// <param name="logger">Logger of this class</param>
+    /// <param name="handler">Message handler to send through instead of the default one</param>
+    public Registration(ILogger<Registration> logger, HttpMessageHandler? handler = null) : base(logger)
+    {
+        _logger = logger;
+        _httpClient = new HttpClient(handler ?? new HttpClientHandler());
+    }
+
+    /// <summary>
     /// Get the file listing of Certificate files from our Registration servers
     /// </summary>
     /// <returns>

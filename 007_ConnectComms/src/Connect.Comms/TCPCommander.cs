@@ -23,6 +23,17 @@ public sealed class TCPCommander : CommsCommandBase, Interfaces.ITCPCommander
     const string interpretterURL = "CMD.HTM";
 
     /// <summary>
+    /// Creates the commander; its HttpClient accepts the controller's self-signed certificate
+    /// </summary>
+    /// <param name="logger">Logger of this class</param>
+    /// <param name="handler">Message handler to send through instead of the default one</param>
+    public TCPCommander(ILogger<TCPCommander> logger, HttpMessageHandler? handler = null) : base(logger)
+    {
+        _logger = logger;
+        _httpClient = new HttpClient(handler ?? new HttpClientHandler { ServerCertificateCustomValidationCallback = HttpClientHandler.DangerousAcceptAnyServerCertificateValidator });
+    }
+
+    /// <summary>
     /// QRY command
     /// </summary>
     /// <returns>
@@ -96,7 +107,7 @@ public sealed class TCPCommander : CommsCommandBase, Interfaces.ITCPCommander
             var results = Encoding.Default.GetString(response.RawBytes);
             LogDebug("ⓜ{CurrentMethod}ⓜ₀🅼{Message}🅼🅲{Content}🅲", currentMethod, "Received string", results.TrimEnd('\0', '\r'));
 
-            gizmo.Add(new DeviceData(command, body, results.TrimEnd('\0', '\r'), DICategory.Reply)
+            gizmo.Add(new DeviceData(command, body, results.TrimEnd('\0', '\r'), DICategory.TCP)
             {
                 CallDuration = stopwatch.Elapsed,
                 TimeStamp = startTime
@@ -163,7 +174,7 @@ public sealed class TCPCommander : CommsCommandBase, Interfaces.ITCPCommander
             cmdResponse = await TryGetCommandAsync(url, gizmo.State, gizmo);
             stopwatch.Stop();
 
-            gizmo.Add(new DeviceData(command, body, cmdResponse.Data.TrimEnd('\0', '\r'), DICategory.Reply)
+            gizmo.Add(new DeviceData(command, body, cmdResponse.Data.TrimEnd('\0', '\r'), DICategory.TCP)
             {
                 RawResponse = cmdResponse.RawResponse,
                 HTTPStatus = cmdResponse.StatusCode,
@@ -293,7 +304,7 @@ public sealed class TCPCommander : CommsCommandBase, Interfaces.ITCPCommander
             if (results.Contains("<html", StringComparison.OrdinalIgnoreCase))
             {
                 gizmo.IsADevice = false;
-                statusCode = StatusCodes.Unproccessable;
+                statusCode = (int)HttpStatusCode.UnprocessableEntity;
             }
 
             if (gizmo.IsADevice)
@@ -308,7 +319,7 @@ public sealed class TCPCommander : CommsCommandBase, Interfaces.ITCPCommander
 
                 // HTTPCommandString.GetXmlResponse could flag the Plus as requiring TCP over HTTP confirmation
                 if (!gizmo.IsADevice)
-                    statusCode = StatusCodes.Unproccessable;
+                    statusCode = (int)HttpStatusCode.UnprocessableEntity;
             }
 
             var msg = new Message()
@@ -355,8 +366,8 @@ public sealed class TCPCommander : CommsCommandBase, Interfaces.ITCPCommander
             cmdResponse = await ProcessOutput(response, gizmo);
 
             // Try HTTPs if using normal mode
-            if (state == ConnectionType.Standard && cmdResponse.Data == DisplayStrings.Unauthorized)
-                cmdResponse = await TryGetCommandAsync(url, ConnectionType.Secure, gizmo);
+            if (state == ConnectionType.Plus && cmdResponse.Data == DisplayStrings.Unauthorized)
+                cmdResponse = await TryGetCommandAsync(url, ConnectionType.PlusSerial, gizmo);
 
             return cmdResponse;
         }

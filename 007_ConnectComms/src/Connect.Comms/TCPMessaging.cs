@@ -34,7 +34,7 @@ namespace Connect.Comms
         private IPEndPoint _localIpEndPoint;
         private int _portNumber;
         private int _keySize = 256;
-        private EncryptionMode _currentEncryptionMode = EncryptionMode.AES256;
+        private EncryptionMode _currentEncryptionMode = EncryptionMode.AES256_CBC_ZerosPadding;
         private bool _controllerConnected = false;
         private readonly Lock _receiveLock = new();
         private CancellationTokenSource? cancelRcvDataProc;
@@ -57,13 +57,13 @@ namespace Connect.Comms
                 _currentEncryptionMode = value;
                 switch (value)
                 {
-                    case EncryptionMode.AES128:
+                    case EncryptionMode.AES128_CBC_ZerosPadding:
                         _keySize = 128;
                         break;
-                    case EncryptionMode.AES192:
+                    case EncryptionMode.AES192_CBC_ZerosPadding:
                         _keySize = 192;
                         break;
-                    case EncryptionMode.AES256:
+                    case EncryptionMode.AES256_CBC_ZerosPadding:
                         _keySize = 256;
                         break;
                 }
@@ -390,7 +390,7 @@ namespace Connect.Comms
         {
             if (msgData.Length <= colorOffset)
             {
-                msgLevel = DebugMessage_Levels.Code;
+                msgLevel = DebugMessage_Levels.Unspecified;
                 return false;
             }
             var msgColor = msgData[colorOffset];

@@ -4,7 +4,7 @@ namespace Connect.Comms.Interfaces;
 
 public interface IARP
 {
-    string SendARPRequest(string destinationIP, out string macAddress);
+    string SendARPRequest(string destinationIP, ref string macAddress);
     int GetTheIPNetTable(nint tablePointer, [MarshalAs(UnmanagedType.U4)] ref int size, bool order);
     void FreeMIBTable(nint ptr);
 }

@@ -1,4 +1,14 @@
 using Connect.Models.REST.RequestContracts.Models;
+using Connect.Models;
+using Connect.Models.Entities;
+using Connect.Models.Entities.ListClasses;
+using Connect.Models.Enums;
+using Connect.Models.EventHandlers;
+using Connect.Models.REST;
+using Connect.Models.REST.Interfaces;
+using Connect.Models.REST.Response;
+using Connect.Models.REST.Response.Models;
+using Connect.Models.TCP;
 
 namespace Connect.Comms.Interfaces;
 /// <summary>

@@ -1,3 +1,15 @@
+using Connect.Models;
+using Connect.Models.Entities;
+using Connect.Models.Enums;
+using Connect.Models.EventHandlers;
+using Connect.Models.Firmware;
+using Connect.Models.REST;
+using Connect.Models.REST.CommonModels;
+using Connect.Models.REST.Interfaces;
+using Connect.Models.REST.RequestContracts.Models;
+using Connect.Models.REST.Response;
+using Connect.Models.REST.Response.Models;
+
 namespace Connect.Comms.Interfaces;
 /// <summary>
 /// Contains methods for sending RESTful commands to a controller

@@ -1,3 +1,8 @@
+using Connect.Models.Entities;
+using Connect.Models.EventHandlers;
+using Connect.Models.Firmware;
+using Connect.Models.REST;
+
 namespace Connect.Comms.Interfaces;
 
 /// <summary>

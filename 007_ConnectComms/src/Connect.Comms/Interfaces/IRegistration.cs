@@ -1,4 +1,5 @@
 using System.Net.NetworkInformation;
+using Connect.Models.Entities.ListClasses;
 
 namespace Connect.Comms.Interfaces;
 /// <summary>

@@ -1,3 +1,6 @@
+using Connect.Models.Entities;
+using Connect.Models.TCP;
+
 namespace Connect.Comms.Interfaces;
 
 public interface ITCPCommander

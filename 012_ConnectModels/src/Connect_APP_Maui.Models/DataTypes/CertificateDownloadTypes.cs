@@ -20,5 +20,13 @@ public enum CertificateDownloadTypes : byte
     /// <summary>
     /// ClientDefault (3) Restores factory provisioned cert
     /// </summary>
-    ClientDefault
+    ClientDefault,
+    /// <summary>
+    /// Cert (4) certificate file of a firmware update
+    /// </summary>
+    Cert = 4,
+    /// <summary>
+    /// All (5) every certificate of the device
+    /// </summary>
+    All = 5
 }

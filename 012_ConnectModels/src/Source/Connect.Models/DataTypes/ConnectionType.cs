@@ -29,5 +29,17 @@ public enum ConnectionType
     /// The eIDC point's host, encrypted registration mode.
     /// </summary>
     RegistrationEncrypted = 4,
+    /// <summary>
+    /// HTTPS connection to the device.
+    /// </summary>
+    HTTPS = 5,
+    /// <summary>
+    /// SSH connection to the device, requests use HTTPS.
+    /// </summary>
+    SSH = 6,
+    /// <summary>
+    /// HTTPS connection to the device's web server.
+    /// </summary>
+    HTTPSWeb = 7,
 
 }

@@ -2,9 +2,7 @@ using System;
 using System.Threading.Tasks;
 using Connect.Models.Entities;
 
-namespace Connect.Models;
-
-public sealed class EventHandlers
+namespace Connect.Models.EventHandlers
 {
     public delegate Task AddDeviceEventHandler(object sender, DeviceEventArgs e);
 
