@@ -20,6 +20,17 @@ public partial class CertificateViewModel : ViewModelDeviceBase
 	private string _selectedFriendlyName;
 	private bool _sendEnabled;
 
+	public CertificateViewModel(ILogger<CertificateViewModel> logger, IDeviceRepository deviceRepo, IFirmwareRepository firmwareRepo)
+		: base(logger, deviceRepo)
+	{
+		_logger = logger;
+		_deviceRepo = firmwareRepo;
+		_certificateObject = new CertificateFile(true);
+		_certficateList = [];
+		_displayList = [];
+		_selectedFriendlyName = string.Empty;
+	}
+
 	public CertificateFile SelectedCertificateFile
 	{
 		get => _certificateObject;
@@ -174,5 +185,11 @@ public partial class CertificateViewModel : ViewModelDeviceBase
 	private async Task Repo_UpdateDevice(object sender, Models.DeviceEventArgs e)
 	{
 		await UpdateDeviceAsync(e.Device);
+	}
+
+	protected virtual async Task UpdateDeviceAsync(Device device)
+	{
+		LogDebug("ⓜ{CurrentMethod}ⓜ₁⁰{Param0}⁰", nameof(UpdateDeviceAsync), device.IPAddress);
+		await Task.Yield();
 	}
 }

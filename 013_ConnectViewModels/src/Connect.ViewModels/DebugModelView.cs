@@ -2,6 +2,7 @@ using System;
 using System.Threading.Tasks;
 using Connect.Library;
 using Connect.Models.Entities;
+using Connect.Repositories.Interfaces;
 using Microsoft.Extensions.Logging;
 
 namespace Connect.ViewModels;
@@ -11,6 +12,11 @@ public class DebugModelView : ViewModelDeviceBase
 	private readonly ILogger<DebugModelView> _logger;
 	private bool _busy;
 	private bool _activePolling;
+
+	public DebugModelView(ILogger<DebugModelView> logger, IDeviceRepository deviceRepo) : base(logger, deviceRepo)
+	{
+		_logger = logger;
+	}
 
 	public EventList EventList
 	{

@@ -5,6 +5,7 @@ using System.Threading.Tasks;
 using Connect.Library;
 using Connect.Models.Entities;
 using Connect.Repositories.Interfaces;
+using Microsoft.Extensions.Logging;
 
 namespace Connect.ViewModels;
 
@@ -17,6 +18,13 @@ public partial class DeviceListViewModel : ViewModelBase
 	private bool _showTCPCommunicationLabel;
 	private CancellationTokenSource _statusTextCancellationTokenSource;
 	private CancellationTokenSource _cancellationTokenSource;
+
+	public DeviceListViewModel(ILogger<DeviceListViewModel> logger, IDeviceRepository deviceRepo) : base(logger)
+	{
+		DeviceRepo = deviceRepo;
+		_deviceList = [];
+		_deviceListStatusText = string.Empty;
+	}
 
 	public string StatusText
 	{
@@ -234,6 +242,23 @@ public partial class DeviceListViewModel : ViewModelBase
 	private async Task DeviceList_UpdateDevice(object sender, Models.DeviceEventArgs e)
 	{
 		await UpdateDeviceAsync(e.Device);
+	}
+
+	protected virtual async Task AddDeviceAsync(Device device)
+	{
+		DeviceList.Add(device);
+		await Task.Yield();
+	}
+
+	protected virtual async Task ClearDeviceListAsync()
+	{
+		DeviceList.Clear();
+		await Task.Yield();
+	}
+
+	protected virtual async Task UpdateDeviceAsync(Device device)
+	{
+		await Task.Yield();
 	}
 
 	private async Task DeviceList_StatusText(object sender, Models.StatusTextEventArgs e)

@@ -3,6 +3,7 @@ using System.Threading.Tasks;
 using Connect.Library;
 using Connect.Models.Entities;
 using Connect.Models.Enums;
+using Connect.Repositories.Interfaces;
 using Microsoft.Extensions.Logging;
 
 namespace Connect.ViewModels;
@@ -11,6 +12,12 @@ public class DeviceStatusViewModel : ViewModelDeviceBase
 {
 	private readonly ILogger<DeviceStatusViewModel> _logger;
 	private DeviceStatus _deviceStatus;
+
+	public DeviceStatusViewModel(ILogger<DeviceStatusViewModel> logger, IDeviceRepository deviceRepo) : base(logger, deviceRepo)
+	{
+		_logger = logger;
+		_deviceStatus = new DeviceStatus();
+	}
 
 	public DeviceStatus DeviceStatus
 	{
@@ -48,16 +55,16 @@ public class DeviceStatusViewModel : ViewModelDeviceBase
 				{
 					if (DeviceStatus.ParserConnected)
 					{
-						SelectedDevice.ConnectedToGARBENIA = Connection.Yes;
+						SelectedDevice.ConnectedToGARBENIA = Connection.HAL;
 					}
 					else
 					{
-						SelectedDevice.ConnectedToGARBENIA = Connection.ParserNotConnected;
+						SelectedDevice.ConnectedToGARBENIA = Connection.WebHAL;
 					}
 				}
 				else
 				{
-					SelectedDevice.ConnectedToGARBENIA = Connection.No;
+					SelectedDevice.ConnectedToGARBENIA = Connection.None;
 				}
 			}
 		}

@@ -1,8 +1,9 @@
-using Connect.ViewModels.Pages;
+using Connect.Repositories.Interfaces;
 using Microsoft.Extensions.Logging;
 using Connect.Library;
 using Connect.Models.Entities;
 using Connect.Models.Entities.ListClasses;
+using Connect.Models.Enums;
 using Connect.Models.REST.Points;
 using Connect.Models.REST.Response.Models;
 
@@ -29,6 +30,13 @@ public class EventsViewModel : ViewModelDeviceBase
    private bool _activePolling;
 
    #endregion
+
+   public EventsViewModel(ILogger<EventsViewModel> logger, IDeviceRepository deviceRepo) : base(logger, deviceRepo)
+   {
+      cm = logger;
+      EventDescriptions = [.. Enumerable.Repeat(string.Empty, 153)];
+      EventColors = [.. Enumerable.Repeat(DisplayStrings.Black, 153)];
+   }
 
    #region Public Properties
    public EventList EventList
@@ -68,6 +76,19 @@ public class EventsViewModel : ViewModelDeviceBase
       if (!_disposed)
          DeviceRepo.StatusUpdateAsync -= Repo_StatusText;
    }
+
+   #endregion
+
+   #region Logging
+
+   void LogDebug(string currentMethod, string Message) =>
+      LogDebug("ⓜ{CurrentMethod}ⓜ₀🅼{Message}🅼", currentMethod, Message);
+
+   void LogInformation(string currentMethod, string Message) =>
+      LogInformation("ⓜ{CurrentMethod}ⓜ₀🅼{Message}🅼", currentMethod, Message);
+
+   void LogWarning(string currentMethod, string Message, Device Device = null) =>
+      LogWarning("ⓜ{CurrentMethod}ⓜ₀🅼{Message}🅼🅳{Device}🅳", currentMethod, Message, Device);
 
    #endregion
 
@@ -342,7 +363,7 @@ public class EventsViewModel : ViewModelDeviceBase
             },
             "ALARM" => "AlarmSvc",
             "ACCESS" => "AccSvc",
-            "READERPORT" => point is ReaderPoint reader ? reader.ReaderDirection == ReaderPointDirection.In ? "CR-IN" : "CR-OUT" : point.PointId.ToString(),
+            "READERPORT" => point is ReaderPoint reader ? reader.ReaderDirection == (int)CardReaderDirection.In ? "CR-IN" : "CR-OUT" : point.PointId.ToString(),
             _ => "System",
          };
       }

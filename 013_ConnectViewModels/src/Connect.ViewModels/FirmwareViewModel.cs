@@ -21,6 +21,16 @@ namespace Connect.ViewModels
         ObservableCollection<string> _displayList;
         private CancellationTokenSource? _cancellationTokenSource;
 
+        public FirmwareViewModel(ILogger<FirmwareViewModel> logger, IDeviceRepository deviceRepo, IFirmwareRepository firmwareRepo)
+            : base(logger, deviceRepo)
+        {
+            _logger = logger;
+            _firmwareRepo = firmwareRepo;
+            _firmwareObject = new FirmwareFile(true);
+            _firmwareList = [];
+            _displayList = [];
+        }
+
         #endregion // Declarations & Constructor
 
         #region Properties

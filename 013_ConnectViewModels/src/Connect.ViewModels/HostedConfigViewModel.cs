@@ -18,6 +18,16 @@ namespace Connect.ViewModels
         private string _selectedRetryInterval;
         public bool BulkMode { get; set; }
 
+        public HostedConfigViewModel(ILogger<HostedConfigViewModel> logger, IDeviceRepository deviceRepo) : base(logger, deviceRepo)
+        {
+            _logger = logger;
+            _outboundConfig = new HostedConfig(true);
+            _statusText = string.Empty;
+            _badStatusText = string.Empty;
+            _displayList = [];
+            _selectedRetryInterval = string.Empty;
+        }
+
         public HostedConfig OutboundConfigData
         {
             get

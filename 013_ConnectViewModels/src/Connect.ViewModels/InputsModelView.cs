@@ -10,6 +10,12 @@ namespace Connect.ViewModels
     {
         private ILogger<InputsModelView> _logger;
         private InputOutputList _inputs;
+
+        public InputsModelView(ILogger<InputsModelView> logger, IDeviceRepository deviceRepo) : base(logger, deviceRepo)
+        {
+            _logger = logger;
+            _inputs = new InputOutputList();
+        }
         public InputOutputList Inputs
         {
             get => _inputs;
@@ -111,7 +117,7 @@ namespace Connect.ViewModels
                 {
                     throw new ArgumentException("Invalid point ID: " + inputId);
                 }
-                if (!HasSelectedDevice || SelectedDevice.ConnectedToGARBENIA is Connection.Disconnected or Connection.Connecting)
+                if (!HasSelectedDevice || SelectedDevice.ConnectedToGARBENIA is Connection.Undetermined)
                 {
                     return;
                 }

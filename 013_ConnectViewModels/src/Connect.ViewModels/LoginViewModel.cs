@@ -23,6 +23,13 @@ namespace Connect.ViewModels
 
         #endregion
 
+        public LoginViewModel(ILogger<LoginViewModel> logger, ILoginDataRepository loginDataRepo) : base(logger)
+        {
+            _logger = logger;
+            _logDataRepo = loginDataRepo;
+            _loginData = new LoginData(true);
+        }
+
         #region Properties
 
         /// <summary>

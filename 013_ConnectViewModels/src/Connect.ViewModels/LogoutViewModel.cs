@@ -1,4 +1,3 @@
-using Connect.Library.Security;
 using Microsoft.Extensions.Logging;
 
 namespace Connect.ViewModels

@@ -1,6 +1,7 @@
 using System;
 using System.Threading;
 using System.Threading.Tasks;
+using Connect.Repositories.Interfaces;
 using Microsoft.Extensions.Logging;
 using Connect.Library;
 using Connect.Models.Entities;
@@ -18,6 +19,12 @@ namespace Connect.ViewModels
         private readonly ILogger<NetworkInfoViewModel> _logger;
         private NetworkInformation _networkInfo;
         private CancellationTokenSource? _cancellationTokenSource;
+
+        public NetworkInfoViewModel(ILogger<NetworkInfoViewModel> logger, IDeviceRepository deviceRepo) : base(logger, deviceRepo)
+        {
+            _logger = logger;
+            _networkInfo = new NetworkInformation(true);
+        }
         #endregion
 
         #region Properties

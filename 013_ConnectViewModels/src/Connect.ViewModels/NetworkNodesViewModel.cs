@@ -5,6 +5,7 @@ using System.Threading.Tasks;
 using Microsoft.Extensions.Logging;
 using Connect.Library;
 using Connect.Models.Entities;
+using Connect.Repositories.Interfaces;
 
 namespace Connect.ViewModels
 {
@@ -13,8 +14,9 @@ namespace Connect.ViewModels
     /// </summary>
     public class NetworkNodesViewModel : ViewModelBase
     {
-        public NetworkNodesViewModel(ILogger<NetworkNodesViewModel> logger) : base(logger)
+        public NetworkNodesViewModel(ILogger<NetworkNodesViewModel> logger, IDeviceRepository deviceRepo) : base(logger)
         {
+            _networkNodes = deviceRepo.NetworkNodes;
         }
 
         #region Startup

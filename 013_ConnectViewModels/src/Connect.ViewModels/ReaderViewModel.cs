@@ -9,7 +9,7 @@ using Connect.Library;
 using Connect.Models.Entities;
 using Connect.Repositories.Interfaces;
 using Connect.Models.REST.Points;
-using static Connect.Models.Enums;
+using Connect.Models.Enums;
 
 namespace Connect.ViewModels;
 
@@ -25,6 +25,17 @@ public class ReaderViewModel : ViewModelDeviceBase
 	private int _cro;
 	private string _initialReader;
 	private string _initialBaudRate;
+
+	public ReaderViewModel(ILogger<ReaderViewModel> logger, IDeviceRepository deviceRepo) : base(logger, deviceRepo)
+	{
+		db = logger;
+		_displayList = [];
+		_baudRateList = [];
+		_selectedReader = string.Empty;
+		_selectedBaudRate = string.Empty;
+		_initialReader = string.Empty;
+		_initialBaudRate = string.Empty;
+	}
 
 	public ObservableCollection<string> DisplayList
 	{

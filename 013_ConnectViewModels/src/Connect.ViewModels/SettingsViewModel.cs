@@ -13,6 +13,13 @@ public class SettingsViewModel : ViewModelBase
 	ILogger<SettingsViewModel> db;
 	ISettingsRepository settingsRepo;
 	private Settings _settings;
+
+	public SettingsViewModel(ILogger<SettingsViewModel> logger, ISettingsRepository settingsRepo) : base(logger)
+	{
+		db = logger;
+		this.settingsRepo = settingsRepo;
+		_settings = new Settings(true);
+	}
 	public Settings Settings
 	{
 		get => _settings;

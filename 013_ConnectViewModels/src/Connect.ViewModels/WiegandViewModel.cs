@@ -15,6 +15,11 @@ public class WiegandViewModel : ViewModelDeviceBase
 {
 	ILogger<WiegandViewModel> db;
 
+	public WiegandViewModel(ILogger<WiegandViewModel> logger, IDeviceRepository deviceRepo) : base(logger, deviceRepo)
+	{
+		db = logger;
+	}
+
 	public override void Init(bool setObjects)
 	{
 		LogInformation("ⓜ{CurrentMethod}ⓜ₁⁰{Param0}⁰", nameof(Init), setObjects);

@@ -22,6 +22,12 @@ public class DiscoverViewModel : ViewModelBase
     private string _networkId = string.Empty;
     private string _selectedNetworkName = string.Empty;
 
+    public DiscoverViewModel(ILogger<DiscoverViewModel> logger, IDeviceRepository repo) : base(logger)
+    {
+        cl = logger;
+        _repo = repo;
+    }
+
     #region Properties
 
     public string NetworkId

@@ -90,6 +90,24 @@ public sealed class DeviceRepository : BaseRepository, IDeviceRepository, IRepos
 
 	#region Constructors and core structure
 
+	public DeviceRepository(ILogger<DeviceRepository> logger, IConnectionManager connectionManager,
+		Lazy<ISiteRepository> siteRepository, IARP arp)
+		: base(logger, connectionManager)
+	{
+		_logger = logger;
+		_siteRepository = siteRepository;
+		_arp = arp;
+		_devices = [];
+		_selectedDevice = new Device(true);
+		_availableNetworks = new AvailableNetworks();
+		_networkNodes = [];
+		_discoverData = new DiscoverData(true);
+		_baseHostedConfigFilename = "savedConfig.json";
+		_baseNetworkNodesFilename = "networkNodes.json";
+		_baseDevicesFilename = "devices.json";
+		_baseDiscoverFilename = "discover.json";
+	}
+
 	public override void Init(bool setObjects)
 	{
 		LogDebug("ⓜ{CurrentMethod}ⓜ₁⁰{Param0}⁰", nameof(Init), setObjects);
@@ -1464,7 +1482,7 @@ public sealed class DeviceRepository : BaseRepository, IDeviceRepository, IRepos
 				await OnAddDeviceAsync(device);
 				await Task.Yield();
 
-				await UpdateDeviceProgressBarAsync(device, DiscoveryProgress.PlacementAndMACAddress);
+				await UpdateDeviceProgressBarAsync(device, DiscoveryProgress.PingStart);
 
 				if (await ConnectionManager.PingDeviceAsync(device.IPAddress))
 				{
@@ -1483,8 +1501,8 @@ public sealed class DeviceRepository : BaseRepository, IDeviceRepository, IRepos
 					continue;
 				}
 
-				await UpdateDeviceProgressBarAsync(device, DiscoveryProgress.DeviceResponded);
-				await UpdateDeviceProgressBarAsync(device, DiscoveryProgress.MACAddressChecked);
+				await UpdateDeviceProgressBarAsync(device, DiscoveryProgress.PingEnd);
+				await UpdateDeviceProgressBarAsync(device, DiscoveryProgress.MacAddressStart);
 
 				// Already checked in the above code if this device is in it's place, so now we need
 				// a MAC Address to ensure it is an EIDC device at all.
@@ -1500,7 +1518,7 @@ public sealed class DeviceRepository : BaseRepository, IDeviceRepository, IRepos
 					continue;
 				}
 
-				await UpdateDeviceProgressBarAsync(device, DiscoveryProgress.MACAddress);
+				await UpdateDeviceProgressBarAsync(device, DiscoveryProgress.MacAddressEnd);
 
 				// Already verified the ip address is reachable and the mac address is good,
 				// so now we need to get details about the device itself.
@@ -2003,20 +2021,20 @@ public sealed class DeviceRepository : BaseRepository, IDeviceRepository, IRepos
 
 			// The device now requires the new web password, so store it and force a new connection
 			_selectedDevice.Password = gizmo.Password = AppSettings.EIDCPlusPassword;
-			gizmo.State = ConnectionType.None;
+			gizmo.State = ConnectionType.NotSet;
 		}
 
-		if (!await ConnectionManager.ClearRecordsAsync(RecordTypes.KioskUser, gizmo))
+		if (!await ConnectionManager.ClearRecordsAsync(RecordTypes.Cards, gizmo))
 		{
 			return false;
 		}
 
-		if (!await ConnectionManager.ClearRecordsAsync(RecordTypes.Schedule, gizmo))
+		if (!await ConnectionManager.ClearRecordsAsync(RecordTypes.Schedules, gizmo))
 		{
 			return false;
 		}
 
-		if (!await ConnectionManager.ClearRecordsAsync(RecordTypes.Wiegand, gizmo))
+		if (!await ConnectionManager.ClearRecordsAsync(RecordTypes.WiegandFormats, gizmo))
 		{
 			return false;
 		}
@@ -2116,7 +2134,7 @@ public sealed class DeviceRepository : BaseRepository, IDeviceRepository, IRepos
 
 		_selectedDevice.EventList.LastEventPulledIndex = -1;
 
-		return await ConnectionManager.ClearRecordsAsync(RecordTypes.Event, SelectedGizmo);
+		return await ConnectionManager.ClearRecordsAsync(RecordTypes.Events, SelectedGizmo);
 	}
 
 	/// <summary>
@@ -2416,7 +2434,7 @@ public sealed class DeviceRepository : BaseRepository, IDeviceRepository, IRepos
 
 				GetNetworkNode(device.IPAddress).SetMAC(mac);
 
-				await UpdateDeviceProgressBarAsync(device, DiscoveryProgress.MACAddress);
+				await UpdateDeviceProgressBarAsync(device, DiscoveryProgress.MacAddressEnd);
 			});
 
 			// Now write all logs on this single thread
@@ -2585,14 +2603,14 @@ public sealed class DeviceRepository : BaseRepository, IDeviceRepository, IRepos
 			points.Add(new InputPoint(InputPointThreeIX, ReaderTwoBeepCurse, DriverOnePointIX, 3));
 			points.Add(new InputPoint(InputPointFourIX, ReaderOneGLED, DriverOnePointIX, 4));
 			points.Add(new TamperPoint(TamperPointIX, RASOutput, DriverOnePointIX));
-			points.Add(new OutputPoint(OutputPointOneIX, ReaderTwoGLED, DriverOnePointIX, OutputMode.Follower, InputListDoorLockedIX, 1));
-			points.Add(new OutputPoint(OutputPointTwoIX, ReaderOneRTE, DriverOnePointIX, OutputMode.Follower, 2));
-			points.Add(new OutputPoint(OutputPointThreeIX, ReaderTwoExit, DriverOnePointIX, OutputMode.Follower, InputListDoorLockedIX, 3));
-			points.Add(new OutputPoint(OutputPointFourIX, UTILITY_FORM_C_CONTACT, DriverOnePointIX, OutputMode.Follower, 4));
-			points.Add(new OutputPoint(OutputPointFiveIX, AUX_LOCK_RELAY, DriverOnePointIX, OutputMode.Follower, 5));
-			points.Add(new OutputPoint(OutputPointSixIX, AUX_FREE_RELAY, DriverOnePointIX, OutputMode.Follower, 6));
-			points.Add(new ReaderPoint(ReaderPointOneIX, TriggerPointDoorLockedIX, DriverOnePointIX, CardReaderDirection.In, CardReaderMode.Earframe));
-			points.Add(new ReaderPoint(ReaderPointTwoIX, TriggerPointDoorScheduleIX, DriverOnePointIX, CardReaderDirection.Out, CardReaderMode.ProxProKeypad));
+			points.Add(new OutputPoint(OutputPointOneIX, ReaderTwoGLED, DriverOnePointIX, OutputMode.OnEnergize, InputListDoorLockedIX, 1));
+			points.Add(new OutputPoint(OutputPointTwoIX, ReaderOneRTE, DriverOnePointIX, OutputMode.OnEnergize, 2));
+			points.Add(new OutputPoint(OutputPointThreeIX, ReaderTwoExit, DriverOnePointIX, OutputMode.OnEnergize, InputListDoorLockedIX, 3));
+			points.Add(new OutputPoint(OutputPointFourIX, UTILITY_FORM_C_CONTACT, DriverOnePointIX, OutputMode.OnEnergize, 4));
+			points.Add(new OutputPoint(OutputPointFiveIX, AUX_LOCK_RELAY, DriverOnePointIX, OutputMode.OnEnergize, 5));
+			points.Add(new OutputPoint(OutputPointSixIX, AUX_FREE_RELAY, DriverOnePointIX, OutputMode.OnEnergize, 6));
+			points.Add(new ReaderPoint(ReaderPointOneIX, TriggerPointDoorLockedIX, DriverOnePointIX, CardReaderDirection.In, CardReaderMode.Reader));
+			points.Add(new ReaderPoint(ReaderPointTwoIX, TriggerPointDoorScheduleIX, DriverOnePointIX, CardReaderDirection.Out, CardReaderMode.ReaderAndKeypad));
 			points.Add(new AccessServicePoint(DoorAccessServicePointIX, OutputListOverrideIX, InputListDoorLockedIX, InputListDoorScheduleIX, TriggerPointDoorLockedIX, InputPointOneIX, DOTLDoorLockedIX));
 			points.Add(new TriggerPoint(TriggerPointDoorLockedIX, ReaderPointOneIX, DoorAccessServicePointIX));
 			points.Add(new TriggerPoint(TriggerPointDoorScheduleIX, ReaderPointTwoIX, DoorAccessServicePointIX));
@@ -2601,7 +2619,7 @@ public sealed class DeviceRepository : BaseRepository, IDeviceRepository, IRepos
 			points.Add(new SubscriberListPoint(InputListDoorScheduleIX, [OutputPointFourIX]));
 			points.Add(new DOTLPoint(DOTLDoorLockedIX, DoorAccessServicePointIX, 0, MinTermListIX));
 			points.Add(new AlarmServicePoint(AlarmServicePointIX, TriggerPointAlarmServiceIX, 5, InputListAlarmServiceIX, MinTermPoint33IX));
-			points.Add(new TriggerPoint(TriggerPointAlarmServiceIX, InputPointOneIX, AlarmServicePointIX, TriggerMode.ResponseRising, 5, 0));
+			points.Add(new TriggerPoint(TriggerPointAlarmServiceIX, InputPointOneIX, AlarmServicePointIX, TriggerMode.Pulse, 5, 0));
 			points.Add(new SubscriberListPoint(InputListAlarmServiceIX, [OutputPointTwoIX]));
 			points.Add(new MinTermPoint(MinTermPoint33IX, [InputPointThreeIX, DOTLDoorLockedIX, DoorAccessServicePointIX], [true, true, true]));
 			points.Add(new PublisherListPoint(OutputListOverrideIX, [InputPointOneIX]));

@@ -1,3 +1,4 @@
+using Connect.Comms.Interfaces;
 using Connect.Library;
 using Connect.Models;
 using Connect.Models.EventHandlers;
@@ -35,6 +36,19 @@ public sealed class FirmwareRepository : BaseRepository, IFirmwareRepository
     #endregion
 
     #region Init functions
+
+    public FirmwareRepository(ILogger<FirmwareRepository> logger, IConnectionManager connectionManager)
+        : base(logger, connectionManager)
+    {
+        _logger = logger;
+        _firmwareFiles = [];
+        _localFirmwareList = [];
+        _remoteFirmwareList = [];
+        _certificateFiles = [];
+        _localCertificateList = [];
+        _remoteCertificateList = [];
+        _certFilename = "certificates.json";
+    }
 
     /// <summary>
     /// Inits the with settings.

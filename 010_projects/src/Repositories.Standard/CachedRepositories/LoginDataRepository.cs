@@ -1,3 +1,4 @@
+using Connect.Comms.Interfaces;
 using Connect.Library;
 using Connect.Models.Entities;
 using Connect.Models.REST.Response;
@@ -20,6 +21,14 @@ public sealed class LoginDataRepository : BaseRepository, Interfaces.ILoginDataR
     #endregion
 
     #region Init functions
+
+    public LoginDataRepository(ILogger<LoginDataRepository> logger, IConnectionManager connectionManager, Lazy<ISiteRepository> siteRepository)
+        : base(logger, connectionManager)
+    {
+        _logger = logger;
+        _siteRepository = siteRepository;
+        _baseFilename = "login.json";
+    }
 
     /// <summary>
     /// Initializes the with settings.

@@ -32,5 +32,7 @@ public enum Role
     /// <summary>
     /// Video (6) access role level 
     /// </summary>
-    Video = 6
+    Video = 6,
+    CSR = 7,
+    Integrator = 8
 }

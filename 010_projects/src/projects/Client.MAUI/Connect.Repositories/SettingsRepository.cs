@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Threading.Tasks;
+using Connect.Comms.Interfaces;
 using Connect.Library;
 using Connect.Models.Entities;
 using Connect.Repositories.Interfaces;
@@ -24,6 +25,21 @@ namespace Connect.Repositories
         #region Properties
 
         public Settings SettingsData { get; set; }
+
+        #endregion
+
+        #region Constructors
+
+        public SettingsRepository(ILogger<SettingsRepository> logger, IConnectionManager connectionManager,
+            LoggingLevelSwitch levelSwitch, Lazy<ISiteRepository> sites)
+            : base(logger, connectionManager)
+        {
+            this.logger = logger;
+            _levelSwitch = levelSwitch;
+            Sites = sites;
+            _baseFilename = "settings.json";
+            SettingsData = new Settings();
+        }
 
         #endregion
 
@@ -66,7 +82,7 @@ namespace Connect.Repositories
             var currentMethod = "GetSettingsAsync";
             var site = new Settings_Site();
             
-            LogInformation(Constants.CurrentMethod, currentMethod);
+            LogInformation(DisplayStrings.LogMethod, currentMethod);
 
             try
             {
@@ -78,12 +94,12 @@ namespace Connect.Repositories
                         // This is a read-only file, so read whole file in at once
                         content = ReadLines(filename);
 
-                        LogDebug(Constants.CurrentMethod, "Site Settings file found, content read", content);
+                        LogDebug(DisplayStrings.LogMethod, "Site Settings file found, content read", content);
 
                         if (string.IsNullOrEmpty(content))
                         {
                             site = new Settings_Site(true);
-                            LogInformation(Constants.CurrentMethod, "Site Settings file is empty");
+                            LogInformation(DisplayStrings.LogMethod, "Site Settings file is empty");
                         }
                         else
                         {
@@ -97,7 +113,7 @@ namespace Connect.Repositories
 
                     if (!File.Exists(FullPath(_baseFilename)))
                     {
-                        LogInformation(Constants.CurrentMethod, "Unable to find Settings file, generating new");
+                        LogInformation(DisplayStrings.LogMethod, "Unable to find Settings file, generating new");
                         SettingsData = new Settings();
                         await SaveAsync(SettingsData);
                     }
@@ -108,7 +124,7 @@ namespace Connect.Repositories
 
                         if (string.IsNullOrEmpty(content))
                         {
-                            LogInformation(Constants.CurrentMethod, "Settings file is empty, generating new");
+                            LogInformation(DisplayStrings.LogMethod, "Settings file is empty, generating new");
                             SettingsData = await GenerateBlankFileAsync();
                         }
                         else
@@ -117,7 +133,7 @@ namespace Connect.Repositories
 
                             if (data.IsEmpty)
                             {
-                                LogInformation(Constants.CurrentMethod, "Settings file cannot be deserialized, generating new", content);
+                                LogInformation(DisplayStrings.LogMethod, "Settings file cannot be deserialized, generating new", content);
                                 SettingsData = await GenerateBlankFileAsync();
                             }
                             else
@@ -149,11 +165,11 @@ namespace Connect.Repositories
                 
                 if (!Directory.Exists(SettingsData.FirmwareFolder))
                 {
-                    LogInformation(Constants.CurrentMethod, "Firmware folder does not exist, creating: " +  SettingsData.FirmwareFolder);
+                    LogInformation(DisplayStrings.LogMethod, "Firmware folder does not exist, creating: " +  SettingsData.FirmwareFolder);
                     Directory.CreateDirectory(SettingsData.FirmwareFolder);
                 }
                 
-                LogDebug(Constants.CurrentMethod, "Firmware folder set to: " +  SettingsData.FirmwareFolder);
+                LogDebug(DisplayStrings.LogMethod, "Firmware folder set to: " +  SettingsData.FirmwareFolder);
             }
         }
 
@@ -161,7 +177,7 @@ namespace Connect.Repositories
         {
             var currentMethod = "SaveAsync";
 
-            LogInformation(Constants.CurrentMethod, currentMethod);
+            LogInformation(DisplayStrings.LogMethod, currentMethod);
 
             try
             {
@@ -183,7 +199,7 @@ namespace Connect.Repositories
         {
             var currentMethod = "SaveAsync";
 
-            LogInformation(Constants.CurrentMethod, currentMethod + "(Settings)");
+            LogInformation(DisplayStrings.LogMethod, currentMethod + "(Settings)");
             
             try
             {

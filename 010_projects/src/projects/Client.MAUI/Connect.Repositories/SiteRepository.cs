@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
+using Connect.Comms.Interfaces;
 using Connect.Library;
 using Connect.Models.Entities;
 using Connect.Repositories.Interfaces;
@@ -23,6 +24,19 @@ namespace Connect.Repositories
         #region Properties
 
         public Site CurrentSite => _currentSite;
+
+        #endregion
+
+        #region Constructors
+
+        public SiteRepository(ILogger<SiteRepository> logger, IConnectionManager connectionManager, IDeviceRepository devices)
+            : base(logger, connectionManager)
+        {
+            this.logger = logger;
+            this.devices = devices;
+            _sitesFilename = "sites.json";
+            _currentSite = new Site(true);
+        }
 
         #endregion
 
@@ -51,7 +65,7 @@ namespace Connect.Repositories
         public async Task<Site> DetectCurrentSiteAsync()
         {
             var currentMethod = "DetectCurrentSiteAsync";
-            LogInformation(Constants.CurrentMethod, currentMethod);
+            LogInformation(DisplayStrings.LogMethod, currentMethod);
             
             try
             {
@@ -60,7 +74,7 @@ namespace Connect.Repositories
 
                 if (activeNet.IsEmpty || !activeNet.HasActiveGateway)
                 {
-                    LogInformation(Constants.CurrentMethod, "No active gateway found, unable to detect site");
+                    LogInformation(DisplayStrings.LogMethod, "No active gateway found, unable to detect site");
                     _currentSite = new Site { IsEmpty = true };
                     return _currentSite;
                 }
@@ -78,7 +92,7 @@ namespace Connect.Repositories
                     existingSite.LastVisited = DateTime.Now;
                     await SaveSiteAsync(existingSite);
                     _currentSite = existingSite;
-                    LogInformation(Constants.CurrentMethod, $"Detected existing site: {existingSite.DisplayName}");
+                    LogInformation(DisplayStrings.LogMethod, $"Detected existing site: {existingSite.DisplayName}");
                 }
                 else
                 {
@@ -92,7 +106,7 @@ namespace Connect.Repositories
                     
                     await SaveSiteAsync(newSite);
                     _currentSite = newSite;
-                    LogInformation(Constants.CurrentMethod, $"Created new site: {newSite.DisplayName}");
+                    LogInformation(DisplayStrings.LogMethod, $"Created new site: {newSite.DisplayName}");
                 }
                 
                 return _currentSite;
@@ -109,7 +123,7 @@ namespace Connect.Repositories
         {
             var currentMethod = "GetAllSitesAsync";
             
-            LogInformation(Constants.CurrentMethod, currentMethod);
+            LogInformation(DisplayStrings.LogMethod, currentMethod);
             
             var sites = new List<Site>();
             
@@ -117,7 +131,7 @@ namespace Connect.Repositories
             {
                 if (!File.Exists(FullPath(_sitesFilename)))
                 {
-                    LogInformation(Constants.CurrentMethod, "Sites file not found");
+                    LogInformation(DisplayStrings.LogMethod, "Sites file not found");
                     return sites;
                 }
 
@@ -125,7 +139,7 @@ namespace Connect.Repositories
                 
                 if (string.IsNullOrEmpty(content))
                 {
-                    LogInformation(Constants.CurrentMethod, "Sites file is empty");
+                    LogInformation(DisplayStrings.LogMethod, "Sites file is empty");
                     return sites;
                 }
 
@@ -144,7 +158,7 @@ namespace Connect.Repositories
         {
             var currentMethod = "SaveSiteAsync";
             
-            LogInformation(Constants.CurrentMethod, currentMethod);
+            LogInformation(DisplayStrings.LogMethod, currentMethod);
             
             try
             {
@@ -172,7 +186,7 @@ namespace Connect.Repositories
         {
             var currentMethod = "DeleteSiteAsync";
             
-            LogInformation(Constants.CurrentMethod, currentMethod, siteId);
+            LogInformation(DisplayStrings.LogMethod, currentMethod, siteId);
             
             try
             {
@@ -189,7 +203,7 @@ namespace Connect.Repositories
                 if (File.Exists(discoverFullPath))
                 {
                     File.Delete(discoverFullPath);
-                    LogInformation(Constants.CurrentMethod, "Deleted file: " + discoverFilename);
+                    LogInformation(DisplayStrings.LogMethod, "Deleted file: " + discoverFilename);
                 }
                 
                 // Also delete site-specific Devices file
@@ -199,7 +213,7 @@ namespace Connect.Repositories
                 if (File.Exists(devicesFullPath))
                 {
                     File.Delete(devicesFullPath);
-                    LogInformation(Constants.CurrentMethod, "Deleted file: " + devicesFilename);
+                    LogInformation(DisplayStrings.LogMethod, "Deleted file: " + devicesFilename);
                 }
                 
                 return true;

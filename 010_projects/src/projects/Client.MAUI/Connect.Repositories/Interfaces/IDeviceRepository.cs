@@ -210,11 +210,6 @@ public interface IDeviceRepository : IRepository
 
     #region Network Nodes
 
-    /// <summary>
-    /// Discovers gateway devices that haven't been discovered by standard discover
-    /// </summary>
-    Task DiscoverNetworkNodesAsync(CancellationToken cancellationToken);
-
     ObservableCollection<NetworkNode> NetworkNodes { get; }
 
     /// <summary>
