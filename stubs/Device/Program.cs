@@ -1,5 +1,6 @@
 // Stand-in for what ZensaVex talks to: EIDC controllers (see Controller.cs), the cloud sign-in server and the
 // registration server that serves firmware and certificates. Loopback only, state kept in memory.
+using System.Diagnostics;
 using System.Globalization;
 using System.IO.Compression;
 using System.Net;
@@ -22,6 +23,7 @@ public sealed class DeviceStandIn : IDisposable
     readonly List<WebApplication> _servers = [];
     readonly List<(string User, string Password, string Role, bool Integrator)> _accounts = [];
     string _registrationFolder = Path.Combine(AppContext.BaseDirectory, "registration");
+    FileStream? _portsLock;
 
     public static int Main(string[] args)
     {
@@ -54,6 +56,7 @@ public sealed class DeviceStandIn : IDisposable
         var standIn = new DeviceStandIn();
         try
         {
+            standIn._portsLock = LockPorts();
             standIn.StartAsync(args).GetAwaiter().GetResult();
             return standIn;
         }
@@ -121,6 +124,25 @@ public sealed class DeviceStandIn : IDisposable
             server.DisposeAsync().AsTask().GetAwaiter().GetResult();
         _controllers.Clear();
         _servers.Clear();
+        _portsLock?.Dispose();
+        _portsLock = null;
+    }
+
+    // The ports are fixed, so one stand-in runs at a time on this machine: another (say a test process running beside
+    // this one) waits here until the one before it stops.
+    static FileStream LockPorts()
+    {
+        var path = Path.Combine(Path.GetTempPath(), "zensavex-device-stand-in.lock");
+        for (var waited = Stopwatch.StartNew(); ; Thread.Sleep(100))
+        {
+            try
+            {
+                return new FileStream(path, FileMode.OpenOrCreate, FileAccess.ReadWrite, FileShare.None);
+            }
+            catch (IOException) when (waited.Elapsed < TimeSpan.FromMinutes(2))
+            {
+            }
+        }
     }
 
     public void Dispose() => Stop();

@@ -199,7 +199,7 @@ public sealed class ConnectionManager(ILogger<ConnectionManager> logger, IDevice
             {
                 LogWarning("ⓜ{CurrentMethod}ⓜ₀🅼{Message}🅼🅲{Content}🅲", currentMethod,
                     "Response is blank for PointId", pointId);
-                return new BasePoint(false);
+                return new BasePoint(true);
             }
 
             var points = PointFactory.CreatePointsFromWrappedJson(response);
@@ -207,7 +207,7 @@ public sealed class ConnectionManager(ILogger<ConnectionManager> logger, IDevice
             {
                 LogWarning("ⓜ{CurrentMethod}ⓜ₀🅼{Message}🅼🅲{Content}🅲", currentMethod,
                     $"Unable to retrieve point from JSON response for PointId {pointId}", response);
-                return new BasePoint(false);
+                return new BasePoint(true);
             }
 
             LogDebug("ⓜ{CurrentMethod}ⓜ₀🅼{Message}🅼", currentMethod, $"{points[0]}");
@@ -217,7 +217,7 @@ public sealed class ConnectionManager(ILogger<ConnectionManager> logger, IDevice
         {
             gizmo.AddError(ex);
             base.LogException(_commsCommandLogger, currentMethod, gizmo, ex);
-            return new BasePoint(false);
+            return new BasePoint(true);
         }
     }
 

@@ -14,6 +14,12 @@ namespace ZensaVex.CommandClasses
     {
         private readonly ILogger<FirmwareViewModelCommands> logger;
 
+        public FirmwareViewModelCommands(ILogger<FirmwareViewModelCommands> logger, Connect.Repositories.Interfaces.IDeviceRepository deviceRepo,
+            Connect.Repositories.Interfaces.IFirmwareRepository firmwareRepo) : base(logger, deviceRepo, firmwareRepo)
+        {
+            this.logger = logger;
+        }
+
         public ICommand? BackCommand { get; set; }
         public ICommand? BrowseCommand { get; set; }
         public ICommand? SendCommand { get; set; }

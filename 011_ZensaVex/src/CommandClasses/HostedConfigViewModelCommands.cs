@@ -16,6 +16,11 @@ namespace ZensaVex.CommandClasses
     {
         private readonly ILogger<HostedConfigViewModelCommands> logger;
 
+        public HostedConfigViewModelCommands(ILogger<HostedConfigViewModelCommands> logger, IDeviceRepository deviceRepo) : base(logger, deviceRepo)
+        {
+            this.logger = logger;
+        }
+
         public ICommand? BackCommand { get; set; }
         public ICommand? SendToDeviceCommand { get; set; }
         public ICommand? DefaultConfigCommand { get; set; }

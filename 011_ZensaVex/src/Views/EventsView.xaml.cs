@@ -5,6 +5,7 @@ using ZensaVex.CommandClasses.Interfaces;
 
 using ZensaVex.ViewsPartial;
 using Connect.Library;
+using Microsoft.Extensions.Logging;
 
 namespace ZensaVex.Views;
 

@@ -1,5 +1,4 @@
 using ZensaVex.CommandClasses.Interfaces;
-using ZensaVex.Logic;
 using Microsoft.Extensions.Logging;
 namespace ZensaVex.Views;
 

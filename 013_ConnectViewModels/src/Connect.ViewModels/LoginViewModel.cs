@@ -275,7 +275,7 @@ namespace Connect.ViewModels
         /// </summary>
         /// <param name="bypass">Silently log the user in- mostly for development.</param>
         /// <returns>If the login succeeded and the user is a CSR or Integrator, and a human-readable reason why the login failed.</returns>
-        public virtual async Task<(bool, string)> LoginAsync(bool bypass)
+        public virtual async Task<(bool success, string errorMessage)> LoginAsync(bool bypass)
         {
             const string currentMethod = nameof(LoginAsync);
             LogInformation("ⓜ{CurrentMethod}ⓜ₀", currentMethod);

@@ -18,6 +18,11 @@ public class ViewModelBase : Connect.Library.CommonBase
 	{
 		logDB = logger;
 	}
+
+	/// <summary>
+	/// True while the view model's commands may run.
+	/// </summary>
+	public bool HasCommand { get; set; } = true;
 	#region Localized Logging Methods ###############################################################
 	[DebuggerStepThrough]
 	protected void LogDebug(string message, params object []? args)

@@ -1123,7 +1123,7 @@ public sealed class DeviceRepository : BaseRepository, IDeviceRepository, IRepos
 	{
 		return HasDevice
 			? await ConnectionManager.GetPointAsync(pointId, SelectedGizmo)
-			: new BasePoint(false);
+			: new BasePoint(true);
 	}
 
 	/// <summary>

@@ -1,12 +1,9 @@
 namespace ZensaVex.Views
 {
   using System;
-  using Connect.Library.Classes;
-  using Connect.Library.Interfaces;
   using Connect.ViewModels;
   using CommandClasses.Interfaces;
   using CommandClasses;
-  using ViewModel;
   using ViewsPartial;
 
   using Microsoft.Extensions.Logging;

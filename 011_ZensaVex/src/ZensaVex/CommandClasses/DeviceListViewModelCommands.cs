@@ -3,6 +3,7 @@ using Connect.ViewModels;
 using ZensaVex.CommandClasses.Interfaces;
 using Microsoft.Extensions.Logging;
 using System.Windows.Input;
+using ZensaVex.Views;
 
 namespace ZensaVex.CommandClasses
 {

@@ -4,6 +4,7 @@ using ZensaVex.CommandClasses.Interfaces;
 using Connect.Library;
 using Microsoft.Extensions.Logging;
 using System.Windows.Input;
+using ZensaVex.Views;
 
 namespace ZensaVex.CommandClasses
 {
@@ -16,6 +17,7 @@ namespace ZensaVex.CommandClasses
         #region PROPERTIES
         public ICommand ActionCommand { get; set; }
         public ICommand BackCommand { get; set; }
+        public ICommand CopyToClipboardCommand { get; set; }
         #endregion
 
         #region INITIALIZATION AND CLEANUP

@@ -22,7 +22,7 @@ public partial class CertificateView : ContentPage
         _helper = new(logger);
 
         ViewModel = viewModel;
-        _helper.LogDebug(TagHelper.Method(nameof(CertificateView)), TagHelper.Message("Loaded"));
+        _helper.LogDebug("ⓜ{CurrentMethod}ⓜ₀🅼{Message}🅼", nameof(CertificateView), "Loaded");
     }
 
     //===============================================================
@@ -42,7 +42,7 @@ public partial class CertificateView : ContentPage
     protected async override void OnAppearing()
     {
         string currentMethod = nameof(OnAppearing);
-        _helper.LogDebug(TagHelper.Method(currentMethod));
+        _helper.LogDebug("ⓜ{CurrentMethod}ⓜ₀", currentMethod);
 
         try
         {
@@ -73,7 +73,7 @@ public partial class CertificateView : ContentPage
     protected override void OnDisappearing()
     {
         string currentMethod = nameof(OnDisappearing);
-        _helper.LogDebug(TagHelper.Method(currentMethod));
+        _helper.LogDebug("ⓜ{CurrentMethod}ⓜ₀", currentMethod);
         base.OnDisappearing();
         Shell.Current.Navigating -= OnNavigating;
 
@@ -84,7 +84,7 @@ public partial class CertificateView : ContentPage
 
     async void OnNavigating(object? sender, ShellNavigatingEventArgs args)
     {
-        _helper.LogInformation(TagHelper.Method(), TagHelper.Message(args.Target.Location));
+        _helper.LogInformation("ⓜ{CurrentMethod}ⓜ₀🅼{Message}🅼", nameof(OnNavigating), args.Target.Location);
         await Task.FromResult(0);
 
         ViewModel.ClearSelectedCertificate();

@@ -1,7 +1,6 @@
 using ZensaVex.CommandClasses.Interfaces;
 using Connect.Models.Entities;
 using Connect.Library;
-using ZensaVex.Helpers;
 using Microsoft.Extensions.Logging;
 using ZensaVex.ViewsPartial;
 namespace ZensaVex.Views;

@@ -1,6 +1,6 @@
-using ZensaVex.CommandClasses;
+using ZensaVex.CommandClasses.Interfaces;
 using ZensaVex.ViewsPartial;
-using ZensaVex.Utilities;
+using Microsoft.Extensions.Logging;
 
 namespace ZensaVex.Views;
 
@@ -13,16 +13,54 @@ public partial class HostedConfigView : ContentPage
 {
     #region Var, Prop, Constructor
 
+    private readonly IHostedConfigViewModelCommands ViewModel;
+    private readonly PageHelper _helper;
+
     /// <summary>
     /// Initializes a new instance of the <see cref="HostedConfigView"/> class.
     /// </summary>
-    public HostedConfigView()
+    public HostedConfigView(IHostedConfigViewModelCommands viewModel, ILogger<HostedConfigView> logger)
     {
-        LogUtils.WriteLine("[APP]", "Request HostedConfigView");
         InitializeComponent();
-
-        BindingContext = new HostedConfigViewModel(this);
+        _helper = new PageHelper(logger);
+        ViewModel = viewModel;
+        _helper.LogDebug("ⓜ{CurrentMethod}ⓜ₀🅼{Message}🅼", nameof(HostedConfigView), "Loaded");
     }
+    #endregion
+
+    #region Events
+
+    /// <summary>
+    /// Page is displayed: the configuration is read from the selected device.
+    /// </summary>
+    protected override async void OnAppearing()
+    {
+        var currentMethod = nameof(OnAppearing);
+        _helper.LogDebug("ⓜ{CurrentMethod}ⓜ₀", currentMethod);
+        try
+        {
+            base.OnAppearing();
+            await Task.Yield();
+            ViewModel.Init(true);
+            BindingContext = ViewModel;
+            await ViewModel.GetDeviceAsync();
+            HEADER_DeviceVice.SetDevice(ViewModel.SelectedDevice);
+            await ViewModel.GetAsync();
+        }
+        catch (Exception ex)
+        {
+            _helper.LogException(currentMethod, ex);
+        }
+    }
+
+    protected override async void OnDisappearing()
+    {
+        _helper.LogDebug("ⓜ{CurrentMethod}ⓜ₀", nameof(OnDisappearing));
+        base.OnDisappearing();
+        await Task.Yield();
+        ViewModel.Init(false);
+    }
+
     #endregion
 
     #region UI Methods
@@ -32,10 +70,7 @@ public partial class HostedConfigView : ContentPage
     /// </summary>
     private void Entry_NumericOnly(object? sender, TextChangedEventArgs e)
     {
-        string newText = e.NewTextValue ?? string.Empty;
-        string filteredText = StringUtilities.GetNumericChars(newText);
-        // Set the filtered text back to the entry if it contains invalid characters.
-        if (filteredText != newText && sender is Entry element) element.Text = filteredText;
+        _helper.Entry_NumericOnly(sender!, e);
     }
     #endregion
 }

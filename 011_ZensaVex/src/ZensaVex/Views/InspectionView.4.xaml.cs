@@ -1,4 +1,3 @@
-using Connect.Models.Models;
 using Connect.ViewModels;
 using Microsoft.Extensions.Logging;
 

@@ -1,6 +1,5 @@
 using Connect.Library;
-using Connect.ViewModels.PageModels;
-using Connect.ViewModels.ShellModels;
+using Microsoft.Extensions.Logging;
 using ZensaVex.CommandClasses.Interfaces;
 
 namespace ZensaVex.Views;

@@ -1,4 +1,3 @@
-using Connect.Models.Interfaces;
 using ZensaVex.CommandClasses.Interfaces;
 using Microsoft.Extensions.Logging;
 

@@ -850,7 +850,7 @@ public sealed class Device  : DataList
    public void AddPoint(IBasePoint point)
       {
       _pointEngine.Add(point);
-      HasPoints = !_pointEngine.HasPoints;
+      HasPoints = _pointEngine.HasPoints;
       Add(DisplayStrings.AddedPoint, point.PointType);
       }
    public ObservableCollection<DeviceData> BuildInspectionList()

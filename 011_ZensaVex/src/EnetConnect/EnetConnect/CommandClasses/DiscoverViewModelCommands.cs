@@ -5,6 +5,7 @@ using System.Windows.Input;
 using Connect.Library;
 using Connect.Models.Entities;
 using Connect.Repositories;
+using Connect.Repositories.Interfaces;
 using Connect.ViewModels;
 using ZensaVex.CommandClasses.Interfaces;
 using Microsoft.Extensions.Logging;
@@ -23,6 +24,11 @@ public sealed class DiscoverViewModelCommands : DiscoverViewModel, IDiscoverView
     public ICommand BackCommand { get; set; }
 
     private ILogger<DiscoverViewModelCommands> _logger;
+
+    public DiscoverViewModelCommands(ILogger<DiscoverViewModelCommands> logger, IDeviceRepository repo) : base(logger, repo)
+    {
+        _logger = logger;
+    }
 
     public override void Init(bool setObjects)
     {
@@ -365,8 +371,8 @@ public sealed class DiscoverViewModelCommands : DiscoverViewModel, IDiscoverView
 
             if (Global.TabVisible != null)
             {
-                Global.TabVisible(nameof(_repo.List), true);
-                Global.TabVisible(nameof(_repo.Current), false);
+                Global.TabVisible("List", true);
+                Global.TabVisible("Current", false);
 
                 await Task.Yield();
             }
@@ -384,8 +390,8 @@ public sealed class DiscoverViewModelCommands : DiscoverViewModel, IDiscoverView
 
             if (Global.TabVisible != null)
             {
-                Global.TabVisible(nameof(_repo.List), false);
-                Global.TabVisible(nameof(_repo.Current), false);
+                Global.TabVisible("List", false);
+                Global.TabVisible("Current", false);
             }
 
             await DisplayAlert(Connect.Library.DisplayStrings.Discover, Connect.Library.DisplayStrings.SearchCriticalError, Connect.Library.DisplayStrings.OK);

@@ -18,6 +18,12 @@ public sealed class EventsViewModelCommands : EventsViewModel, IEventsViewModelC
 
     private Microsoft.Extensions.Logging.ILogger<EventsViewModelCommands> _logger;
 
+    public EventsViewModelCommands(Microsoft.Extensions.Logging.ILogger<EventsViewModelCommands> logger, Connect.Repositories.Interfaces.IDeviceRepository repo)
+        : base(logger, repo)
+    {
+        _logger = logger;
+    }
+
     public override void Init(bool setObjects)
     {
         base.Init(setObjects);

@@ -19,6 +19,11 @@ public sealed class LogViewModelCommands : LogViewModel, Interfaces.ILogViewMode
     private readonly ILogger<LogViewModelCommands> _logger;
     #endregion
 
+    public LogViewModelCommands(ILogger<LogViewModelCommands> logger) : base(logger)
+    {
+        _logger = logger;
+    }
+
 
     #region Commands
     /// <inheritdoc cref="LogViewModel.BackCommand"/>

@@ -26,6 +26,13 @@ public sealed class LoginViewModelCommands : LoginViewModel, Interfaces.ILoginVi
 
     #endregion
 
+    public LoginViewModelCommands(ILogger<LoginViewModelCommands> logger, ILoginDataRepository loginDataRepo, ISettingsRepository settingsRepo)
+        : base(logger, loginDataRepo)
+    {
+        _logger = logger;
+        _settingsRepo = settingsRepo;
+    }
+
 
     #region Commands
     /// <inheritdoc cref="LoginViewModel.HidePasswordCommand"/>
@@ -88,7 +95,7 @@ public sealed class LoginViewModelCommands : LoginViewModel, Interfaces.ILoginVi
     } /* End Task - HidePasswordAsync */
 
     /// <inheritdoc cref="LoginViewModel.LoginAsync(bool)"/>
-    public override async Task<(bool isSuccess, string message)> LoginAsync(bool bypass)
+    public override async Task<(bool success, string errorMessage)> LoginAsync(bool bypass)
     {
         const string currentMethod = nameof(LoginAsync);
         LogInformation("ⓜ{CurrentMethod}ⓜ₀", currentMethod);

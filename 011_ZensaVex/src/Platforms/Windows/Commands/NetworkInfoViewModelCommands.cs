@@ -10,6 +10,11 @@ public sealed class NetworkInfoViewModelCommands : NetworkInfoViewModel, Interfa
 {
     private readonly ILogger<NetworkInfoViewModelCommands> _logger;
 
+    public NetworkInfoViewModelCommands(ILogger<NetworkInfoViewModelCommands> logger, Connect.Repositories.Interfaces.IDeviceRepository repo) : base(logger, repo)
+    {
+        _logger = logger;
+    }
+
     #region Command Declaration
     /// <inheritdoc cref="NetworkInfoViewModel.SendToDeviceCommand"/>
     public ICommand SendToDeviceCommand { get; set; }
