@@ -139,7 +139,7 @@ public sealed class DeviceStandIn : IDisposable
             {
                 return new FileStream(path, FileMode.OpenOrCreate, FileAccess.ReadWrite, FileShare.None);
             }
-            catch (IOException) when (waited.Elapsed < TimeSpan.FromMinutes(2))
+            catch (IOException) when (waited.Elapsed < TimeSpan.FromMinutes(10))
             {
             }
         }

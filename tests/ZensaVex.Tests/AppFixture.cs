@@ -1,14 +1,63 @@
+using Connect.Models.Entities;
+using Connect.Repositories.Interfaces;
+using Stubs.Device;
+using ZensaVex.CommandClasses.Interfaces;
 using ZensaVex.Host;
 
 namespace ZensaVex.Tests;
 
-/// <summary>The app, started once from its own start (MauiProgram, App, AppShell) on a temporary data folder.</summary>
+/// <summary>
+/// The app, started once from its own start (MauiProgram, App, AppShell) on a temporary data folder, beside the
+/// stand-in controllers (a Plus at 127.0.0.2, an EIDC32 at 127.0.0.3), sign-in and registration servers.
+/// </summary>
 public sealed class AppFixture : IDisposable
 {
+    public const string PlusPassword = "plus-secret";
+    public static readonly string[] StandInArguments =
+        ["--plus", $"127.0.0.2,password={PlusPassword},version=1.2.0", "--eidc32", "127.0.0.3,version=2.230.0",
+         "--account", "admin:secret:Supervisor:integrator", "--account", "clerk:secret:User", "--reboot-seconds", "1"];
+
     public readonly string Folder = Directory.CreateTempSubdirectory("zensavex-app").FullName;
+    public readonly DeviceStandIn StandIn = DeviceStandIn.Start(StandInArguments);
     public readonly Application Application;
 
-    public AppFixture() => Application = Screen.Start(Folder);
+    public AppFixture()
+    {
+        Application = Screen.Start(Folder);
+        // What a user enters on the settings page: the Plus's web password and the registration server.
+        var settings = Screen.Services.GetRequiredService<ISettingsRepository>();
+        MainThread.InvokeOnMainThreadAsync(async () =>
+        {
+            Settings data = await settings.GetSettingsAsync();
+            data.EIDCPlusPassword = PlusPassword;
+            data.RegistrationPrimary = "127.0.0.1:18443";
+            await settings.SaveAsync(data);
+        }).GetAwaiter().GetResult();
+    }
+
+    public IDeviceRepository Devices => Screen.Services.GetRequiredService<IDeviceRepository>();
+
+    /// <summary>As a user: discovers 127.0.0.2–127.0.0.3 (unless the device list has the device), then picks the
+    /// device on the device list, which opens DeviceDetailView with it selected.</summary>
+    public async Task<Device> SelectDeviceAsync(string ipAddress)
+    {
+        if (!Devices.Devices.Any(d => d.IPAddress == ipAddress && !d.InErrorState))
+        {
+            await Screen.GoAsync("//DiscoverView");
+            await Eventually(() => Screen.Model as IDiscoverViewModelCommands);
+            Screen.Set("StartAddress", "127.0.0.2");
+            Screen.Set("EndAddress", "127.0.0.3");
+            Screen.Run("DiscoverCommand");
+            await Until(() => Screen.Model is Connect.ViewModels.DeviceListViewModel { DiscoverInProgress: false } list
+                && list.DeviceList.Count(d => !d.InProgress) == 2, 30);
+        }
+        Device device = Devices.Devices.Single(d => d.IPAddress == ipAddress);
+        await Screen.GoAsync("//DeviceListView");
+        await Eventually(() => Screen.Model as IDeviceListViewModelCommands);
+        Screen.Run("ViewDetailsCommand", device.Id);
+        await Until(() => Screen.Model is IDeviceViewModelCommands { SelectedDevice: { } selected } && selected.IPAddress == ipAddress);
+        return device;
+    }
 
     /// <summary>Waits for what the page's appearing and the commands do in the background.</summary>
     public static async Task<T> Eventually<T>(Func<T?> value, int seconds = 10) where T : class
@@ -24,7 +73,11 @@ public sealed class AppFixture : IDisposable
 
     public static Task Until(Func<bool> condition, int seconds = 10) => Eventually(() => condition() ? "" : null, seconds);
 
-    public void Dispose() => Directory.Delete(Folder, true);
+    public void Dispose()
+    {
+        StandIn.Dispose();
+        Directory.Delete(Folder, true);
+    }
 }
 
 [CollectionDefinition("App")]
