@@ -44,6 +44,7 @@ namespace ZensaVex.Views
       {
         base.OnAppearing();
         await System.Threading.Tasks.Task.Yield();
+        this.ViewModel.LoadLanguages = true; // the language picker's list
         this.ViewModel.Init(true);
         this.BindingContext = this.ViewModel;
         await this.ViewModel.GetAsync();
