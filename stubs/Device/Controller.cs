@@ -286,7 +286,11 @@ sealed class Controller
             case "getcardformat": return new Reply(new JsonObject { ["cardFormat"] = _cardFormat });
             case "getdeviceid": return new Reply(new JsonObject { ["deviceID"] = 1 });
             case "getoutbound": return new Reply(_outbound.DeepClone());
-            case "setoutbound": return Merge(_outbound, body);
+            case "setoutbound":
+                // The controller keeps its ports in 16 bits and refuses others.
+                if (new[] { "primaryPort", "secondaryPort" }.Any(k => body?[k] is { } port && Int(port) is < 0 or > 65535))
+                    return new Reply(null, "ports must be 0-65535");
+                return Merge(_outbound, body);
             case "getoutboundstatus": return new Reply(OutboundStatus());
             case "getnicconfig": return new Reply(new JsonObject(_nic.Where(p => p.Key.EndsWith("Port") == false).Select(p => KeyValuePair.Create(p.Key, p.Value?.DeepClone()))));
             case "setnicconfig": return Merge(_nic, body);
@@ -555,6 +559,19 @@ sealed class Controller
             ["iPointFlag"] = 0x8100, ["iPointStatus"] = 0, ["iPointTick"] = 38, ["CRI"] = 18, ["CRO"] = 19, ["TPR"] = 11, ["IN1"] = 7, ["IN2"] = 8,
             ["IN3"] = 9, ["IN4"] = 10, ["OC1"] = 12, ["OC2"] = 13, ["RLY"] = 14, ["BUZ"] = 15, ["OC3"] = 16, ["OC4"] = 17
         };
+        // The points the driver names, typed as the app reads them: reader ports (in, out), tamper, local inputs
+        // (reference 11-14) and local outputs (reference 16-21).
+        for (var i = 0; i < DriverIo.Length; i++)
+        {
+            var id = Int(_points[1][DriverIo[i]]);
+            _points[id] = new JsonObject
+            {
+                ["type"] = i < 2 ? "READERPORT" : i == 2 ? "LOCALTAMPER" : i < 7 ? "LOCALINPUT" : "LOCALOUTPUT",
+                ["index"] = id, ["deviceId"] = 300, ["pointId"] = id, ["pointRefNo"] = i < 3 ? 0 : i < 7 ? i + 8 : i + 9
+            };
+            if (i < 2)
+                _points[id]!["readerDirection"] = i;
+        }
         AddDriverIo();
     }
 

@@ -47,6 +47,8 @@ public partial class EventsView
 
             HEADER_DeviceVice.SetDevice(ViewModel.SelectedDevice);
 
+            // Polling runs while the page shows (OnDisappearing stops it).
+            ViewModel.ActivePolling = true;
             refreshCts = new CancellationTokenSource();
             _ = PeriodicRefreshAsync(refreshCts.Token);
 
