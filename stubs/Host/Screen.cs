@@ -81,7 +81,11 @@ public static class Screen
     {
         null => "null",
         string text => $"\"{text}\"",
-        IEnumerable items => $"[{string.Join(", ", items.Cast<object?>().Take(20).Select(i => i?.ToString()))}]",
+        IEnumerable items => $"[{string.Join(", ", items.Cast<object?>().Take(20).Select(Item))}]",
         _ => value.ToString() ?? "",
     };
+
+    // An item as a list shows it, with the Id that a tap on it passes as the command's parameter.
+    static string? Item(object? item) =>
+        item?.GetType().GetProperty("Id") is { } id ? $"{item} (Id {id.GetValue(item)})" : item?.ToString();
 }
