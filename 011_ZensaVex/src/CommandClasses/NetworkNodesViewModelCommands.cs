@@ -44,7 +44,7 @@ public sealed class NetworkNodesViewModelCommands(ILogger<NetworkNodesViewModelC
             StringBuilder sb = new StringBuilder();
             foreach (Connect.Models.Entities.NetworkNode node in NetworkNodes)
             {
-                sb.Append(node.ToString());
+                sb.AppendLine(node.ToString());
             }
 
             FullDataContent = sb.ToString();
