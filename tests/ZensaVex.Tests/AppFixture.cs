@@ -43,8 +43,7 @@ public sealed class AppFixture : IDisposable
     {
         if (!Devices.Devices.Any(d => d.IPAddress == ipAddress && !d.InErrorState))
         {
-            await Screen.GoAsync("//DiscoverView");
-            await Eventually(() => Screen.Model as IDiscoverViewModelCommands);
+            await OpenDiscoverAsync();
             Screen.Set("StartAddress", "127.0.0.2");
             Screen.Set("EndAddress", "127.0.0.3");
             Screen.Run("DiscoverCommand");
@@ -57,6 +56,15 @@ public sealed class AppFixture : IDisposable
         Screen.Run("ViewDetailsCommand", device.Id);
         await Until(() => Screen.Model is IDeviceViewModelCommands { SelectedDevice: { } selected } && selected.IPAddress == ipAddress);
         return device;
+    }
+
+    /// <summary>Opens DiscoverView and waits until it has loaded, as a user sees it before typing: its appearing has run
+    /// on the UI thread and its networks are listed (the first time, after discover.json is written).</summary>
+    public static async Task<Connect.ViewModels.DiscoverViewModel> OpenDiscoverAsync()
+    {
+        await Screen.GoAsync("//DiscoverView");
+        await MainThread.InvokeOnMainThreadAsync(() => { });
+        return await Eventually(() => Screen.Model is Connect.ViewModels.DiscoverViewModel { DisplayList.Count: > 0 } discover ? discover : null);
     }
 
     /// <summary>Waits for what the page's appearing and the commands do in the background.</summary>

@@ -19,8 +19,7 @@ public class CommandRulesTests(AppFixture app)
     [InlineData("10.1.0.2", "10.2.0.3", "InvalidIPRange")]
     public async Task DiscoverRefusesABadRangeWithItsAlert(string start, string end, string message)
     {
-        await Screen.GoAsync("//DiscoverView");
-        await Eventually(() => Screen.Model as IDiscoverViewModelCommands);
+        await OpenDiscoverAsync();
         Screen.Set("StartAddress", start);
         Screen.Set("EndAddress", end);
         int shown = StandIn.Shown.Count;

@@ -14,15 +14,6 @@ namespace ZensaVex.Tests;
 [Collection("App")]
 public class DiscoverTests(AppFixture app)
 {
-    // Opens DiscoverView and waits until it has loaded, as a user sees it before typing: its appearing has run on the
-    // UI thread and its networks are listed (the first time, after discover.json is written).
-    static async Task<DiscoverViewModel> OpenDiscoverAsync()
-    {
-        await Screen.GoAsync("//DiscoverView");
-        await MainThread.InvokeOnMainThreadAsync(() => { });
-        return await Eventually(() => Screen.Model is DiscoverViewModel { DisplayList.Count: > 0 } discover ? discover : null);
-    }
-
     // On DiscoverView: enters the range and runs Discover, then waits on DeviceListView until the scan is done.
     static async Task<DeviceListViewModel> DiscoverAsync(string start, string end, int found = 2)
     {
