@@ -275,7 +275,24 @@ sealed class Controller
                 _ = Task.Run(RestartAsync);
                 return Task.CompletedTask;
             });
-        await WriteAsync(context.Response, envelope.ToJsonString(Compact));
+        var written = envelope.ToJsonString(Compact);
+        if (command.Equals("getOutboundStatus", StringComparison.OrdinalIgnoreCase) && reply.Body is JsonObject status)
+            written = written.Replace(status.ToJsonString(Compact), RawStatus(status));
+        await WriteAsync(context.Response, written);
+    }
+
+    // The outbound status as DeviceStatusPlus/DeviceStatus32.FixMalformedJson repair it: the Plus leaves its IP addresses
+    // unquoted; the EIDC32 writes "name value" pairs unquoted, the host as IP:port.
+    string RawStatus(JsonObject status) => IsPlus
+        ? Regex.Replace(status.ToJsonString(Compact), "\"(\\d+(?:\\.\\d+){3})\"", "$1")
+        : "{" + string.Join(", ", status.Where(p => p.Key != "hostPort").Select(p =>
+            p.Key == "hostIp" ? $"hostIp {p.Value}:{status["hostPort"]}" : $"{p.Key} {p.Value}")) + "}";
+
+    /// <summary>The Wiegand format names and the schedule records (ADS data) that the controller holds.</summary>
+    public (List<string?> Formats, List<string> Schedules) Records()
+    {
+        lock (_lock)
+            return (_formats.Select(f => (string?)f?["name"]).ToList(), _schedules.Values.ToList());
     }
 
     Reply Rest(string command, JsonNode? body)
@@ -320,6 +337,7 @@ sealed class Controller
                 return new Reply(null);
             case "clearpoints":
                 _points.Clear();
+                _status.Clear();
                 return new Reply(null);
             case "resetpointengine":
                 foreach (var id in _status.Keys.ToList())
@@ -606,7 +624,7 @@ sealed class Controller
         var status = new JsonObject
         {
             ["_bUsingPrimary"] = 1, ["_retryCount"] = 0, ["_obTimer"] = 0, ["currentTick"] = (long)(DateTime.UtcNow - _created).TotalMilliseconds,
-            ["_obState"] = 0, ["_obSocket"] = -1, ["hostIp"] = host, ["hostPort"] = Int(_outbound["primaryPort"]),
+            ["_obState"] = IsPlus ? 0 : 1, ["_obSocket"] = -1, ["hostIp"] = host, ["hostPort"] = Int(_outbound["primaryPort"]),
             ["dnsServer"] = (string?)_nic["dnsServer"], ["retryInterval"] = Int(_outbound["retryInterval"]), ["HAL connection"] = 0
         };
         if (IsPlus)

@@ -147,6 +147,9 @@ public sealed class DeviceStandIn : IDisposable
 
     public void Dispose() => Stop();
 
+    /// <summary>The Wiegand format names and schedule records that the controller at <paramref name="ip"/> holds.</summary>
+    public (List<string?> Formats, List<string> Schedules) Records(string ip) => _controllers.Single(c => c.Ip.ToString() == ip).Records();
+
     // Sign-in: POST /garbenia/ia/access/token with username=..&password=.. (form), as DeviceRestClient.LoginAsync sends it.
     async Task SignInAsync(HttpContext context)
     {

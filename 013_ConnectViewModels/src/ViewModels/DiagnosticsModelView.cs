@@ -100,7 +100,7 @@ public class DiagnosticsModelView : ViewModelDeviceBase
         if (setObjects)
         {
             DeviceRepo.StatusUpdateAsync += Repo_StatusText;
-            TCPCall.IsPlus = RESTCall.IsPlus = SelectedDevice!.IsPlus;
+            TCPCall.IsPlus = RESTCall.IsPlus = DeviceRepo.SelectedDevice.IsPlus;
 
             RESTEndpoints = new ObservableCollection<EndpointDescriptor>(DeviceRepo.GetRESTCommands(RESTCall.IsPlus));
             TCPEndpoints = new ObservableCollection<EndpointDescriptor>(DeviceRepo.GetTCPCommands());

@@ -2012,7 +2012,7 @@ public sealed class DeviceRepository : BaseRepository, IDeviceRepository, IRepos
 
 		Gizmo gizmo = SelectedGizmo;
 
-		if (gizmo.IsPlus && gizmo.Password == gizmo.SerialNumber)
+		if (gizmo.IsPlus && gizmo.GetPassword(gizmo.State) == gizmo.SerialNumber)
 		{
 			if (!await ConnectionManager.SetWebUserAsync(AppSettings.EIDCPlusPassword, gizmo))
 			{

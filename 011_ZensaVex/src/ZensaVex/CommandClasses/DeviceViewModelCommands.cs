@@ -135,7 +135,7 @@ namespace ZensaVex.CommandClasses
             string statusMessage = string.Format(DisplayStrings.Request, DisplayStrings.FindMAC, SelectedDevice);
             await UpdateStatusAsync(statusMessage);
             string mac = await DeviceRepo.FindMACAddressAsync();
-            if (string.Equals(mac, "UNKNOWN", StringComparison.OrdinalIgnoreCase))
+            if (Global.IsUnknown(mac))
             {
                 await UpdateStatusAsync(DisplayStrings.MACUnknown);
                 await DisplayAlert(DisplayStrings.FindMAC, DisplayStrings.MACUnknown, DisplayStrings.OK);
