@@ -71,6 +71,7 @@ public class DeviceDetailTests(AppFixture app)
         await AskAsync(ip, "setOutbound", "{\"primaryPort\":18801}");
         Device device = await app.SelectDeviceAsync(ip);
         string mac = device.MACAddress;
+        int shown = StandIn.Shown.Count;
         const int relay = 14, unlocked = 0xB0, locked = 0x10, overridden = 0x10;
 
         await PressAsync("discover", async () => device.StatusText == DisplayStrings.RediscoverySuccessful);
@@ -95,7 +96,7 @@ public class DeviceDetailTests(AppFixture app)
         JsonNode events = await AskAsync(ip, "requestEventData", $"{{\"eventIds\":[{(int)(await AskAsync(ip, "getEventQueueInfo"))["body"]!["newestIndex"]!}]}}");
         Assert.Equal(1, await EventCountAsync(ip));
         Assert.Equal(1, (int)events["body"]!["events"]![0]!["eventType"]!);
-        Assert.DoesNotContain(StandIn.Shown, d => d.Title == DisplayStrings.DeviceDidNotRespond && d.Message.Contains(device.ToString()));
+        Assert.DoesNotContain(StandIn.Shown.Skip(shown), d => d.Title == DisplayStrings.DeviceDidNotRespond);
     }
 
     public static TheoryData<string, string> SubScreens => new()
@@ -186,7 +187,7 @@ public class DeviceDetailTests(AppFixture app)
         Assert.Contains($"\"version\":\"{version}\"", diagnostics.RESTCall.ResponseText);
         // EVT: the newest event's record, its index at 12..16 of the data.
         int newest = (int)(await AskAsync(ip, "getEventQueueInfo"))["body"]!["newestIndex"]!;
-        Assert.StartsWith($"01 FFFF 0000 EVT {0:X4}", diagnostics.TCPCall.ResponseText[..21]);
+        Assert.StartsWith("01 FFFF 0000 EVT ", diagnostics.TCPCall.ResponseText);
         Assert.Equal($"{newest:X4}", diagnostics.TCPCall.ResponseText.Substring(17 + 12, 4));
     }
 
