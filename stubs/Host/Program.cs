@@ -3,7 +3,7 @@ using ZensaVex.Host;
 
 const string Help = """
     go <route>              navigate (e.g. go //DiscoverView, go HostedConfigView, go ..)
-    show                    the current page's bound properties
+    show [property]         the current page's bound properties, or those of one of them (a.b)
     commands                the current page's bound commands
     set <property> <value>  set a bound property (a.b.c for nested ones)
     run <command> [param]   run a bound command, with its parameter
@@ -37,7 +37,7 @@ while (application.Windows.Count > 0)
         switch (words[0].ToLowerInvariant())
         {
             case "go": await Screen.GoAsync(rest!); break;
-            case "show": Console.WriteLine(string.Join(Environment.NewLine, Screen.Show())); break;
+            case "show": Console.WriteLine(string.Join(Environment.NewLine, Screen.Show(rest))); break;
             case "commands": Console.WriteLine(string.Join(" ", Screen.Commands())); break;
             case "set": Screen.Set(words[1], words.Length > 2 ? words[2] : ""); break;
             case "run": Screen.Run(words[1], words.Length > 2 ? words[2] : null); break;

@@ -35,8 +35,8 @@ public static class Screen
     /// <summary>What the screen does, it does on the UI thread.</summary>
     static void OnMainThread(Action action) => MainThread.InvokeOnMainThreadAsync(action).GetAwaiter().GetResult();
 
-    /// <summary>The binding context's readable properties and their values.</summary>
-    public static IEnumerable<string> Show() => Model is not { } model ? [] : model.GetType()
+    /// <summary>The readable properties and their values of the binding context, or of an object it holds ("A.B").</summary>
+    public static IEnumerable<string> Show(string? path = null) => Resolve(path) is not { } model ? [] : model.GetType()
         .GetProperties(BindingFlags.Public | BindingFlags.Instance)
         .Where(p => p.GetIndexParameters().Length == 0 && !typeof(ICommand).IsAssignableFrom(p.PropertyType))
         .Select(p => $"{p.Name} = {Describe(Try(() => p.GetValue(model)))}");
@@ -67,6 +67,14 @@ public static class Screen
             target.Execute(parameter);
     });
 
+    static object? Resolve(string? path)
+    {
+        object? target = Model;
+        foreach (string name in (path ?? "").Split('.', StringSplitOptions.RemoveEmptyEntries))
+            target = target is null ? null : Property(target, name).GetValue(target);
+        return target;
+    }
+
     static PropertyInfo Property(object target, string name) =>
         target.GetType().GetProperty(name, BindingFlags.Public | BindingFlags.Instance | BindingFlags.IgnoreCase)
         ?? throw new InvalidOperationException($"{target.GetType().Name} has no property {name}.");
@@ -86,6 +94,10 @@ public static class Screen
     };
 
     // An item as a list shows it, with the Id that a tap on it passes as the command's parameter.
-    static string? Item(object? item) =>
-        item?.GetType().GetProperty("Id") is { } id ? $"{item} (Id {id.GetValue(item)})" : item?.ToString();
+    static string? Item(object? item) => item switch
+    {
+        Connect.Models.Entities.LabelValue pair => $"{pair.Label} {pair.Value}",
+        _ when item?.GetType().GetProperty("Id") is { } id => $"{item} (Id {id.GetValue(item)})",
+        _ => item?.ToString(),
+    };
 }
