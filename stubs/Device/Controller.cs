@@ -408,7 +408,8 @@ sealed class Controller
     }
 
     // The upload: the Plus sends a 24-byte header (file type, database type, CRC-16/MODBUS of the data, sub type) before
-    // the data; the EIDC32 sends the data alone. A firmware image names its version in a "VERSION=x.y.z" line.
+    // the data; the EIDC32 sends the data alone. A firmware image names its version in a "VERSION=x.y.z" line and its
+    // model in a "MODEL=EIDC+|EIDC32" line.
     Reply Download(byte[] body)
     {
         var data = body;
@@ -424,6 +425,9 @@ sealed class Controller
         if (!IsPlus || body[0] == 2)
         {
             var text = Encoding.ASCII.GetString(data);
+            // An image made for the other model is refused.
+            if (Regex.Match(text, @"^MODEL=(.+?)\r?$", RegexOptions.Multiline) is { Success: true } model && model.Groups[1].Value != (IsPlus ? "EIDC+" : "EIDC32"))
+                return new Reply(null, "Image is for another model");
             if (Regex.Match(text, @"^VERSION=(\d+(?:\.\d+)+)\r?$", RegexOptions.Multiline) is { Success: true } version)
             {
                 _stagedVersion = version.Groups[1].Value;

@@ -24,6 +24,8 @@ public sealed class DeviceStandIn : IDisposable
     readonly List<(string User, string Password, string Role, bool Integrator)> _accounts = [];
     string _registrationFolder = Path.Combine(AppContext.BaseDirectory, "registration");
     FileStream? _portsLock;
+    X509Certificate2? _root;
+    const string RootSubject = "CN=ZensaVex device stand-in root";
 
     public static int Main(string[] args)
     {
@@ -124,6 +126,13 @@ public sealed class DeviceStandIn : IDisposable
             server.DisposeAsync().AsTask().GetAwaiter().GetResult();
         _controllers.Clear();
         _servers.Clear();
+        if (_root is not null)
+        {
+            using var store = new X509Store(StoreName.Root, StoreLocation.CurrentUser);
+            store.Open(OpenFlags.ReadWrite);
+            store.Remove(_root);
+            _root = null;
+        }
         _portsLock?.Dispose();
         _portsLock = null;
     }
@@ -231,8 +240,26 @@ public sealed class DeviceStandIn : IDisposable
         return memory.ToArray();
     }
 
-    static X509Certificate2 CreateCertificate(IEnumerable<IPAddress> addresses)
+    // The servers' certificate is issued by a root of the stand-in's own, which it adds to the current user's trusted
+    // roots while it runs (as `dotnet dev-certs https --trust` does for its certificate), so that a client validating
+    // certificates, like the app's registration client, accepts it. .NET on Linux trusts that store
+    // (~/.dotnet/corefx/cryptography/x509stores/root) when it builds a chain. A root left by a stand-in that was killed
+    // goes first (the ports lock is held, so no other stand-in is running).
+    X509Certificate2 CreateCertificate(IEnumerable<IPAddress> addresses)
     {
+        using var rootKey = RSA.Create(2048);
+        var rootRequest = new CertificateRequest(RootSubject, rootKey, HashAlgorithmName.SHA256, RSASignaturePadding.Pkcs1);
+        rootRequest.CertificateExtensions.Add(new X509BasicConstraintsExtension(true, false, 0, true));
+        rootRequest.CertificateExtensions.Add(new X509KeyUsageExtension(X509KeyUsageFlags.KeyCertSign | X509KeyUsageFlags.CrlSign, true));
+        using var root = rootRequest.CreateSelfSigned(DateTimeOffset.UtcNow.AddDays(-2), DateTimeOffset.UtcNow.AddYears(6));
+        using (var store = new X509Store(StoreName.Root, StoreLocation.CurrentUser))
+        {
+            store.Open(OpenFlags.ReadWrite);
+            store.RemoveRange(store.Certificates.Find(X509FindType.FindBySubjectDistinguishedName, RootSubject, false));
+            _root = X509CertificateLoader.LoadCertificate(root.RawData);
+            store.Add(_root);
+        }
+
         using var rsa = RSA.Create(2048);
         var request = new CertificateRequest("CN=ZensaVex device stand-in", rsa, HashAlgorithmName.SHA256, RSASignaturePadding.Pkcs1);
         var names = new SubjectAlternativeNameBuilder();
@@ -240,7 +267,7 @@ public sealed class DeviceStandIn : IDisposable
         foreach (var address in addresses.Distinct())
             names.AddIpAddress(address);
         request.CertificateExtensions.Add(names.Build());
-        using var certificate = request.CreateSelfSigned(DateTimeOffset.UtcNow.AddDays(-1), DateTimeOffset.UtcNow.AddYears(5));
-        return X509CertificateLoader.LoadPkcs12(certificate.Export(X509ContentType.Pkcs12), null);
+        using var certificate = request.Create(root, DateTimeOffset.UtcNow.AddDays(-1), DateTimeOffset.UtcNow.AddYears(5), RandomNumberGenerator.GetBytes(8));
+        return X509CertificateLoader.LoadPkcs12(certificate.CopyWithPrivateKey(rsa).Export(X509ContentType.Pkcs12), null);
     }
 }

@@ -148,6 +148,7 @@ public sealed class DeviceRestClient : CommsCommandBase, IDeviceRestClient
             string response = string.Empty;
             DownloadResponse downloadResponse = new();
             int _sequence = 1;
+            bool allSent = true; // false once a file is given up on
 
             while (DownloadQueue.Count > 0)
             {
@@ -164,6 +165,7 @@ public sealed class DeviceRestClient : CommsCommandBase, IDeviceRestClient
                         LogInformation(LogMessage, currentMethod,
                             $"{file} exceeds retry limit. Skipping");
                         file.Success = false;
+                        allSent = false;
                         file.Done = true;
                         continue;
                     }
@@ -269,7 +271,7 @@ public sealed class DeviceRestClient : CommsCommandBase, IDeviceRestClient
             tcpStream.Dispose();
             client.Dispose();
 
-            return true;
+            return allSent;
         }
         finally
         {
@@ -305,6 +307,7 @@ public sealed class DeviceRestClient : CommsCommandBase, IDeviceRestClient
             string response;
             DownloadResponse downloadResponse = new();
             int _sequence = 1;
+            bool allSent = true; // false once a file is given up on
 
             while (DownloadQueue.Count > 0)
             {
@@ -319,6 +322,7 @@ public sealed class DeviceRestClient : CommsCommandBase, IDeviceRestClient
                         LogInformation(LogMessage, currentMethod,
                             $"\"{file}\" exceeds retry limit. Skipping");
                         file.Success = false;
+                        allSent = false;
                         file.Done = true;
                         continue;
                     }
@@ -438,7 +442,7 @@ public sealed class DeviceRestClient : CommsCommandBase, IDeviceRestClient
             sslStream.Dispose();
             client.Dispose();
 
-            return true;
+            return allSent;
         }
         finally
         {

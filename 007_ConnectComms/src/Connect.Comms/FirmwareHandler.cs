@@ -641,7 +641,7 @@ public sealed class FirmwareHandler : CommsCommandBase, IFirmwareHandler
                     UnifiedLogger.Param0(firmware)));
         }
 
-        var success            = false;
+        var success            = true; // a part the package does not have is skipped, and the next one is still sent
         var loadDefaultConfig  = false;
         var reflashNeeded      = false;
         var refreshCertNeeded  = false;
