@@ -20,6 +20,7 @@ public sealed class DeviceStandIn : IDisposable
         "              [--registration-folder DIR] [--reboot-seconds N]";
 
     readonly List<Controller> _controllers = [];
+    readonly List<Func<Controller>> _makeControllers = [];
     readonly List<WebApplication> _servers = [];
     readonly List<(string User, string Password, string Role, bool Integrator)> _accounts = [];
     string _registrationFolder = Path.Combine(AppContext.BaseDirectory, "registration");
@@ -102,7 +103,11 @@ public sealed class DeviceStandIn : IDisposable
 
         var certificate = CreateCertificate(addresses);
         foreach (var (isPlus, spec) in specs)
-            _controllers.Add(Controller.Parse(isPlus, spec, _controllers.Count(c => c.IsPlus == isPlus), certificate, rebootDelay));
+        {
+            var sameModelCount = _controllers.Count(c => c.IsPlus == isPlus);
+            _makeControllers.Add(() => Controller.Parse(isPlus, spec, sameModelCount, certificate, rebootDelay));
+            _controllers.Add(_makeControllers[^1]());
+        }
 
         foreach (var controller in _controllers)
             await controller.StartAsync();
@@ -157,6 +162,15 @@ public sealed class DeviceStandIn : IDisposable
     public void Dispose() => Stop();
 
     /// <summary>The Wiegand format names and schedule records that the controller at <paramref name="ip"/> holds.</summary>
+    /// <summary>Puts a controller back as it was started: a new one in its place, with its first state.</summary>
+    public void Restore(string ip)
+    {
+        var index = _controllers.FindIndex(c => c.Ip.ToString() == ip);
+        _controllers[index].StopAsync().GetAwaiter().GetResult();
+        _controllers[index] = _makeControllers[index]();
+        _controllers[index].StartAsync().GetAwaiter().GetResult();
+    }
+
     public (List<string?> Formats, List<string> Schedules) Records(string ip) => _controllers.Single(c => c.Ip.ToString() == ip).Records();
 
     // Sign-in: POST /garbenia/ia/access/token with username=..&password=.. (form), as DeviceRestClient.LoginAsync sends it.

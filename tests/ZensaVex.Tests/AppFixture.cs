@@ -42,20 +42,52 @@ public sealed class AppFixture : IDisposable
     public async Task<Device> SelectDeviceAsync(string ipAddress)
     {
         if (!Devices.Devices.Any(d => d.IPAddress == ipAddress && !d.InErrorState))
-        {
-            await OpenDiscoverAsync();
-            Screen.Set("StartAddress", "127.0.0.2");
-            Screen.Set("EndAddress", "127.0.0.3");
-            Screen.Run("DiscoverCommand");
-            await Until(() => Screen.Model is Connect.ViewModels.DeviceListViewModel { DiscoverInProgress: false } list
-                && list.DeviceList.Count(d => !d.InProgress) == 2, 30);
-        }
+            await DiscoverAsync("127.0.0.2", "127.0.0.3", 2);
         Device device = Devices.Devices.Single(d => d.IPAddress == ipAddress);
         await Screen.GoAsync("//DeviceListView");
         await Eventually(() => Screen.Model as IDeviceListViewModelCommands);
         Screen.Run("ViewDetailsCommand", device.Id);
         await Until(() => Screen.Model is IDeviceViewModelCommands { SelectedDevice: { } selected } && selected.IPAddress == ipAddress);
         return device;
+    }
+
+    /// <summary>As a user: on DiscoverView enters the range and runs Discover, then waits on DeviceListView until the
+    /// scan it starts is done and the list shows what it found.</summary>
+    public async Task<Connect.ViewModels.DeviceListViewModel> DiscoverAsync(string start, string end, int found)
+    {
+        var completed = new TaskCompletionSource();
+        Task Completed(object sender, EventArgs e)
+        {
+            completed.TrySetResult();
+            return Task.CompletedTask;
+        }
+        await OpenDiscoverAsync();
+        Screen.Set("StartAddress", start);
+        Screen.Set("EndAddress", end);
+        Devices.DiscoverCompletedAsync += Completed;
+        try
+        {
+            Screen.Run("DiscoverCommand");
+            await completed.Task.WaitAsync(TimeSpan.FromSeconds(30));
+        }
+        finally
+        {
+            Devices.DiscoverCompletedAsync -= Completed;
+        }
+        return await Eventually(() => Screen.Model is Connect.ViewModels.DeviceListViewModel { DiscoverInProgress: false } list
+            && list.DeviceList.Count(d => !d.InProgress) == found ? list : null);
+    }
+
+    /// <summary>After a test that changed a controller for good (its points, firmware, password): the stand-in puts it
+    /// back as it started, and the app forgets it, so the next SelectDeviceAsync discovers it again.</summary>
+    public async Task RestoreAsync(string ipAddress)
+    {
+        StandIn.Restore(ipAddress);
+        await MainThread.InvokeOnMainThreadAsync(() =>
+        {
+            foreach (Device device in Devices.Devices.Where(d => d.IPAddress == ipAddress).ToList())
+                Devices.Devices.Remove(device);
+        });
     }
 
     /// <summary>Opens DiscoverView and waits until it has loaded, as a user sees it before typing: its appearing has run
@@ -67,12 +99,15 @@ public sealed class AppFixture : IDisposable
         return await Eventually(() => Screen.Model is Connect.ViewModels.DiscoverViewModel { DisplayList.Count: > 0 } discover ? discover : null);
     }
 
-    /// <summary>Waits for what the page's appearing and the commands do in the background.</summary>
+    /// <summary>Waits for what the page's appearing and the commands do in the background; looks on the UI thread,
+    /// as the screen does, between the UI thread's work.</summary>
     public static async Task<T> Eventually<T>(Func<T?> value, int seconds = 10) where T : class
     {
         for (var waited = 0; waited < seconds * 20; waited++)
         {
-            if (value() is { } found)
+            T? found = null;
+            await MainThread.InvokeOnMainThreadAsync(() => found = value());
+            if (found is not null)
                 return found;
             await Task.Delay(50);
         }

@@ -224,8 +224,7 @@ public class DeviceDetailTests(AppFixture app)
         }
         finally
         {
-            if (ip == Plus)
-                await AskAsync(ip, "setWebUser", $"{{\"user\":\"admin\",\"password\":\"{PlusPassword}\"}}", serial);
+            await app.RestoreAsync(ip);
         }
     }
 

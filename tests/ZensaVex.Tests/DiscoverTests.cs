@@ -14,17 +14,7 @@ namespace ZensaVex.Tests;
 [Collection("App")]
 public class DiscoverTests(AppFixture app)
 {
-    // On DiscoverView: enters the range and runs Discover, then waits on DeviceListView until the scan is done.
-    static async Task<DeviceListViewModel> DiscoverAsync(string start, string end, int found = 2)
-    {
-        await OpenDiscoverAsync();
-        Screen.Set("StartAddress", start);
-        Screen.Set("EndAddress", end);
-        Screen.Run("DiscoverCommand");
-        await Until(() => Screen.Page is DeviceListView);
-        return await Eventually(() => Screen.Model is DeviceListViewModel { DiscoverInProgress: false } list
-            && list.DeviceList.Count(d => !d.InProgress) == found ? list : null, 30);
-    }
+    Task<DeviceListViewModel> DiscoverAsync(string start, string end, int found = 2) => app.DiscoverAsync(start, end, found);
 
     // As a user saves it on the settings page.
     static Task RememberDevicesAsync(bool remember) => MainThread.InvokeOnMainThreadAsync(async () =>

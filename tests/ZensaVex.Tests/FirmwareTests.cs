@@ -76,23 +76,34 @@ public class FirmwareTests(AppFixture app)
     public async Task APackagePickedFromAFileIsSentReflashedAndTheDefaultsLoaded()
     {
         var (firmware, statuses) = await OpenFirmwareAsync();
-        Assert.True(await app.Devices.ResetDatabaseAsync());
-        Assert.True((await app.Devices.GetPointAsync(2)).IsEmpty);
+        try
+        {
+            Assert.True(await app.Devices.ResetDatabaseAsync());
+            Assert.True((await app.Devices.GetPointAsync(30)).IsEmpty);
 
-        StandIn.PickedFiles.Enqueue(Package("1.4.0"));
-        Screen.Run("BrowseCommand");
-        await Until(() => firmware.SelectedFriendlyName == "EIDC+ 1.4.0");
-        Assert.True(firmware.IsWeb && firmware.IsDatabase && firmware.IsBinary && firmware.SendEnabled);
+            StandIn.PickedFiles.Enqueue(Package("1.4.0"));
+            Screen.Run("BrowseCommand");
+            await Until(() => firmware.SelectedFriendlyName == "EIDC+ 1.4.0");
+            Assert.True(firmware.IsWeb && firmware.IsDatabase && firmware.IsBinary && firmware.SendEnabled);
 
-        Screen.Run("SendCommand");
+            Screen.Run("SendCommand");
 
-        // The app waits 30 s for the controller's reboot before it asks for its version.
-        await Until(() => Shows(statuses, DisplayStrings.ReflashCompleted) || Shows(statuses, DisplayStrings.ReflashFailed), 60);
-        string[] steps = [DisplayStrings.PreppingFiles, DisplayStrings.DownloadingCertificate, DisplayStrings.DownloadingBinary,
-            DisplayStrings.SendingReflash, DisplayStrings.ReflashCompleted];
-        lock (statuses) Assert.Equal(steps, statuses.Where(steps.Contains).Distinct());
-        Assert.Equal("1.4.0", firmware.SelectedDevice.FirmwareVersion);
-        await Until(() => !app.Devices.GetPointAsync(2).GetAwaiter().GetResult().IsEmpty);
+            // The app waits 30 s for the controller's reboot before it asks for its version.
+            await Until(() => Shows(statuses, DisplayStrings.ReflashCompleted) || Shows(statuses, DisplayStrings.ReflashFailed), 60);
+            string[] steps = [DisplayStrings.PreppingFiles, DisplayStrings.DownloadingCertificate, DisplayStrings.DownloadingBinary,
+                DisplayStrings.SendingReflash, DisplayStrings.ReflashCompleted];
+            lock (statuses) Assert.Equal(steps, statuses.Where(steps.Contains).Distinct());
+            Assert.Equal("1.4.0", firmware.SelectedDevice.FirmwareVersion);
+            for (var tries = 0; (await app.Devices.GetPointAsync(30)).IsEmpty; tries++)
+            {
+                Assert.True(tries < 100, "The factory defaults did not define the point table.");
+                await Task.Delay(100);
+            }
+        }
+        finally
+        {
+            await app.RestoreAsync("127.0.0.2");
+        }
     }
 
     [Fact]
