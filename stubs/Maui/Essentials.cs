@@ -67,9 +67,19 @@ namespace Microsoft.Maui.ApplicationModel
             return thread;
         }
 
+        // The async void methods (OnAppearing, the commands' handlers) that have started here and not ended.
+        static int _running;
+
+        /// <summary>True, on the UI thread, when nothing is queued there and no async void method started there is still running.</summary>
+        internal static bool IsIdle => Work.Count == 0 && Volatile.Read(ref _running) == 0;
+
         sealed class MainThreadContext : SynchronizationContext
         {
             public override void Post(SendOrPostCallback d, object? state) => Work.Add(() => d(state));
+
+            public override void OperationStarted() => Interlocked.Increment(ref _running);
+
+            public override void OperationCompleted() => Interlocked.Decrement(ref _running);
         }
     }
 

@@ -34,6 +34,23 @@ public static class StandIn
     public static Microsoft.Maui.Controls.Window OpenWindow(Microsoft.Maui.Controls.Application application, IActivationState? activationState = null) =>
         application.OpenWindow(activationState);
 
+    /// <summary>Waits until what the screen set going has ended: the pages' appearing and the commands' handlers
+    /// (async void methods on the UI thread), and what they queued there.</summary>
+    public static async Task WaitIdleAsync(TimeSpan timeout)
+    {
+        var waited = System.Diagnostics.Stopwatch.StartNew();
+        while (true)
+        {
+            var idle = new TaskCompletionSource<bool>(TaskCreationOptions.RunContinuationsAsynchronously);
+            ApplicationModel.MainThread.BeginInvokeOnMainThread(() => idle.SetResult(ApplicationModel.MainThread.IsIdle));
+            if (await idle.Task)
+                return;
+            if (waited.Elapsed > timeout)
+                throw new TimeoutException("The UI thread is still busy.");
+            await Task.Delay(20);
+        }
+    }
+
     /// <summary>The services of the last MauiApp built: pages of routes and templates are made from them.</summary>
     internal static IServiceProvider? Services { get; set; }
 

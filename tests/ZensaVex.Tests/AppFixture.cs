@@ -90,13 +90,13 @@ public sealed class AppFixture : IDisposable
         });
     }
 
-    /// <summary>Opens DiscoverView and waits until it has loaded, as a user sees it before typing: its appearing has run
-    /// on the UI thread and its networks are listed (the first time, after discover.json is written).</summary>
+    /// <summary>Opens DiscoverView and waits until it has loaded, as a user sees it before typing (the first time,
+    /// after discover.json is written).</summary>
     public static async Task<Connect.ViewModels.DiscoverViewModel> OpenDiscoverAsync()
     {
         await Screen.GoAsync("//DiscoverView");
-        await MainThread.InvokeOnMainThreadAsync(() => { });
-        return await Eventually(() => Screen.Model is Connect.ViewModels.DiscoverViewModel { DisplayList.Count: > 0 } discover ? discover : null);
+        await Microsoft.Maui.StandIn.WaitIdleAsync(TimeSpan.FromSeconds(10));
+        return (Connect.ViewModels.DiscoverViewModel)Screen.Model!;
     }
 
     /// <summary>Waits for what the page's appearing and the commands do in the background; looks on the UI thread,
