@@ -36,7 +36,15 @@ public static class Screen
     static void OnMainThread(Action action) => MainThread.InvokeOnMainThreadAsync(action).GetAwaiter().GetResult();
 
     /// <summary>The readable properties and their values of the binding context, or of an object it holds ("A.B").</summary>
-    public static IEnumerable<string> Show(string? path = null) => Resolve(path) is not { } model ? [] : model.GetType()
+    public static IEnumerable<string> Show(string? path = null) => Resolve(path) switch
+    {
+        null => [],
+        string or ValueType => [Describe(Resolve(path))],
+        IEnumerable items => items.Cast<object?>().Select(Item)!,
+        var model => Properties(model),
+    };
+
+    static IEnumerable<string> Properties(object model) => model.GetType()
         .GetProperties(BindingFlags.Public | BindingFlags.Instance)
         .Where(p => p.GetIndexParameters().Length == 0 && !typeof(ICommand).IsAssignableFrom(p.PropertyType))
         .Select(p => $"{p.Name} = {Describe(Try(() => p.GetValue(model)))}");
