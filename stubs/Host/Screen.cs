@@ -39,7 +39,7 @@ public static class Screen
     public static IEnumerable<string> Show(string? path = null) => Resolve(path) switch
     {
         null => [],
-        string or ValueType => [Describe(Resolve(path))],
+        var value when value is string or ValueType => [Describe(value)],
         IEnumerable items => items.Cast<object?>().Select(Item)!,
         var model => Properties(model),
     };

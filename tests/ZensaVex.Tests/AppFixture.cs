@@ -116,6 +116,21 @@ public sealed class AppFixture : IDisposable
 
     public static Task Until(Func<bool> condition, int seconds = 10) => Eventually(() => condition() ? "" : null, seconds);
 
+    /// <summary>Waits for something that is asked of the controller or the app's repositories.</summary>
+    public static async Task WaitForAsync(Func<Task<bool>> done, int seconds = 10)
+    {
+        for (var waited = 0; !await done(); waited++)
+        {
+            if (waited > seconds * 20)
+                throw new TimeoutException("The controller did not get there in time.");
+            await Task.Delay(50);
+        }
+    }
+
+    /// <summary>The next alert or prompt the app shows.</summary>
+    public static async Task<ShownDialog> NextDialog(int shownBefore) =>
+        await Eventually(() => Microsoft.Maui.StandIn.Shown.Skip(shownBefore).FirstOrDefault());
+
     public void Dispose()
     {
         StandIn.Dispose();

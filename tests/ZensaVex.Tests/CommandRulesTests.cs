@@ -9,9 +9,6 @@ namespace ZensaVex.Tests;
 [Collection("App")]
 public class CommandRulesTests(AppFixture app)
 {
-    static async Task<ShownDialog> NextDialog(int shownBefore) =>
-        await Eventually(() => StandIn.Shown.Skip(shownBefore).FirstOrDefault());
-
     [Theory]
     [InlineData("", "", "ValueCannotBeBlank")]
     [InlineData("10.0.0.300", "", "ValueNotAValidIPAddress")]

@@ -37,9 +37,6 @@ public class ConfigScreensTests(AppFixture app)
         return value;
     }
 
-    static async Task<ShownDialog> NextDialog(int shownBefore) =>
-        await Eventually(() => StandIn.Shown.Skip(shownBefore).FirstOrDefault());
-
     static string NewHost() => $"h{Guid.NewGuid():N}"[..9] + ".example.com";
 
     [Theory]
@@ -89,11 +86,7 @@ public class ConfigScreensTests(AppFixture app)
         Screen.Run("SendToDeviceCommand");
 
         // The controller has it (read back through the app), then the page is left, which ends its wait for the reboot.
-        for (var tries = 0; (await ReadAsync(app.Devices.GetNetworkInfoAsync)).Gateway != gateway; tries++)
-        {
-            Assert.True(tries < 100, "The controller did not get the new gateway.");
-            await Task.Delay(100);
-        }
+        await WaitForAsync(async () => (await ReadAsync(app.Devices.GetNetworkInfoAsync)).Gateway == gateway);
         Screen.Run("BackCommand");
         await Until(() => Screen.Page is DeviceDetailView);
     }

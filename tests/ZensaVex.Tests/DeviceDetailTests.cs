@@ -42,16 +42,6 @@ public class DeviceDetailTests(AppFixture app)
         await WaitForAsync(done, seconds);
     }
 
-    static async Task WaitForAsync(Func<Task<bool>> done, int seconds = 10)
-    {
-        for (var waited = 0; !await done(); waited++)
-        {
-            if (waited > seconds * 20)
-                throw new TimeoutException("The controller did not get there in time.");
-            await Task.Delay(50);
-        }
-    }
-
     async Task<T> OpenAsync<T>(string ip, string action) where T : class
     {
         await app.SelectDeviceAsync(ip);

@@ -94,11 +94,7 @@ public class FirmwareTests(AppFixture app)
                 DisplayStrings.SendingReflash, DisplayStrings.ReflashCompleted];
             lock (statuses) Assert.Equal(steps, statuses.Where(steps.Contains).Distinct());
             Assert.Equal("1.4.0", firmware.SelectedDevice.FirmwareVersion);
-            for (var tries = 0; (await app.Devices.GetPointAsync(30)).IsEmpty; tries++)
-            {
-                Assert.True(tries < 100, "The factory defaults did not define the point table.");
-                await Task.Delay(100);
-            }
+            await WaitForAsync(async () => !(await app.Devices.GetPointAsync(30)).IsEmpty);
         }
         finally
         {

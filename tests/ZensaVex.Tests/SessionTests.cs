@@ -17,9 +17,6 @@ namespace ZensaVex.Tests;
 [Collection("App")]
 public class SessionTests(AppFixture app)
 {
-    static async Task<ShownDialog> NextDialog(int shownBefore) =>
-        await Eventually(() => StandIn.Shown.Skip(shownBefore).FirstOrDefault());
-
     /// <summary>Opens the login page, lets it load login.json, then types what a user types.</summary>
     static async Task<LoginViewModel> OpenLoginAsync(string url, string user, string password, bool cloudHosted = false)
     {
