@@ -7,6 +7,7 @@ const string Help = """
     commands                the current page's bound commands
     set <property> <value>  set a bound property (a.b.c for nested ones)
     run <command> [param]   run a bound command, with its parameter
+    tap <x:Name> [times]    tap a named element (e.g. tap IMAGE_RunREST, tap IMAGE_Logo 3)
     answer yes|no           the answer to the next two-button alert
     prompt <text>|cancel    the answer to the next prompt
     pick <path>|cancel      the file the next file picker returns
@@ -41,6 +42,7 @@ while (application.Windows.Count > 0)
             case "commands": Console.WriteLine(string.Join(" ", Screen.Commands())); break;
             case "set": Screen.Set(words[1], words.Length > 2 ? words[2] : ""); break;
             case "run": Screen.Run(words[1], words.Length > 2 ? words[2] : null); break;
+            case "tap": Screen.Tap(words[1], words.Length > 2 ? int.Parse(words[2]) : 1); break;
             case "answer": StandIn.AlertAnswers.Enqueue(rest is "yes" or "y" or "ok"); break;
             case "prompt": StandIn.PromptAnswers.Enqueue(rest is "cancel" ? null : rest); break;
             case "pick": StandIn.PickedFiles.Enqueue(rest is "cancel" ? null : rest); break;

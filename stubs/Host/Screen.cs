@@ -75,6 +75,20 @@ public static class Screen
             target.Execute(parameter);
     });
 
+    /// <summary>Taps an element of the page by its x:Name, as a finger would: its tap recognizers raise Tapped with it
+    /// as the sender, once a tap.</summary>
+    public static void Tap(string name, int times = 1) => OnMainThread(() =>
+    {
+        Page page = Page ?? throw new InvalidOperationException("No page is shown.");
+        var view = page.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance)?.GetValue(page) as View
+            ?? throw new InvalidOperationException($"{page.GetType().Name} has no element {name}.");
+        for (var tap = 0; tap < times; tap++)
+        {
+            foreach (TapGestureRecognizer recognizer in view.GestureRecognizers.OfType<TapGestureRecognizer>())
+                recognizer.SendTapped(view);
+        }
+    });
+
     static object? Resolve(string? path)
     {
         object? target = Model;

@@ -107,6 +107,19 @@ namespace Microsoft.Maui.Controls
     public class View : VisualElement
     {
         public Thickness Margin { get; set; }
+        public IList<IGestureRecognizer> GestureRecognizers { get; } = new List<IGestureRecognizer>();
+    }
+
+    public interface IGestureRecognizer
+    {
+    }
+
+    /// <summary>Raises Tapped when its view is tapped: here the host's screen calls SendTapped for a tap.</summary>
+    public class TapGestureRecognizer : IGestureRecognizer
+    {
+        public event EventHandler<TappedEventArgs>? Tapped;
+
+        public void SendTapped(View sender) => Tapped?.Invoke(sender, new TappedEventArgs(null));
     }
 
     public abstract class Layout : View

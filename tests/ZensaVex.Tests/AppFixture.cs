@@ -127,6 +127,13 @@ public sealed class AppFixture : IDisposable
         }
     }
 
+    /// <summary>Taps a named element of the page, as a user does, and waits for what its handler does.</summary>
+    public static async Task TapAsync(string name, int times = 1)
+    {
+        Screen.Tap(name, times);
+        await Microsoft.Maui.StandIn.WaitIdleAsync(TimeSpan.FromSeconds(10));
+    }
+
     /// <summary>The next alert or prompt the app shows.</summary>
     public static async Task<ShownDialog> NextDialog(int shownBefore) =>
         await Eventually(() => Microsoft.Maui.StandIn.Shown.Skip(shownBefore).FirstOrDefault());

@@ -169,10 +169,10 @@ public class DeviceDetailTests(AppFixture app)
         var diagnostics = await OpenAsync<IDiagnosticsViewModelCommands>(ip, "diagnostics");
 
         Screen.Set("RESTCall.CommandDisplayText", "Version");
-        await MainThread.InvokeOnMainThreadAsync(() => diagnostics.ExecuteCommandAsync("REST"));
+        await TapAsync("IMAGE_RunREST");
         Screen.Set("TCPCall.CommandDisplayText", "EventRecordIndex");
         Screen.Set("TCPCall.Body", "FFFF");
-        await MainThread.InvokeOnMainThreadAsync(() => diagnostics.ExecuteCommandAsync("TCP"));
+        await TapAsync("IMAGE_RunTCP");
 
         Assert.Contains($"\"version\":\"{version}\"", diagnostics.RESTCall.ResponseText);
         // EVT: the newest event's record, its index at 12..16 of the data.
@@ -279,7 +279,7 @@ public class DeviceDetailTests(AppFixture app)
 
         Screen.Set("RESTCall.CommandDisplayText", command);
         Screen.Set("RESTCall.Body", body);
-        await MainThread.InvokeOnMainThreadAsync(() => diagnostics.ExecuteCommandAsync("REST"));
+        await TapAsync("IMAGE_RunREST");
 
         Assert.Contains(shown, diagnostics.RESTCall.ResponseText);
         Assert.Contains("\"result\":false", diagnostics.RESTCall.ResponseText);

@@ -1,5 +1,4 @@
 using System.Globalization;
-using System.Reflection;
 using Connect.Library;
 using Connect.Models.Entities;
 using Connect.Repositories.Interfaces;
@@ -99,8 +98,10 @@ public class SessionTests(AppFixture app)
         (CultureInfo? culture, CultureInfo? uiCulture) = (CultureInfo.DefaultThreadCurrentCulture, CultureInfo.DefaultThreadCurrentUICulture);
         try
         {
+            await OpenLoginAsync("http://127.0.0.1", "admin", "secret");
+            await Screen.GoAsync("//AboutView"); // the login page loads the list again when it appears again
             var login = await OpenLoginAsync("http://127.0.0.1", "admin", "secret");
-            Assert.Equal(DisplayStrings.GetSupportedLanguages(), login.LanguageList);
+            Assert.Equal(["Deutsch", "Español", "Français", "Italiano", "Українська"], login.LanguageList);
 
             Screen.Set("SelectedLanguageName", "Deutsch");
             Assert.Equal("de", CultureInfo.DefaultThreadCurrentUICulture?.Name);
@@ -129,14 +130,6 @@ public class SessionTests(AppFixture app)
         await Until(() => Screen.Page is LoginView);
     }
 
-    /// <summary>Three taps on the logo (the page's OnLogoTapped), as the TapGestureRecognizer raises them.</summary>
-    static Task TapLogoThriceAsync() => MainThread.InvokeOnMainThreadAsync(() =>
-    {
-        MethodInfo tapped = Screen.Page!.GetType().GetMethod("OnLogoTapped", BindingFlags.NonPublic | BindingFlags.Instance)!;
-        for (var tap = 0; tap < 3; tap++)
-            tapped.Invoke(Screen.Page, [null, new TappedEventArgs(null)]);
-    });
-
     [Theory]
     [InlineData("//LoginView")]
     [InlineData("//AboutView")]
@@ -149,19 +142,19 @@ public class SessionTests(AppFixture app)
 
         int shown = StandIn.Shown.Count;
         StandIn.PromptAnswers.Enqueue("not the password");
-        await TapLogoThriceAsync();
+        await TapAsync("IMAGE_Logo", 3);
         Assert.Equal(DisplayStrings.InvalidPassword, (await NextDialog(shown + 1)).Message);
         Assert.False(AppSettings.DevMode);
 
         shown = StandIn.Shown.Count;
         StandIn.PromptAnswers.Enqueue("<DEV_MODE_PASSWORD>");
-        await TapLogoThriceAsync();
+        await TapAsync("IMAGE_Logo", 3);
         Assert.Equal(DisplayStrings.DevModeOn, (await NextDialog(shown + 1)).Message);
         Assert.True(AppSettings.DevMode);
         Assert.Equal(LogEventLevel.Debug, level.MinimumLevel);
 
         shown = StandIn.Shown.Count;
-        await TapLogoThriceAsync();
+        await TapAsync("IMAGE_Logo", 3);
         Assert.Equal(DisplayStrings.DevModeOff, (await NextDialog(shown)).Message);
         Assert.False(AppSettings.DevMode);
         Assert.Equal(LogEventLevel.Information, level.MinimumLevel);

@@ -221,6 +221,7 @@ namespace Connect.ViewModels
             {
                 if (LoadLanguages)
                 {
+                    _languageList.Clear();
                     _languageList.AddRange(DisplayStrings.GetSupportedLanguages());
                 }
             }
