@@ -98,8 +98,7 @@ public class SessionTests(AppFixture app)
         (CultureInfo? culture, CultureInfo? uiCulture) = (CultureInfo.DefaultThreadCurrentCulture, CultureInfo.DefaultThreadCurrentUICulture);
         try
         {
-            await OpenLoginAsync("http://127.0.0.1", "admin", "secret");
-            await Screen.GoAsync("//AboutView"); // the login page loads the list again when it appears again
+            await Screen.GoAsync("//AboutView"); // the login page, shown at start, loads the list again when it appears again
             var login = await OpenLoginAsync("http://127.0.0.1", "admin", "secret");
             Assert.Equal(["Deutsch", "Español", "Français", "Italiano", "Українська"], login.LanguageList);
 
