@@ -4,6 +4,7 @@ using System.Collections.Concurrent;
 using System.ComponentModel;
 using System.Globalization;
 using System.Runtime.CompilerServices;
+using Microsoft.Maui.Graphics;
 
 namespace Microsoft.Maui.Controls
 {
@@ -35,6 +36,8 @@ namespace Microsoft.Maui.Controls
 
     public abstract class BindableObject : INotifyPropertyChanged
     {
+        public static readonly BindableProperty BindingContextProperty = BindableProperty.Create(nameof(BindingContext), typeof(object), typeof(BindableObject));
+
         readonly ConcurrentDictionary<BindableProperty, object?> _values = new();
         readonly ConcurrentDictionary<BindableProperty, BindingBase> _bindings = new();
         object? _bindingContext;
@@ -77,7 +80,11 @@ namespace Microsoft.Maui.Controls
 
     public sealed class Binding : BindingBase
     {
-        public Binding(string path) => Path = path;
+        public Binding(string path, BindingMode mode = BindingMode.Default, IValueConverter? converter = null)
+        {
+            Path = path;
+            Mode = mode;
+        }
 
         public string Path { get; }
     }
@@ -94,8 +101,13 @@ namespace Microsoft.Maui.Controls
         public static void SetBinding(this BindableObject self, BindableProperty targetProperty, string path) =>
             self.SetBinding(targetProperty, new Binding(path));
 
-        public static void SetBinding<TSource, TProperty>(this BindableObject self, BindableProperty targetProperty, Func<TSource, TProperty> getter) =>
-            self.SetBinding(targetProperty, new Internals.TypedBinding<TSource, TProperty>(source => (getter(source), true), null, null));
+        public static void SetBinding<TSource, TProperty>(this BindableObject self, BindableProperty targetProperty, Func<TSource, TProperty> getter,
+            BindingMode mode = BindingMode.Default, IValueConverter? converter = null) =>
+            self.SetBinding(targetProperty, new Internals.TypedBinding<TSource, TProperty>(source => (getter(source), true), null, null) { Mode = mode });
+
+        // The stand-in shows the light theme.
+        public static void SetAppThemeColor(this BindableObject self, BindableProperty targetProperty, Color? light, Color? dark) =>
+            self.SetValue(targetProperty, light);
     }
 }
 

@@ -84,6 +84,59 @@ namespace Microsoft.Maui.Controls
         Horizontal,
     }
 
+    public enum ScrollOrientation
+    {
+        Vertical,
+        Horizontal,
+    }
+
+    public enum TextAlignment
+    {
+        Start,
+        Center,
+        End,
+    }
+
+    public enum LineBreakMode
+    {
+        NoWrap,
+        WordWrap,
+    }
+
+    [Flags]
+    public enum TextDecorations
+    {
+        None = 0,
+        Underline = 1,
+    }
+
+    public enum LayoutAlignment
+    {
+        Start,
+        Fill,
+    }
+
+    public readonly struct LayoutOptions(LayoutAlignment alignment)
+    {
+        public static readonly LayoutOptions Start = new(LayoutAlignment.Start);
+        public static readonly LayoutOptions Fill = new(LayoutAlignment.Fill);
+
+        public LayoutAlignment Alignment { get; } = alignment;
+    }
+
+    /// <summary>Property values for elements of a type: setting it on an element sets each of its values there.</summary>
+    public class Style(Type targetType)
+    {
+        public Type TargetType { get; } = targetType;
+        public IList<Setter> Setters { get; } = new List<Setter>();
+    }
+
+    public class Setter
+    {
+        public BindableProperty? Property { get; set; }
+        public object? Value { get; set; }
+    }
+
     public abstract class Element : BindableObject
     {
         public string? AutomationId { get; set; }
@@ -97,7 +150,21 @@ namespace Microsoft.Maui.Controls
         public double Opacity { get; set; } = 1;
         public double WidthRequest { get; set; } = -1;
         public double HeightRequest { get; set; } = -1;
+        public bool InputTransparent { get; set; }
         public ResourceDictionary Resources { get; set; } = new();
+
+        public Style? Style
+        {
+            get => _style;
+            set
+            {
+                _style = value;
+                foreach (Setter setter in value?.Setters ?? [])
+                    SetValue(setter.Property!, setter.Value);
+            }
+        }
+
+        Style? _style;
 
         // Raised when a platform view is loaded or unloaded: there is none here.
         public event EventHandler? Loaded;
@@ -106,7 +173,11 @@ namespace Microsoft.Maui.Controls
 
     public class View : VisualElement
     {
-        public Thickness Margin { get; set; }
+        public static readonly BindableProperty MarginProperty = BindableProperty.Create(nameof(Margin), typeof(Thickness), typeof(View));
+
+        public Thickness Margin { get => (Thickness)GetValue(MarginProperty)!; set => SetValue(MarginProperty, value); }
+        public LayoutOptions HorizontalOptions { get; set; }
+        public LayoutOptions VerticalOptions { get; set; }
         public IList<IGestureRecognizer> GestureRecognizers { get; } = new List<IGestureRecognizer>();
     }
 
@@ -145,6 +216,7 @@ namespace Microsoft.Maui.Controls
         public static readonly BindableProperty RowProperty = BindableProperty.Create("Row", typeof(int), typeof(Grid), 0);
         public static readonly BindableProperty ColumnProperty = BindableProperty.Create("Column", typeof(int), typeof(Grid), 0);
         public static readonly BindableProperty ColumnSpanProperty = BindableProperty.Create("ColumnSpan", typeof(int), typeof(Grid), 1);
+        public static readonly BindableProperty RowSpanProperty = BindableProperty.Create("RowSpan", typeof(int), typeof(Grid), 1);
 
         public RowDefinitionCollection RowDefinitions { get; set; } = new();
         public ColumnDefinitionCollection ColumnDefinitions { get; set; } = new();
@@ -153,6 +225,14 @@ namespace Microsoft.Maui.Controls
         public static void SetRow(BindableObject bindable, int value) => bindable.SetValue(RowProperty, value);
         public static void SetColumn(BindableObject bindable, int value) => bindable.SetValue(ColumnProperty, value);
         public static void SetColumnSpan(BindableObject bindable, int value) => bindable.SetValue(ColumnSpanProperty, value);
+        public static void SetRowSpan(BindableObject bindable, int value) => bindable.SetValue(RowSpanProperty, value);
+
+        public void Add(View view, int column = 0, int row = 0)
+        {
+            SetColumn(view, column);
+            SetRow(view, row);
+            Children.Add(view);
+        }
     }
 
     public sealed class RowDefinition
@@ -190,6 +270,11 @@ namespace Microsoft.Maui.Controls
         public static readonly BindableProperty TextProperty = BindableProperty.Create(nameof(Text), typeof(string), typeof(Label));
         public static readonly BindableProperty TextColorProperty = BindableProperty.Create(nameof(TextColor), typeof(Color), typeof(Label));
         public static readonly BindableProperty FontAttributesProperty = BindableProperty.Create(nameof(FontAttributes), typeof(FontAttributes), typeof(Label));
+        public static readonly BindableProperty FontSizeProperty = BindableProperty.Create("FontSize", typeof(double), typeof(Label));
+        public static readonly BindableProperty HorizontalTextAlignmentProperty = BindableProperty.Create("HorizontalTextAlignment", typeof(TextAlignment), typeof(Label));
+        public static readonly BindableProperty LineBreakModeProperty = BindableProperty.Create("LineBreakMode", typeof(LineBreakMode), typeof(Label));
+        public static readonly BindableProperty PaddingProperty = BindableProperty.Create("Padding", typeof(Thickness), typeof(Label));
+        public static readonly BindableProperty TextDecorationsProperty = BindableProperty.Create("TextDecorations", typeof(TextDecorations), typeof(Label));
 
         public string? Text { get => (string?)GetValue(TextProperty); set => SetValue(TextProperty, value); }
         public Color? TextColor { get => (Color?)GetValue(TextColorProperty); set => SetValue(TextColorProperty, value); }
@@ -253,9 +338,23 @@ namespace Microsoft.Maui.Controls
     {
     }
 
-    public class CollectionView : View
+    public class ScrollView : View
     {
-        public System.Collections.IEnumerable? ItemsSource { get; set; }
+        public Thickness Padding { get; set; }
+        public ScrollOrientation Orientation { get; set; }
+        public View? Content { get; set; }
+    }
+
+    public abstract class ItemsView : View
+    {
+        public static readonly BindableProperty ItemsSourceProperty = BindableProperty.Create(nameof(ItemsSource), typeof(System.Collections.IEnumerable), typeof(ItemsView));
+
+        public System.Collections.IEnumerable? ItemsSource { get => (System.Collections.IEnumerable?)GetValue(ItemsSourceProperty); set => SetValue(ItemsSourceProperty, value); }
+        public DataTemplate? ItemTemplate { get; set; }
+    }
+
+    public class CollectionView : ItemsView
+    {
         public object? SelectedItem { get; set; }
     }
 

@@ -43,6 +43,8 @@ public class Window : Element
 
 public class Page : VisualElement
 {
+    public string? Title { get; set; }
+
     protected virtual void OnAppearing()
     {
     }
@@ -81,4 +83,5 @@ public class Page : VisualElement
 
 public class ContentPage : Page
 {
+    public View? Content { get; set; }
 }

@@ -11,6 +11,7 @@ public class Shell : Page
 {
     public static readonly BindableProperty FlyoutIsPresentedProperty = BindableProperty.Create(nameof(FlyoutIsPresented), typeof(bool), typeof(Shell), false);
     public static readonly BindableProperty FlyoutItemIsVisibleProperty = BindableProperty.Create("FlyoutItemIsVisible", typeof(bool), typeof(Shell), true);
+    public static readonly BindableProperty NavBarIsVisibleProperty = BindableProperty.Create("NavBarIsVisible", typeof(bool), typeof(Shell), true);
 
     // Pages pushed (registered routes) over the current ShellContent's page.
     readonly List<Page> _stack = new();

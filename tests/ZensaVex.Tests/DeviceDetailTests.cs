@@ -1,4 +1,6 @@
+using System.Collections;
 using System.Net.Http.Headers;
+using System.Reflection;
 using System.Text;
 using System.Text.Json.Nodes;
 using Connect.Library;
@@ -146,7 +148,32 @@ public class DeviceDetailTests(AppFixture app)
         Assert.Contains(inspection.RESTCalls.Concat(inspection.TCPCalls), d => d.ToString()!.StartsWith(networkCall));
         Assert.DoesNotContain(inspection.RESTCalls.Concat(inspection.TCPCalls), d => d.ToString()!.StartsWith(ip == Plus ? "TCP-GNI" : "REST-GET getNicConfig"));
         Assert.Contains(inspection.TCPCalls, d => d.ToString()!.StartsWith("TCP-QRY"));
+
+        // The page lists each collection, and each list's template makes a row that binds that collection's items.
+        var lists = Tree(((ContentPage)Screen.Page!).Content).OfType<CollectionView>().ToList();
+        string[] paths = lists.Select(list => ((Binding)Bindings(list)[ItemsView.ItemsSourceProperty]!).Path).ToArray();
+        Assert.Equal(["DeviceInfo", "HostedConfig", "NetworkInfo", "DeviceStatus", "PointEngine", "InputsOutputs", "Errors", "RESTCalls", "TCPCalls"], paths);
+        foreach ((CollectionView list, string path) in lists.Zip(paths))
+        {
+            Type item = typeof(InspectionViewModel).GetProperty(path)!.PropertyType.GetGenericArguments()[0];
+            var bindings = Tree((View)list.ItemTemplate!.CreateContent()).SelectMany(view => Bindings(view).Values.Cast<BindingBase>()).ToList();
+            Assert.NotEmpty(bindings);
+            Assert.All(bindings, binding => Assert.True(binding is Binding named ? item.GetProperty(named.Path) is not null
+                : binding.GetType().GetGenericArguments()[0] == item, $"{path}: {binding}"));
+        }
     }
+
+    static IEnumerable<View> Tree(View? view) => view switch
+    {
+        Layout layout => layout.Children.SelectMany(Tree).Prepend(layout),
+        ScrollView scroll => Tree(scroll.Content).Prepend(scroll),
+        null => [],
+        _ => [view],
+    };
+
+    // The stand-in keeps an element's bindings as given; nothing shows them.
+    static IDictionary Bindings(BindableObject element) =>
+        (IDictionary)typeof(BindableObject).GetField("_bindings", BindingFlags.NonPublic | BindingFlags.Instance)!.GetValue(element)!;
 
     [Theory]
     [InlineData(Plus, true)]

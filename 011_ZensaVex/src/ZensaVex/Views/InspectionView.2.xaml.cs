@@ -78,12 +78,4 @@ public partial class InspectionView : ContentPage
             return layout;
         });
     }
-
-    private object FindResource(string key)
-    {
-        if (Resources.TryGetValue(key, out var value))
-            return value;
-
-        return Application.Current?.Resources.TryGetValue(key, out value) == true ? value : null;
-    }
 }

@@ -1,7 +1,6 @@
 using Connect.Library;
 using Connect.ViewModels;
 using ZensaVex.Converters;
-using ZensaVex.ViewModels;
 using ZensaVex.ViewsPartial;
 using Microsoft.Extensions.Logging;
 using Microsoft.Maui;
@@ -33,6 +32,7 @@ public partial class InspectionView : ContentPage
 		var newlineConverter = new NewlineConverter();
 		Resources.Add("NOT", new BooleanNOTConverter());
 		Resources.Add("NewlineConverter", newlineConverter);
+		Resources.Add("isBoldConverter", new IsBoldConverter());
 		Resources.Add("Status.Label", new Style(typeof(Label)) {
 			Setters = {
 				new Setter { Property = Label.HorizontalTextAlignmentProperty, Value = TextAlignment.End },
