@@ -1,4 +1,5 @@
 using Microsoft.Extensions.Logging;
+using Microsoft.Extensions.Logging.Abstractions;
 
 using System;
 using System.Collections.Generic;
@@ -36,7 +37,7 @@ namespace RENLABEX.DataLayer
     {
         #region Fields
 
-        private ILogger<DeviceRepository> _logger;
+        private ILogger<DeviceRepository> _logger = NullLogger<DeviceRepository>.Instance;
 
         private IDiscoverDevices _discoverDevices;
 
@@ -84,6 +85,7 @@ namespace RENLABEX.DataLayer
                 if (_initialized) { return; }
 
                 Filename = "renlabex_devices.txt";
+                _hostedConfigFilename = "renlabex_savedConfig.txt";
 
                 ConnectionManager.StatusUpdateAsync += ConnectionManager_StatusText;
 
@@ -526,12 +528,12 @@ namespace RENLABEX.DataLayer
                     return new HostedConfig(result);
                 }
 
-                if (!File.Exists(FullPath(Filename)))
+                if (!File.Exists(FullPath(_hostedConfigFilename)))
                 {
                     _logger.LogInformation("{CurrentMethod}({Message})", currentMethod, "Unable to find OutboundConfig file, generating new");
                     return await GenerateBlankHostedConfigFileAsync();
                 }
-                buffer = ReadLines();
+                buffer = ReadLines(_hostedConfigFilename);
                 if (string.IsNullOrEmpty(buffer))
                 {
                     _logger.LogInformation("{CurrentMethod}({Message})", currentMethod, errorFileIsEmpty);
@@ -652,7 +654,7 @@ namespace RENLABEX.DataLayer
 
             bool result = await _discoverDevices.PingDeviceAsync(_selectedDevice.IPAddress);
 
-            _selectedDevice.BadPing = result;
+            _selectedDevice.BadPing = !result;
             _selectedDevice.InProgress = false;
 
             return result;
