@@ -4,6 +4,7 @@ using RENLABEX.EntityLayer;
 using RENLABEX.EntityLayer.Entities;
 using RENLABEX.EntityLayer.EventHandlers;
 using Microsoft.Extensions.Logging;
+using Microsoft.Extensions.Logging.Abstractions;
 using System.Collections.ObjectModel;
 using System.Text.Json;
 
@@ -14,7 +15,7 @@ namespace RENLABEX.DataLayer;
 
 public class FirmwareRepository : TextRepository, IFirmwareRepository
 {
-    private ILogger<FirmwareRepository> _logger;
+    private ILogger<FirmwareRepository> _logger = NullLogger<FirmwareRepository>.Instance;
 
     public FirmwareRepository()
         : base()
@@ -37,6 +38,7 @@ public class FirmwareRepository : TextRepository, IFirmwareRepository
             }
 
             Filename = "renlabex_firmware.txt";
+            _certFilename = "renlabex_certificates.txt";
 
             ConnectionManager.StatusUpdateAsync += ConnectionManager_StatusUpdate;
             _initialized = true;
