@@ -3,6 +3,7 @@ using RENLABEX.DataLayer.Interfaces;
 using RENLABEX.EntityLayer.Entities;
 using RENLABEX.EntityLayer.REST;
 using Microsoft.Extensions.Logging;
+using Microsoft.Extensions.Logging.Abstractions;
 using System.Text.Json;
 
 namespace RENLABEX.DataLayer;
@@ -12,7 +13,7 @@ namespace RENLABEX.DataLayer;
 /// </summary>
 public class LoginDataRepository : TextRepository, ILoginDataRepository
 {
-    private ILogger<LoginDataRepository> _logger;
+    private ILogger<LoginDataRepository> _logger = NullLogger<LoginDataRepository>.Instance;
 
     public LoginDataRepository()
         : base()
