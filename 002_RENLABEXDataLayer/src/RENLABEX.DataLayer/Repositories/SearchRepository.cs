@@ -3,6 +3,7 @@ using RENLABEX.DataLayer.Interfaces;
 using RENLABEX.EntityLayer;
 using RENLABEX.EntityLayer.Entities;
 using Microsoft.Extensions.Logging;
+using Microsoft.Extensions.Logging.Abstractions;
 using System.Net.NetworkInformation;
 using System.Net.Sockets;
 using System.Text.Json;
@@ -15,7 +16,7 @@ namespace RENLABEX.DataLayer;
 /// </summary>
 public class SearchRepository : TextRepository, ISearchRepository
 {
-    private ILogger<SearchRepository> _logger;
+    private ILogger<SearchRepository> _logger = NullLogger<SearchRepository>.Instance;
 
     /// <summary>
     /// Constructor
