@@ -5,6 +5,7 @@ using RENLABEX.DataLayer.Interfaces;
 using RENLABEX.EntityLayer.Entities;
 using RENLABEX.Helper;
 using Microsoft.Extensions.Logging;
+using Microsoft.Extensions.Logging.Abstractions;
 using Serilog;
 using Serilog.Core;
 using Serilog.Events;
@@ -13,7 +14,7 @@ namespace RENLABEX.DataLayer
 {
     public class SettingsRepository : TextRepository, ISettingsRepository
     {
-        private ILogger<SettingsRepository> _logger;
+        private ILogger<SettingsRepository> _logger = NullLogger<SettingsRepository>.Instance;
         public Settings? Settings { get; set; }
         private readonly LoggingLevelSwitch _levelSwitch;
         private readonly LoggerConfiguration _loggerConfig;
@@ -139,21 +140,26 @@ namespace RENLABEX.DataLayer
         public void StartWritingToFile(string filePath)
         {
             // Configure Serilog to write to a file
-            _loggerConfig.WriteTo.File(
+            var config = new LoggerConfiguration().MinimumLevel.ControlledBy(_levelSwitch);
+            config.WriteTo.Sink(new InMemoryLogSink());
+            config.WriteTo.File(
                 filePath,
                 rollingInterval: RollingInterval.Day
             );
 
             // Replace the existing logger with the updated one
-            Log.Logger = _loggerConfig.CreateLogger();
+            Log.CloseAndFlush();
+            Log.Logger = config.CreateLogger();
         }
 
         public void StopWritingToFile()
         {
             // Write to the in-memory sink
-            _loggerConfig.WriteTo.Sink(new InMemoryLogSink());
+            var config = new LoggerConfiguration().MinimumLevel.ControlledBy(_levelSwitch);
+            config.WriteTo.Sink(new InMemoryLogSink());
             // Replace the existing logger with the updated one
-            Log.Logger = _loggerConfig.CreateLogger();
+            Log.CloseAndFlush();
+            Log.Logger = config.CreateLogger();
         }
 
         #region private methods
