@@ -31,7 +31,7 @@ namespace RENLABEX.DataLayer
                 {
                     string? line;
                     while ((line = reader.ReadLine()) != null)
-                        content.Append(line);
+                        content.AppendLine(line);
                     return content.ToString();
                 }
             }
