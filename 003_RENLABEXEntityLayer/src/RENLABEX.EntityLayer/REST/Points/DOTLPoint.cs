@@ -50,6 +50,7 @@ namespace RENLABEX.EntityLayer.REST.Points
         /// </summary>
         public DOTLPoint()
         {
+            PointType = "DOTLPOINT";
             Description = "Door Open Too Long Point";
             PointFlag = (int)(PointFlagMasks.POLLEVENT_MASK |
                                 PointFlagMasks.FORCEEVENT_MASK |
