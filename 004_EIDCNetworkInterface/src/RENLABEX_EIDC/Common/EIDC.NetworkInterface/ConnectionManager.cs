@@ -419,7 +419,10 @@ namespace RENLABEX.NetworkInterface
                 if (!string.IsNullOrEmpty(response.Data) && response.Data.Length >= 16)
                 {
                     int eventIndex = int.Parse(response.Data.AsSpan(12, 4), System.Globalization.NumberStyles.HexNumber);
-                    gizmo.Add(DisplayStrings.NewestEventIndex, eventIndex);
+                    if (parameters == "FFFF")
+                    {
+                        gizmo.Add(DisplayStrings.NewestEventIndex, eventIndex);
+                    }
 
                     _logger.LogDebug($"ⓜ{{CurrentMethod}}ⓜ₀🅼{{Message}}🅼", currentMethod, eventIndex);
                     return eventIndex;
@@ -658,6 +661,10 @@ namespace RENLABEX.NetworkInterface
 
                 // better than nothing returning a blank, no?
                 return new CommandResponse(false, "UNKNOWN", response.RawResponse);
+            }
+            finally
+            {
+                gizmo.OverrideTimeout = -1;
             }
         }
 
@@ -989,7 +996,11 @@ namespace RENLABEX.NetworkInterface
                         await OnStatusUpdateAsync(message);
                         connected = true;
                     }
-                    //else TCP just not reconnected yet
+                    else
+                    {
+                        //TCP just not reconnected yet
+                        await Task.Delay(1000);
+                    }
                 }
                 catch (TimeoutException ex)//connection not yet reestablished
                 {
