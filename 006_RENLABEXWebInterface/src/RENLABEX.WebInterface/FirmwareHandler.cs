@@ -313,7 +313,7 @@ namespace RENLABEX.WebInterface
             };
             firmware.GetFriendlyName();
 
-            if (new Version(firmware.Version) >= new Version(firmware.IsPlus ? Global.CurrentPlusFWVersion : Global.Current32FWVersion))
+            if (Version.TryParse(firmware.Version, out var firmwareVersion) && firmwareVersion >= new Version(firmware.IsPlus ? Global.CurrentPlusFWVersion : Global.Current32FWVersion))
             {
                 firmware.IsLatest = true;
             }
@@ -423,7 +423,7 @@ namespace RENLABEX.WebInterface
                 _logger.LogInformation("ⓜ{CurrentMethod}ⓜ₁⁰{Param0}⁰", currentMethod, firmware);
             }
 
-            bool success = false;
+            bool success = true;
             bool loadDefaultConfig = false;
             bool reflashNeeded = false;
             bool refreshCertNeeded = false;
@@ -632,7 +632,7 @@ namespace RENLABEX.WebInterface
                                 }
                             }
                         }
-                        catch (TimeoutException ex)
+                        catch (Exception ex) when (ex is TimeoutException or SocketException)
                         {
                             _logger.LogDebug("ⓜ{CurrentMethod}ⓜ₀🅼{Message}🅼🅲{Content}🅲", currentMethod, $"TimeoutException {tryCount} during polling", ex.Message);
                             await Task.Delay(1000);
@@ -722,7 +722,7 @@ namespace RENLABEX.WebInterface
             catch (Exception ex)
             {
                 LogException(_logger, currentMethod, ex);
-                return fileList;
+                throw;
             }
         }
 
@@ -1318,7 +1318,7 @@ namespace RENLABEX.WebInterface
                 filePath = _webDownloadFolder;
             }
 
-            File.WriteAllBytes(Path.Combine(filePath, fileName), data);
+            File.WriteAllBytes(Path.Combine(filePath, Path.GetFileName(fileName)), data);
         }
 
         private async Task<bool> SendDownloadSetAsync(DownloadSet downloadSet, string fileKind, Gizmo gizmo)
