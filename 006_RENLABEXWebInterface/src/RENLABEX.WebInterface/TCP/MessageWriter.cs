@@ -115,7 +115,7 @@ public class MessageWriter : CommonBase
                 return;
             }
 
-            await _stream.WriteAsync(writeBuffer, 0, writeBuffer.Length);
+            _stream.Write(writeBuffer, 0, writeBuffer.Length);
         }
         finally
         {
