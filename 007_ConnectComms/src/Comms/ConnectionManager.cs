@@ -980,6 +980,10 @@ public sealed class ConnectionManager(ILogger<ConnectionManager> logger, IDevice
             gizmo.OverrideTimeout = -1;
             return new CommandResponse(false, "UNKNOWN", response.RawResponse);
         }
+        finally
+        {
+            gizmo.OverrideTimeout = -1;
+        }
     }
 
     /// <summary>
