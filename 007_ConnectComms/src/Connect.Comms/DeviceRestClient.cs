@@ -126,6 +126,26 @@ public sealed class DeviceRestClient : CommsCommandBase, IDeviceRestClient
         return Regex.Replace(header, "(Authorization: )[^\\r\\n]*", "$1***", RegexOptions.IgnoreCase);
     }
 
+    /// <summary>
+    /// Reads the rest of a reply whose headers are in, up to the length they give
+    /// </summary>
+    private static async Task ReadBodyAsync(Stream stream, StringBuilder responseBuilder, byte[] buffer)
+    {
+        int headerEnd = responseBuilder.ToString().IndexOf("\r\n\r\n");
+        Match lengthMatch = Regex.Match(responseBuilder.ToString()[..Math.Max(headerEnd, 0)],
+            @"Content-Length:\s*(\d+)", RegexOptions.IgnoreCase);
+        if (headerEnd < 0 || !lengthMatch.Success)
+            return;
+
+        int bodyLength = int.Parse(lengthMatch.Groups[1].Value);
+        int bytesRead = 1;
+        while (bytesRead > 0 && responseBuilder.Length - (headerEnd + 4) < bodyLength)
+        {
+            bytesRead = await stream.ReadAsync(buffer);
+            responseBuilder.Append(Encoding.ASCII.GetString(buffer, 0, bytesRead));
+        }
+    }
+
     /// <inheritdoc />
     public async Task<bool> SendFilesToEIDC32Async(Gizmo gizmo)
     {
@@ -200,16 +220,22 @@ public sealed class DeviceRestClient : CommsCommandBase, IDeviceRestClient
                         responseBuilder.Append(Encoding.ASCII.GetString(buffer, 0, bytesRead));
                     } while (bytesRead > 0 && !responseBuilder.ToString().Contains("\r\n\r\n"));
 
+                    await ReadBodyAsync(tcpStream, responseBuilder, buffer);
+
                     response = responseBuilder.ToString();
                     LogDebug(LogMessage, currentMethod, response);
 
+                    string[] statusParts = response.Split(' ', 3);
+                    string statusCode = statusParts.Length > 1 ? statusParts[1] : string.Empty;
                     response = response[(response.IndexOf("\r\n\r\n") + "\r\n\r\n".Length)..];
 
-                    if (response.StartsWith("500"))
+                    if (statusCode == "500")
                         throw new Exception(response);
 
                     if (response.Contains('{'))
                         downloadResponse = DownloadResponse.Deserialize(response);
+                    else
+                        downloadResponse = new();
 
                     if (downloadResponse.IsEmpty)
                     {
@@ -360,15 +386,19 @@ public sealed class DeviceRestClient : CommsCommandBase, IDeviceRestClient
                         responseBuilder.Append(Encoding.ASCII.GetString(buffer, 0, bytesRead));
                     } while (bytesRead > 0 && !responseBuilder.ToString().Contains("\r\n\r\n"));
 
+                    await ReadBodyAsync(sslStream, responseBuilder, buffer);
+
                     response = responseBuilder.ToString();
                     LogDebug(LogMessage, currentMethod, response);
 
+                    string[] statusParts = response.Split(' ', 3);
+                    string statusCode = statusParts.Length > 1 ? statusParts[1] : string.Empty;
                     response = response[(response.IndexOf("\r\n\r\n") + "\r\n\r\n".Length)..];
 
-                    if (response.StartsWith("500"))
+                    if (statusCode == "500")
                         throw new Exception(response);
 
-                    if (response.StartsWith("401"))
+                    if (statusCode == "401")
                         if (state == ConnectionType.Plus)
                         {
                             DownloadQueue.Enqueue(file);
@@ -381,6 +411,8 @@ public sealed class DeviceRestClient : CommsCommandBase, IDeviceRestClient
 
                     if (response.Contains('{'))
                         downloadResponse = DownloadResponse.Deserialize(response);
+                    else
+                        downloadResponse = new();
 
                     if (downloadResponse.IsEmpty)
                     {
@@ -1304,6 +1336,7 @@ public sealed class DeviceRestClient : CommsCommandBase, IDeviceRestClient
             {
                 byte bVal = await GetInputOutputAsync(ioPoint.PointId, gizmo);
                 if (bVal == 255) throw new Exception("Unable to determine current point value");
+                ioPoint.CurrentValue = bVal;
             }
 
             if (gizmo.Unauthorized)
