@@ -358,7 +358,7 @@ public sealed class FirmwareHandler : CommsCommandBase, IFirmwareHandler
                 };
 
                 // Create simulated instructions and the firmware version to update to
-                ParsedFirmware.Instructions = CreateFirmwareInstructions(fileInfo.Name, "99.99.99", false);
+                ParsedFirmware.Instructions = CreateFirmwareInstructions(fileInfo.Name, version, false);
             }
             else if (extension.Equals(".der", StringComparison.OrdinalIgnoreCase))
             {
@@ -371,7 +371,7 @@ public sealed class FirmwareHandler : CommsCommandBase, IFirmwareHandler
                 };
 
                 // Create simulated instructions and the firmware version to update to
-                ParsedFirmware.Instructions = CreateFirmwareInstructions(fileInfo.Name, "99.99.99", true);
+                ParsedFirmware.Instructions = CreateFirmwareInstructions(fileInfo.Name, version, true);
                 ParsedFirmware.IsPlus       = true;
             }
             else
@@ -485,12 +485,11 @@ public sealed class FirmwareHandler : CommsCommandBase, IFirmwareHandler
         firmware.GetFriendlyName();
 
         // Determine if the firmware version is the "latest" and most optimal for the device
-        var latestVersion = new Version(firmware.Version);
         var currentVersion = new Version(firmware.IsPlus
                                              ? Global.CurrentPlusFWVersion
                                              : Global.Current32FWVersion);
 
-        if (latestVersion >= currentVersion)
+        if (Version.TryParse(firmware.Version, out var latestVersion) && latestVersion >= currentVersion)
         {
             firmware.IsLatest = true;
         }
@@ -541,7 +540,8 @@ public sealed class FirmwareHandler : CommsCommandBase, IFirmwareHandler
         File.WriteAllBytes(newFile, certificate.Data);
 
         // If the file was saved in a different folder, remove the old file
-        if (deleteOldFile && File.Exists(existingFile))
+        if (deleteOldFile && File.Exists(existingFile) &&
+            !string.Equals(Path.GetFullPath(existingFile), Path.GetFullPath(newFile), StringComparison.OrdinalIgnoreCase))
         {
             File.Delete(existingFile);
         }
@@ -613,7 +613,8 @@ public sealed class FirmwareHandler : CommsCommandBase, IFirmwareHandler
         File.WriteAllBytes(newFile, ParsedFirmware.RawData);
 
         // If the file was saved in a different folder, remove the old file
-        if (deleteOldFile && File.Exists(existingFile))
+        if (deleteOldFile && File.Exists(existingFile) &&
+            !string.Equals(Path.GetFullPath(existingFile), Path.GetFullPath(newFile), StringComparison.OrdinalIgnoreCase))
         {
             File.Delete(existingFile);
         }
@@ -730,6 +731,11 @@ public sealed class FirmwareHandler : CommsCommandBase, IFirmwareHandler
                 else
                 {
                     ReadFirmwareFile(firmware.Filename);
+                }
+
+                if (!ParsedFirmware.IsValid)
+                {
+                    throw new InvalidDataException("Unable to read the firmware data");
                 }
             }
 
@@ -931,6 +937,19 @@ public sealed class FirmwareHandler : CommsCommandBase, IFirmwareHandler
                 await Task.Delay(1000);
                 await Task.Yield();
             }
+            catch (SocketException socketException)
+            {
+                gizmo.AddError(socketException);
+
+                LogDebug(
+                    UnifiedLogger.Format(
+                        (UnifiedLogger.CurrentMethod, currentMethod),
+                        (UnifiedLogger.Message, $"SocketException {tryCount} during polling"),
+                        (UnifiedLogger.JsonContent, socketException.Message)));
+
+                await Task.Delay(1000);
+                await Task.Yield();
+            }
             catch (Exception exception)
             {
                 gizmo.AddError(exception);
@@ -1065,7 +1084,7 @@ public sealed class FirmwareHandler : CommsCommandBase, IFirmwareHandler
         catch (Exception exception)
         {
             LogException(_logger, currentMethod, exception);
-            return files;
+            throw new InvalidDataException("Invalid firmware archive, unable to extract", exception);
         }
     }
 
@@ -1768,10 +1787,13 @@ public sealed class FirmwareHandler : CommsCommandBase, IFirmwareHandler
             }
             else
             {
-                // Set the new version on the database
-                gizmo.FirmwareVersion = firmwareFiles.Version;
-
                 success &= await SendDownloadSetAsync(firmwareFiles, fileKind, gizmo);
+
+                // Set the new version on the database
+                if (success)
+                {
+                    gizmo.FirmwareVersion = firmwareFiles.Version;
+                }
             }
 
             return new (success, isUnauthorized);
@@ -2102,6 +2124,11 @@ public sealed class FirmwareHandler : CommsCommandBase, IFirmwareHandler
         catch (Exception exception)
         {
             LogException(_logger, currentMethod, gizmo, exception);
+            if (exception.Message.Contains("401"))
+            {
+                throw;
+            }
+
             return false;
         }
     }
