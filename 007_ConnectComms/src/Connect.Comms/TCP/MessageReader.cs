@@ -54,10 +54,16 @@ public class MessageReader(NetworkStream stream, Gizmo gizmo) : CommonBase
             if (fd.DataAvailable)
             {
                 var xmlBuffer = new byte[256];
-                fd.Read(xmlBuffer, 0, xmlBuffer.Length);
-                msg = Encoding.Default.GetString(xmlBuffer);
+                using var received = new MemoryStream();
+                while (fd.DataAvailable)
+                {
+                    var count = fd.Read(xmlBuffer, 0, xmlBuffer.Length);
+                    if (count <= 0) break;
+                    received.Write(xmlBuffer, 0, count);
+                }
+                msg = Encoding.Default.GetString(received.ToArray());
                 _logger.LogDebug("ⓜ{CurrentMethod}ⓜ₀🅼{Message}🅼🅳{Device}🅳", currentMethod,
-                    $"Read {msg.Length} bytes from stream", _gizmo);
+                    $"Read {received.Length} bytes from stream", _gizmo);
             }
         }
         finally
