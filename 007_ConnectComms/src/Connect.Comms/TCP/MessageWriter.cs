@@ -10,7 +10,7 @@ namespace Connect.Comms.TCP;
 public class MessageWriter(NetworkStream stream, Gizmo gizmo) : CommonBase
 {
     private NetworkStream fe = stream;
-    private readonly Mutex _streamLock = new();
+    private readonly SemaphoreSlim _streamLock = new(1, 1);
 
     private ILogger<MessageWriter> _logger = new Microsoft.Extensions.Logging.Abstractions.NullLogger<MessageWriter>();
     private readonly Gizmo _gizmo = gizmo;
@@ -35,7 +35,7 @@ public class MessageWriter(NetworkStream stream, Gizmo gizmo) : CommonBase
             return;
         }
 
-        _streamLock.WaitOne();
+        _streamLock.Wait();
         try
         {
             _logger.LogDebug("ⓜ{CurrentMethod}ⓜ₀🅼{Message}🅼🅳{Device}🅳", currentMethod,
@@ -45,7 +45,7 @@ public class MessageWriter(NetworkStream stream, Gizmo gizmo) : CommonBase
         }
         finally
         {
-            _streamLock.ReleaseMutex();
+            _streamLock.Release();
         }
     }
 
@@ -59,7 +59,7 @@ public class MessageWriter(NetworkStream stream, Gizmo gizmo) : CommonBase
             return;
         }
 
-        _streamLock.WaitOne();
+        await _streamLock.WaitAsync();
         try
         {
             _logger.LogDebug("ⓜ{CurrentMethod}ⓜ₀🅼{Message}🅼🅳{Device}🅳", currentMethod,
@@ -76,7 +76,7 @@ public class MessageWriter(NetworkStream stream, Gizmo gizmo) : CommonBase
         }
         finally
         {
-            _streamLock.ReleaseMutex();
+            _streamLock.Release();
         }
     }
 }
