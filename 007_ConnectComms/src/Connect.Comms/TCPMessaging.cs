@@ -276,6 +276,13 @@ namespace Connect.Comms
                         }
                         noResponseCount = 0;
                     }
+                    else
+                    {
+                        var msg = new DebugMessage($"Connection was closed by the controller.\nClosing socket!\n", DebugMessage_Levels.Error);
+                        OnDebugDataRecieved(msg);
+                        Disconnect();
+                        break;
+                    }
                 }
                 catch (SocketException SktEx)
                 {
@@ -294,6 +301,13 @@ namespace Connect.Comms
                     else if (SktEx.SocketErrorCode == SocketError.ConnectionReset)
                     {
                         var msg = new DebugMessage($"Connection was reset.\nClosing socket!\n", DebugMessage_Levels.Error);
+                        OnDebugDataRecieved(msg);
+                        Disconnect();
+                        break;
+                    }
+                    else
+                    {
+                        var msg = new DebugMessage($"Socket Error: {SktEx.SocketErrorCode}\nClosing socket!\n", DebugMessage_Levels.Error);
                         OnDebugDataRecieved(msg);
                         Disconnect();
                         break;
