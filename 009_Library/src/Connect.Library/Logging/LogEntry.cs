@@ -1,4 +1,5 @@
 using System.Diagnostics;
+using System.Globalization;
 using System.Text.Json;
 using System.Text.Json.Serialization;
 
@@ -134,7 +135,16 @@ public sealed class LogEntry : CommonBase
     public string TimestampString
     {
         get => _timestamp.ToString("yyyy-MM-dd HH:mm:ss.fff");
-        set => RaisePropertyChanged(nameof(TimestampString)); // Not really settable, but needed for serialization
+        set
+        {
+            // Restores the timestamp when read back from serialized data
+            if (DateTimeOffset.TryParseExact(value, "yyyy-MM-dd HH:mm:ss.fff", null, DateTimeStyles.AssumeLocal, out var parsed))
+            {
+                _timestamp = parsed;
+                RaisePropertyChanged(nameof(Timestamp));
+            }
+            RaisePropertyChanged(nameof(TimestampString));
+        }
     }
 
     [DebuggerHidden]
