@@ -1284,7 +1284,7 @@ public sealed class DeviceRepository : BaseRepository, IDeviceRepository, IRepos
 			if (tryCount > maxTryCount)
 			{
 				LogWarning("ⓜ{CurrentMethod}ⓜ₀🅼{Message}🅼", currentMethod, "Unable to establish a connection");
-				return false;
+				break;
 			}
 			tryCount++;
 
@@ -1337,7 +1337,7 @@ public sealed class DeviceRepository : BaseRepository, IDeviceRepository, IRepos
 		}
 
 		// That was the inbuilt poll, above, but it did not reconnect, so dig deeper
-		return await RelocateAsync(_selectedDevice, cancellationToken) && await WaitForRebootAsync(false, reflash, cancellationToken);
+		return processDelay && await RelocateAsync(_selectedDevice, cancellationToken) && await WaitForRebootAsync(false, reflash, cancellationToken);
 	}
 
 	/// <summary>
