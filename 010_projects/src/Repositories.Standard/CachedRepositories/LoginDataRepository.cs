@@ -92,7 +92,7 @@ public sealed class LoginDataRepository : BaseRepository, Interfaces.ILoginDataR
             {
                 LogInformation("ⓜ{CurrentMethod}ⓜ₀🅼{Message}🅼", currentMethod, "Login file is missing, generating new");
 
-                return await GenerateBlankFileAsync();
+                return await GenerateBlankFileAsync(siteData);
             }
 
             data = ReadLines(fn);
@@ -101,7 +101,7 @@ public sealed class LoginDataRepository : BaseRepository, Interfaces.ILoginDataR
             {
                 LogInformation("ⓜ{CurrentMethod}ⓜ₀🅼{Message}🅼", currentMethod, "Login file is empty, generating new");
 
-                return await GenerateBlankFileAsync();
+                return await GenerateBlankFileAsync(siteData);
             }
 
             var result = LoginData.Deserialize(data);
@@ -109,7 +109,7 @@ public sealed class LoginDataRepository : BaseRepository, Interfaces.ILoginDataR
             {
                 LogInformation("ⓜ{CurrentMethod}ⓜ₀🅼{Message}🅼🅲{Content}🅲", currentMethod, "Login file cannot be deserialized, generating new", data);
 
-                return await GenerateBlankFileAsync();
+                return await GenerateBlankFileAsync(siteData);
             }
 
             result.LoadSiteInformation(siteData);
@@ -119,7 +119,7 @@ public sealed class LoginDataRepository : BaseRepository, Interfaces.ILoginDataR
         catch (Exception ex)
         {
             LogException(_logger, currentMethod, data, ex);
-            return await GenerateBlankFileAsync();
+            return await GenerateBlankFileAsync(siteData);
         }
     }
 
@@ -173,10 +173,11 @@ public sealed class LoginDataRepository : BaseRepository, Interfaces.ILoginDataR
 
     #region
 
-    private async Task<LoginData> GenerateBlankFileAsync()
+    private async Task<LoginData> GenerateBlankFileAsync(LoginData_Site siteData)
     {
         LoginData data = new();
 
+        data.LoadSiteInformation(siteData);
         data.DevMode = AppSettings.DevMode;
 
         await SaveAsync(data);
