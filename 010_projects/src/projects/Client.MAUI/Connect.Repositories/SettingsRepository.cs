@@ -115,6 +115,7 @@ namespace Connect.Repositories
                     {
                         LogInformation(DisplayStrings.LogMethod, "Unable to find Settings file, generating new");
                         SettingsData = new Settings();
+                        SettingsData.LoadSiteInformation(site);
                         await SaveAsync(SettingsData);
                     }
                     else
@@ -125,7 +126,7 @@ namespace Connect.Repositories
                         if (string.IsNullOrEmpty(content))
                         {
                             LogInformation(DisplayStrings.LogMethod, "Settings file is empty, generating new");
-                            SettingsData = await GenerateBlankFileAsync();
+                            SettingsData = await GenerateBlankFileAsync(site);
                         }
                         else
                         {
@@ -134,7 +135,7 @@ namespace Connect.Repositories
                             if (data.IsEmpty)
                             {
                                 LogInformation(DisplayStrings.LogMethod, "Settings file cannot be deserialized, generating new", content);
-                                SettingsData = await GenerateBlankFileAsync();
+                                SettingsData = await GenerateBlankFileAsync(site);
                             }
                             else
                             {
@@ -150,7 +151,7 @@ namespace Connect.Repositories
                 catch (Exception ex)
                 {
                     LogException(logger, currentMethod, content, ex);
-                    SettingsData = await GenerateBlankFileAsync();
+                    SettingsData = await GenerateBlankFileAsync(site);
                 }
 
                 return SettingsData;
@@ -183,9 +184,13 @@ namespace Connect.Repositories
             {
                 UpdateAppSettings();
 
-                var content = Settings.Serialize(SettingsData);
+                var content = Settings_Site.Serialize(new Settings_Site(SettingsData));
                 var filename = GetFilename();
                 await WriteLinesAsync(filename, content);
+
+                // Write the rest of the non-site settings
+                content = Settings.Serialize(SettingsData);
+                await WriteLinesAsync(content);
                 return true;
             }
             catch (Exception ex)
@@ -228,9 +233,10 @@ namespace Connect.Repositories
             _levelSwitch.MinimumLevel = newLevel;
         }
 
-        private async Task<Settings> GenerateBlankFileAsync()
+        private async Task<Settings> GenerateBlankFileAsync(Settings_Site site)
         {
             var data = new Settings();
+            data.LoadSiteInformation(site);
             await SaveAsync(data);
             SettingsData = data;
             return data;
