@@ -1615,7 +1615,7 @@ public sealed class FirmwareHandler : CommsCommandBase, IFirmwareHandler
         {
             var webFiles = ParsedFirmware.WebFiles;
 
-            if (webFiles.HasFiles)
+            if (!webFiles.HasFiles)
             {
                 return new();
             }
@@ -1695,7 +1695,7 @@ public sealed class FirmwareHandler : CommsCommandBase, IFirmwareHandler
         {
             var databaseFiles = ParsedFirmware.DatabaseFiles;
 
-            if (databaseFiles.HasFiles)
+            if (!databaseFiles.HasFiles)
             {
                 return new();
             }
@@ -1774,7 +1774,7 @@ public sealed class FirmwareHandler : CommsCommandBase, IFirmwareHandler
         {
             var firmwareFiles = ParsedFirmware.FirmwareFile;
 
-            if (firmwareFiles.HasFiles)
+            if (!firmwareFiles.HasFiles)
             {
                 return new();
             }
@@ -1853,7 +1853,7 @@ public sealed class FirmwareHandler : CommsCommandBase, IFirmwareHandler
         {
             var certFiles = ParsedFirmware.CertificateFiles;
 
-            if (certFiles.HasFiles)
+            if (!certFiles.HasFiles)
             {
                 return new();
             }

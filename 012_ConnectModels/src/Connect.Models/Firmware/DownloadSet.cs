@@ -43,7 +43,7 @@ public sealed class DownloadSet
 	/// <summary>
 	/// Does download set contain any files
 	/// </summary>
-	public bool HasFiles => Files.Count == 0;
+	public bool HasFiles => Files.Count > 0;
 
     /// <summary>
     /// Default constructor
