@@ -127,7 +127,7 @@ public sealed class UpgradeFileDataSet
             throw new Exception("Document element not found in instructions Xml file");
         }
 
-        foreach (XmlElement node in doc.DocumentElement.ChildNodes)
+        foreach (XmlElement node in doc.DocumentElement.ChildNodes.OfType<XmlElement>())
         {
             switch (node.Name)
             {
