@@ -68,7 +68,7 @@ public class DataParser
     protected static ushort ParseUInt16(string data, ref int offset, bool reverseBytes)
     {
         string stringBuffer = data.Substring(offset, 4);
-        ushort result = ushort.Parse(reverseBytes ? Reverse(stringBuffer) : stringBuffer, System.Globalization.NumberStyles.HexNumber);
+        ushort result = ushort.Parse(reverseBytes ? ReverseBytes(stringBuffer) : stringBuffer, System.Globalization.NumberStyles.HexNumber);
         offset += 4;
 
         return result;
@@ -78,7 +78,7 @@ public class DataParser
     protected static uint ParseUInt32(string data, ref int offset, bool reverseBytes)
     {
         string stringBuffer = data.Substring(offset, 8);
-        uint result = uint.Parse(reverseBytes ? Reverse(stringBuffer) : stringBuffer, System.Globalization.NumberStyles.HexNumber);
+        uint result = uint.Parse(reverseBytes ? ReverseBytes(stringBuffer) : stringBuffer, System.Globalization.NumberStyles.HexNumber);
         offset += 8;
 
         return result;
@@ -88,7 +88,7 @@ public class DataParser
     protected static ulong ParseUInt64(string data, ref int offset, bool reverseBytes)
     {
         string stringBuffer = data.Substring(offset, 12);
-        ulong result = ulong.Parse(reverseBytes ? Reverse(stringBuffer) : stringBuffer, System.Globalization.NumberStyles.HexNumber);
+        ulong result = ulong.Parse(reverseBytes ? ReverseBytes(stringBuffer) : stringBuffer, System.Globalization.NumberStyles.HexNumber);
         offset += 12;
 
         return result;
