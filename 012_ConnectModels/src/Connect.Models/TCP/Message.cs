@@ -128,7 +128,7 @@ public class Message : DataParser
     /// <param name="rawBytes">A byte array containing the message.</param>
     private void ParseMessage(byte[] rawBytes)
     {
-        string[] messageComponents = Encoding.ASCII.GetString(rawBytes).Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+        string[] messageComponents = Encoding.ASCII.GetString(rawBytes).Split(new char[] { ' ' }, dataIndex + 1, StringSplitOptions.RemoveEmptyEntries);
 
         if (messageComponents.Length >= 4)
         {
