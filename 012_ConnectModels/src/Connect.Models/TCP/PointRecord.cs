@@ -93,6 +93,9 @@ public class PointRecord : DataParser
     {
         var buffer = new StringBuilder();
 
+        _ = buffer.Append(FormatByte((byte)TableID));
+        _ = buffer.Append(FormatUInt16(RecordID));
+        _ = buffer.Append(FormatUInt16(RecordLength));
         _ = buffer.Append(FormatByte((byte)RecordStatus));
         _ = buffer.Append(FormatByte(0));  // Unsued byte
         _ = buffer.Append(FormatUInt16(DeviceID, true));
@@ -105,8 +108,6 @@ public class PointRecord : DataParser
         _ = buffer.Append(FormatUInt16((ushort)PointType, true));
         _ = buffer.Append(RawData);
 
-        RawData = buffer.ToString();
-
-        return base.FormatData();
+        return buffer.ToString();
     }
 }
