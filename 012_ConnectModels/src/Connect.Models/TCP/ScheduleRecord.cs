@@ -60,6 +60,7 @@ public sealed class ScheduleRecord : RecordResponse
         var buffer = new StringBuilder();
 
         _ = buffer.Append(FormatByte((byte)RecordStatus));
+        _ = buffer.Append(FormatByte(0));
         _ = buffer.Append(FormatUInt16(FirstRange, true));
         _ = buffer.Append(FormatString(Description, DESCRIPTION_LENGTH));
 
