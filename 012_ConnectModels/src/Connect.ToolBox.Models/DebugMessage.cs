@@ -12,6 +12,7 @@ public class DebugMessage
     private DateTime _timeStamp = DateTime.Now;
     private static int _internalSeqNumber;
     private int _seqNumber;
+    private DebugMessage_Levels _level = DebugMessage_Levels.ToolGenerated;
     private static Dictionary<DebugMessage_Levels, Color> _colorLookup = new()
     {
         {  DebugMessage_Levels.Unspecified, Color.White },
@@ -38,16 +39,18 @@ public class DebugMessage
     public DateTime TimeStamp => _timeStamp;
     public DebugMessage_Levels MessageLevel
     {
-        get => _colorLookup.FirstOrDefault(x => x.Value == _color).Key;
+        get => _level;
         set
         {
             if (_colorLookup.ContainsKey(value))
             {
                 _color = _colorLookup[value];
+                _level = value;
             }
             else
             {
                 _color = _colorLookup[DebugMessage_Levels.Unspecified];
+                _level = DebugMessage_Levels.Unspecified;
             }
         }
     }
@@ -55,6 +58,7 @@ public class DebugMessage
     {
         _message = message;
         _colorLookup.TryGetValue(colorKey, out _color);
+        _level = colorKey;
         if (_internalSeqNumber >= int.MaxValue)
         {
             _internalSeqNumber = 0;
@@ -65,6 +69,7 @@ public class DebugMessage
     {
         _seqNumber = origMessage.SeqNumber;
         _color = origMessage.MessageColor;
+        _level = origMessage.MessageLevel;
         _message = origMessage.Message;
         _timeStamp = origMessage.TimeStamp;
     }
