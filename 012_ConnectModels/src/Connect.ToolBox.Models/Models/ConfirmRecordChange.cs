@@ -33,10 +33,10 @@ public sealed class ConfirmRecordChange : DataParser
     {
         int fp = 0;
         ConfirmationCode = DataParser.ParseByte(rawData, ref fp);
-        if (rawData.Length > fp + 2)
+        if (rawData.Length >= fp + 2)
         {
             TableID = (TableIndex)DataParser.ParseByte(rawData, ref fp);
-            if (rawData.Length > fp + 4)
+            if (rawData.Length >= fp + 4)
             {
                 RecordID = DataParser.ParseUInt16(rawData, ref fp);
             }
