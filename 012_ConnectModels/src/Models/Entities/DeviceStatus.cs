@@ -190,6 +190,8 @@ public sealed class DeviceStatus : CommonBase
             return;
         }
 
+        IsEmpty = false;
+
         switch (data)
         {
             case DeviceStatus32 status32:
@@ -252,7 +254,7 @@ public sealed class DeviceStatus : CommonBase
         DNSServer = data.DnsServer.ToString();
         RetryInterval = data.RetryInterval;
         ParserConnected = false;
-        _firmwareVersion = data.FirmwareVersion ?? string.Empty;
+        _firmwareVersion = string.IsNullOrEmpty(data.FirmwareVersion) ? (_firmwareVersion ?? string.Empty) : data.FirmwareVersion;
 
         // Check if firmware version supports target state
         _useTargetState = VersionHelper.IsVersionGreaterThanOrEqualTo(_firmwareVersion, "1.1.0");
