@@ -157,11 +157,11 @@ public sealed class DiscoverData : CommonBase
     [JsonIgnore]
     public bool HasRememberedDevices
     {
-        get => _hasRememberedDevices;
+        get => _hasRememberedDevices && _rememberDevices;
 
         set
         {
-            _hasRememberedDevices = value && _rememberDevices;
+            _hasRememberedDevices = value;
             RaisePropertyChanged("HasRememberedDevices");
         }
     }
