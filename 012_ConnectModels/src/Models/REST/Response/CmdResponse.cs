@@ -62,7 +62,7 @@ namespace Connect.Models.REST.Response
         /// Returns true if the response contains an error message
         /// </summary>
         [JsonIgnore]
-        public bool HasErrors { get { return !string.IsNullOrEmpty(Errors.Message); } }
+        public bool HasErrors { get { return !string.IsNullOrEmpty(Errors?.Message); } }
 
         #endregion Public Properties
 
@@ -172,6 +172,7 @@ namespace Connect.Models.REST.Response
                     baseRes = retValue;
                 baseRes.RawJSON = json;
                 baseRes.ModifiedJSON = finalJsonToParse;
+                baseRes.Errors ??= new CmdResponseErrorMsg();
                 baseRes.Success = baseRes.Success & !baseRes.HasErrors; // If we had errors reset the success value to false
                 return baseRes;
             }
