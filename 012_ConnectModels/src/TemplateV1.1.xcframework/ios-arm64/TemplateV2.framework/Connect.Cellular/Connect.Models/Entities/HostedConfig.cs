@@ -237,7 +237,7 @@ namespace Connect.Models.Entities
             Enabled = config.Enabled;
             SSLCertVerification = config.SSLCertVerification;
             BypassCertServer = config.BypassCertServer;
-            IsPlus = config.IsPlus;
+            _isPlus = config.IsPlus;
             IsEmpty = false;
         }
 
