@@ -54,6 +54,7 @@ namespace Connect.Models.Entities
                 RaisePropertyChanged("IsActive");
                 RaisePropertyChanged("CurrentValue");
                 RaisePropertyChanged("StatusImage");
+                RaisePropertyChanged("StatusText");
             }
         }
 
