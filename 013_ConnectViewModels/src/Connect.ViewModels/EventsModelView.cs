@@ -182,7 +182,8 @@ public class EventsViewModel : ViewModelDeviceBase
                await Task.Yield();
             }
 
-         EventList.LastEventPulledIndex = newestEvent;
+         if (Events.Count > 0)
+            EventList.LastEventPulledIndex = newestEvent;
          EventList.LastFetchIndex = newestEvent;
          EventList.OldestEventIndex = oldestEvent;
          SelectedDevice.StatusText = string.Empty;
@@ -208,7 +209,7 @@ public class EventsViewModel : ViewModelDeviceBase
          var eventType = (int)deviceEvent.EventType;
          if (eventType > 153)
             eventType = (int)deviceEvent.EventType & EVENT_MASK;
-         deviceEvent.What = $"{eventType}-{EventDescriptions[eventType]}";
+         deviceEvent.What = $"{eventType}-{(EventDescriptions.Count > eventType ? EventDescriptions[eventType] : string.Empty)}";
          deviceEvent.Who = Who(deviceEvent);
          if (EventColors.Count > eventType)
             deviceEvent.EventStyle = EventColors[eventType];
