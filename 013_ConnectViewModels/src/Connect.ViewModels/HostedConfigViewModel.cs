@@ -254,6 +254,7 @@ namespace Connect.ViewModels
             catch (Exception x)
             {
                 LogException(_logger, currentMethod, x);
+                StatusText = x.Message;
             }
         }
 
@@ -268,6 +269,7 @@ namespace Connect.ViewModels
             UnauthorizedSerialList = string.Empty;
             CantLoadConfigSerialList = string.Empty;
             FailedToSendConfigSerialList = string.Empty;
+            BadStatusText = string.Empty;
             try
             {
                 if (OutboundConfigData.IsEmpty)
