@@ -343,6 +343,7 @@ namespace Connect.ViewModels
             }
             catch (Exception ex)
             {
+                UserLoginData.UpdateInProgress = false;
                 LogException(_logger, currentMethod, ex);
                 return (false, ex.Message);
             }
