@@ -132,7 +132,7 @@ public abstract class BaseRepository : CommonBase
             {
                 string? line;
                 while ((line = sr.ReadLine()) != null)
-                    text.Append(line);
+                    text.AppendLine(line);
 
                 return text.ToString();
             }
