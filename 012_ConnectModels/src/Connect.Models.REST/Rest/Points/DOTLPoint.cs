@@ -27,6 +27,7 @@ public sealed class DOTLPoint : BasePoint
 
     public DOTLPoint() : base()
     {
+        PointType = "DOTLPOINT";
         Description = "Door Open Too Long Point";
 
         PointFlag = (int)FLAGS; // 37888 
