@@ -455,7 +455,8 @@ public sealed class ConnectionManager(ILogger<ConnectionManager> logger, IDevice
             if (!string.IsNullOrEmpty(restResponse.Data) && restResponse.Data.Length >= 16)
             {
                 var index = int.Parse(restResponse.Data.AsSpan(12, 4), NumberStyles.HexNumber);
-                gizmo.Add(DisplayStrings.NewestEventIndex, index);
+                if (parameters == "FFFF")
+                    gizmo.Add(DisplayStrings.NewestEventIndex, index);
                 LogDebug("ⓜ{CurrentMethod}ⓜ₀🅼{Message}🅼", currentMethod, index);
                 return index;
             }
