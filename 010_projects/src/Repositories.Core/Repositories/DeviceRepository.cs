@@ -1308,6 +1308,11 @@ public sealed class DeviceRepository : BaseRepository, IDeviceRepository, IRepos
 					await OnStatusUpdateAsync(message);
 					connected = true;
 				}
+				else
+				{
+					// Not answering yet, wait before trying again
+					await Task.Delay(1000, cancellationToken);
+				}
 			}
 			catch (OperationCanceledException)
 			{
