@@ -211,7 +211,7 @@ namespace RENLABEX.WebInterface
                     {
                         { fileInfo.Name, data }
                     };
-                    ParsedFirmware.Instructions = CreateFirmwareInstructions(fileInfo.Name, "99.99.99", false);
+                    ParsedFirmware.Instructions = CreateFirmwareInstructions(fileInfo.Name, version, false);
                 }
                 else if (ext.Equals(".der", StringComparison.OrdinalIgnoreCase))
                 {
@@ -219,7 +219,7 @@ namespace RENLABEX.WebInterface
                     {
                         { fileInfo.Name, data }
                     };
-                    ParsedFirmware.Instructions = CreateFirmwareInstructions(fileInfo.Name, "99.99.99", true);
+                    ParsedFirmware.Instructions = CreateFirmwareInstructions(fileInfo.Name, version, true);
                     ParsedFirmware.IsPlus = true;
                 }
                 else
@@ -349,7 +349,8 @@ namespace RENLABEX.WebInterface
                 File.Delete(updateFile);
             }
             File.WriteAllBytes(updateFile, certificate.Data);
-            if (deleteOldFile && File.Exists(previousFile))
+            if (deleteOldFile && File.Exists(previousFile) &&
+                !string.Equals(Path.GetFullPath(previousFile), Path.GetFullPath(updateFile), StringComparison.OrdinalIgnoreCase))
             {
                 File.Delete(previousFile);
             }
@@ -403,7 +404,8 @@ namespace RENLABEX.WebInterface
                 File.Delete(updateFile);
             }
             File.WriteAllBytes(updateFile, ParsedFirmware.RawData);
-            if (deleteOldFile && File.Exists(previousFile))
+            if (deleteOldFile && File.Exists(previousFile) &&
+                !string.Equals(Path.GetFullPath(previousFile), Path.GetFullPath(updateFile), StringComparison.OrdinalIgnoreCase))
             {
                 File.Delete(previousFile);
             }
@@ -482,6 +484,11 @@ namespace RENLABEX.WebInterface
                     else
                     {
                         ReadFirmwareFile(firmware.Filename);
+                    }
+
+                    if (!ParsedFirmware.IsValid)
+                    {
+                        throw new InvalidDataException("Unable to read the firmware data");
                     }
                 }
 
@@ -1172,8 +1179,13 @@ namespace RENLABEX.WebInterface
                 }
                 else
                 {
-                    gizmo.FirmwareVersion = downloadSet.Version;
                     success &= await SendDownloadSetAsync(downloadSet, fileKind, gizmo);
+
+                    // Set the new version on the device only once it was sent
+                    if (success)
+                    {
+                        gizmo.FirmwareVersion = downloadSet.Version;
+                    }
                 }
 
                 return new(success, isUnauthorized);
@@ -1381,6 +1393,11 @@ namespace RENLABEX.WebInterface
             catch (Exception ex)
             {
                 LogException(_logger, currentMethod, gizmo, ex);
+                if (ex.Message.Contains("401"))
+                {
+                    throw;
+                }
+
                 return false;
             }
         }
