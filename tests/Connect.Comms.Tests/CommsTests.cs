@@ -24,6 +24,9 @@ public class CommsTests
 
     static DeviceRestClient RestClient(FakeController controller) => new(NullLogger<DeviceRestClient>.Instance, controller);
 
+    static ConnectionManager Manager(ITCPCommander tcp) => new(NullLogger<ConnectionManager>.Instance, RestClient(new FakeController(_ => Reply(""))), tcp,
+        new Registration(NullLogger<Registration>.Instance), new FirmwareHandler(NullLogger<FirmwareHandler>.Instance, RestClient(new FakeController(_ => Reply("")))));
+
     [Fact]
     public async Task QueryIsFramedForTheControllerAndItsHiReplyParsesIntoQueryInfo()
     {
@@ -46,10 +49,8 @@ public class CommsTests
     {
         // DHCP off, gateway 192.168.1.1, mask 255.255.255.0 (bytes in device order), ports 18777, 18778, 18779
         var tcp = new FakeTcp(new CommandResponse(true, "00" + "0101A8C0" + "00FFFFFF" + "4959" + "495A" + "495B", "", "NET"));
-        var manager = new ConnectionManager(NullLogger<ConnectionManager>.Instance, RestClient(new FakeController(_ => Reply(""))), tcp,
-            new Registration(NullLogger<Registration>.Instance), new FirmwareHandler(NullLogger<FirmwareHandler>.Instance, RestClient(new FakeController(_ => Reply("")))));
 
-        var network = await manager.GetNetworkInfoAsync(Eidc32().Gizmo);
+        var network = await Manager(tcp).GetNetworkInfoAsync(Eidc32().Gizmo);
 
         Assert.Equal("GNI", tcp.Commands.Single());
         Assert.Equal("127.0.0.3", network.IPAddress);
@@ -58,6 +59,29 @@ public class CommsTests
         Assert.Equal("255.255.255.0", network.SubnetMask);
         Assert.Equal((18777, 18778, 18779), ((int)network.TCPPort, (int)network.UDPPort, (int)network.UDPClient));
         Assert.False(network.InErrorState);
+    }
+
+    [Fact]
+    public async Task TcpEventQueueKeepsOnlyTheNewestIndexUnderItsName()
+    {
+        // EVR FFFF answers the event record at the newest index 0x0010, FFFE at the oldest 0x0002: point, time, index
+        var tcp = new FakeTcp(data => new CommandResponse(true, "0000" + "00000000" + (data == "FFFF" ? "0010" : "0002"), "", "EVT"));
+        var device = Eidc32();
+
+        var queue = await Manager(tcp).GetEventQueueInfoAsync(false, device.Gizmo);
+
+        Assert.Equal((16, 2), (queue.NewestIndex, queue.OldestIndex));
+        Assert.Equal(["16"], device.InfoItems.Where(d => d.Name == DisplayStrings.NewestEventIndex).Select(d => d.Value));
+    }
+
+    [Fact]
+    public async Task AFailedMacLookupLeavesTheDevicesTimeoutAsItWas()
+    {
+        var gizmo = Eidc32().Gizmo;
+
+        await Manager(new FakeTcp(new CommandResponse(false, ""))).GetMACAddressAsync(gizmo);
+
+        Assert.Equal(-1, gizmo.OverrideTimeout);
     }
 
     [Fact]
@@ -109,9 +133,11 @@ public class CommsTests
         }
     }
 
-    /// <summary>Answers every TCP command with one reply and keeps the commands.</summary>
-    sealed class FakeTcp(CommandResponse reply) : ITCPCommander
+    /// <summary>Answers every TCP command from its data and keeps the commands.</summary>
+    sealed class FakeTcp(Func<string, CommandResponse> reply) : ITCPCommander
     {
+        public FakeTcp(CommandResponse reply) : this(_ => reply) { }
+
         public List<string> Commands { get; } = [];
 
         public Task<CommandResponse?> QueryAsync(Gizmo gizmo) => SendAsync("QRY", gizmo);
@@ -121,7 +147,7 @@ public class CommsTests
         public Task<CommandResponse?> SendAsync(string command, string data, Gizmo gizmo)
         {
             Commands.Add(command);
-            return Task.FromResult<CommandResponse?>(reply);
+            return Task.FromResult<CommandResponse?>(reply(data));
         }
     }
 }

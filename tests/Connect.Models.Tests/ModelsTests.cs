@@ -29,6 +29,15 @@ public class ModelsTests
     }
 
     [Fact]
+    public void ReplyWithNullErrorsIsASuccess()
+    {
+        var reply = CmdResponse.Deserialize("""{"result":true,"cmd":"setTime","errors":null}""");
+
+        Assert.True(reply.Success);
+        Assert.NotNull(reply.Errors);
+    }
+
+    [Fact]
     public void MalformedErrorBodyIsNormalisedIntoTheMessage()
     {
         var reply = CmdResponse.Deserialize("""{"result":false,"cmd":"addPoints","body":{invalid point}}""");

@@ -155,6 +155,7 @@ public class FirmwareTests(AppFixture app)
 
         await Until(() => Shows(statuses, DisplayStrings.FailedToSendFirmware) || Shows(statuses, DisplayStrings.SendingReflash), 30);
         Assert.False(Shows(statuses, DisplayStrings.BinarySuccessful) || Shows(statuses, DisplayStrings.SendingReflash));
+        Assert.NotEqual("1.6.0", firmware.SelectedDevice.FirmwareVersion);
     }
 
     [Fact]
