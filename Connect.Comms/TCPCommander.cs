@@ -20,7 +20,7 @@ public sealed class TCPCommander : CommsCommandBase, Interfaces.ITCPCommander
 {
     readonly ILogger<TCPCommander> _logger;
     readonly HttpClient _httpClient;
-    const string interpretterURL = "CMD.HTM";
+    const string InterpreterUrl = "CMD.HTM";
 
     /// <summary>
     /// Creates the commander; its HttpClient accepts the controller's self-signed certificate
@@ -192,10 +192,10 @@ public sealed class TCPCommander : CommsCommandBase, Interfaces.ITCPCommander
         }
     }
 
-    static string EncryptData(string cmd, string data)
+    static string BuildPackage(string cmd, string data)
     {
-        var encrypted = string.Equals(data, ".MACADDR") ? $"01+0000+FFFF+{data}" : $"01+0000+FFFF+{cmd}+{data}";
-        return encrypted;
+        var package = string.Equals(data, ".MACADDR") ? $"01+0000+FFFF+{data}" : $"01+0000+FFFF+{cmd}+{data}";
+        return package;
     }
 
     /// <summary>
@@ -208,9 +208,9 @@ public sealed class TCPCommander : CommsCommandBase, Interfaces.ITCPCommander
     /// </returns>
     static string AssembleHttpRequest(string command, string data)
     {
-        var encryption = EncryptData(command, data);
+        var package = BuildPackage(command, data);
         var timestamp = IntToHexString(8, DateTime.Now.Ticks);
-        var url = $"{interpretterURL}?CMD={command}&PKG={encryption}&KEY={timestamp}";
+        var url = $"{InterpreterUrl}?CMD={command}&PKG={package}&KEY={timestamp}";
         return url;
     }
 

@@ -456,7 +456,7 @@ namespace Connect.Comms
 
         private byte[] Encrypt(string msg)
         {
-            var xmlBytes = Encoding.UTF8.GetBytes(msg);
+            var messageBytes = Encoding.UTF8.GetBytes(msg);
             using Aes aes = Aes.Create();
             aes.Mode = CipherMode.CBC;
             aes.KeySize = _keySize;
@@ -464,8 +464,8 @@ namespace Connect.Comms
             aes.Padding = PaddingMode.Zeros;
             aes.Key = Key;
             aes.IV = GenerateRandomIV();
-            using ICryptoTransform ictE = aes.CreateEncryptor(aes.Key, aes.IV);
-            var encryptedData = PerformCryptography(xmlBytes, ictE);
+            using ICryptoTransform encryptor = aes.CreateEncryptor(aes.Key, aes.IV);
+            var encryptedData = PerformCryptography(messageBytes, encryptor);
             var fullData = new byte[encryptedData.Length + aes.IV.Length];
             Buffer.BlockCopy(aes.IV, 0, fullData, 0, aes.IV.Length);
             Buffer.BlockCopy(encryptedData, 0, fullData, aes.IV.Length, encryptedData.Length);
@@ -481,8 +481,8 @@ namespace Connect.Comms
             aes.Padding = PaddingMode.Zeros;
             aes.Key = Key;
             aes.IV = iv;
-            using ICryptoTransform ictD = aes.CreateDecryptor(aes.Key, aes.IV);
-            return PerformCryptography(data, ictD);
+            using ICryptoTransform decryptor = aes.CreateDecryptor(aes.Key, aes.IV);
+            return PerformCryptography(data, decryptor);
         }
 
         private byte[] GenerateRandomKey()

@@ -9,7 +9,7 @@ namespace Connect.Comms.TCP;
 
 public class MessageReader(NetworkStream stream, Gizmo gizmo) : CommonBase
 {
-    private NetworkStream fd = stream;
+    private NetworkStream _stream = stream;
     private readonly Mutex streamLock = new();
     private ILogger<MessageReader> _logger = new Microsoft.Extensions.Logging.Abstractions.NullLogger<MessageReader>();
     private readonly Gizmo _gizmo = gizmo;
@@ -36,7 +36,7 @@ public class MessageReader(NetworkStream stream, Gizmo gizmo) : CommonBase
             // Wait for data to become available, respecting the timeout.
             int waited = 0;
 
-            while (!fd.DataAvailable)
+            while (!_stream.DataAvailable)
             {
                 if (timeout >= 0)
                 {
@@ -51,15 +51,15 @@ public class MessageReader(NetworkStream stream, Gizmo gizmo) : CommonBase
                 }
             }
 
-            if (fd.DataAvailable)
+            if (_stream.DataAvailable)
             {
-                var xmlBuffer = new byte[256];
+                var buffer = new byte[256];
                 using var received = new MemoryStream();
-                while (fd.DataAvailable)
+                while (_stream.DataAvailable)
                 {
-                    var count = fd.Read(xmlBuffer, 0, xmlBuffer.Length);
+                    var count = _stream.Read(buffer, 0, buffer.Length);
                     if (count <= 0) break;
-                    received.Write(xmlBuffer, 0, count);
+                    received.Write(buffer, 0, count);
                 }
                 msg = Encoding.Default.GetString(received.ToArray());
                 _logger.LogDebug("ⓜ{CurrentMethod}ⓜ₀🅼{Message}🅼🅳{Device}🅳", currentMethod,

@@ -9,7 +9,7 @@ namespace Connect.Comms.TCP;
 
 public class MessageWriter(NetworkStream stream, Gizmo gizmo) : CommonBase
 {
-    private NetworkStream fe = stream;
+    private NetworkStream _stream = stream;
     private readonly SemaphoreSlim _streamLock = new(1, 1);
 
     private ILogger<MessageWriter> _logger = new Microsoft.Extensions.Logging.Abstractions.NullLogger<MessageWriter>();
@@ -41,7 +41,7 @@ public class MessageWriter(NetworkStream stream, Gizmo gizmo) : CommonBase
             _logger.LogDebug("ⓜ{CurrentMethod}ⓜ₀🅼{Message}🅼🅳{Device}🅳", currentMethod,
                 message.TrimEnd('\0', '\r'), _gizmo);
             var bytes = Encoding.Default.GetBytes(message);
-            fe.Write(bytes, 0, bytes.Length);
+            _stream.Write(bytes, 0, bytes.Length);
         }
         finally
         {
@@ -65,14 +65,14 @@ public class MessageWriter(NetworkStream stream, Gizmo gizmo) : CommonBase
             _logger.LogDebug("ⓜ{CurrentMethod}ⓜ₀🅼{Message}🅼🅳{Device}🅳", currentMethod,
                 message.TrimEnd('\0', '\r'), _gizmo);
             var bytes = Encoding.Default.GetBytes(message);
-            if (fe == null)
+            if (_stream == null)
             {
                 _logger.LogError("ⓜ{CurrentMethod}ⓜ₀🅼{Message}🅼🅳{Device}🅳", currentMethod,
                     "Stream is null, cannot write message", _gizmo);
                 return;
             }
 
-            await fe.WriteAsync(bytes, 0, bytes.Length);
+            await _stream.WriteAsync(bytes, 0, bytes.Length);
         }
         finally
         {

@@ -41,20 +41,20 @@ public class TransactionMessenger : CommonBase
     public async Task<Message> TransactMessageAsync(Message message)
     {
         var currentMethod = nameof(TransactMessageAsync);
-        var msgStr = FormatMessage(message);
+        var formattedMessage = FormatMessage(message);
         if (AppSettings.FullLogging)
             _logger.LogDebug("ⓜ{CurrentMethod}ⓜ₀🅼{Message}🅼🅳{Device}🅳", currentMethod,
-                "Message: " + msgStr.TrimEnd('\0', '\r'), _gizmo);
-        var xmlResponse = await _messageTransactor.TransactMessageAsync(msgStr, 5000);
+                "Message: " + formattedMessage.TrimEnd('\0', '\r'), _gizmo);
+        var response = await _messageTransactor.TransactMessageAsync(formattedMessage, 5000);
         if (AppSettings.FullLogging)
             _logger.LogDebug("ⓜ{CurrentMethod}ⓜ₀🅼{Message}🅼🅳{Device}🅳", currentMethod,
-                "Response: " + xmlResponse.TrimEnd('\0', '\r'), _gizmo);
-        if (!string.IsNullOrEmpty(xmlResponse))
+                "Response: " + response.TrimEnd('\0', '\r'), _gizmo);
+        if (!string.IsNullOrEmpty(response))
         {
-            if (xmlResponse.StartsWith("ERROR"))
+            if (response.StartsWith("ERROR"))
             {
                 _logger.LogError("ⓜ{CurrentMethod}ⓜ₀🅼{Message}🅼🅳{Device}🅳", currentMethod,
-                    "Response Message: " + xmlResponse.TrimEnd('\0', '\r'), _gizmo);
+                    "Response Message: " + response.TrimEnd('\0', '\r'), _gizmo);
                 return new Message();
             }
         }
@@ -65,7 +65,7 @@ public class TransactionMessenger : CommonBase
             return new Message();
         }
 
-        return ParseMessage(xmlResponse);
+        return ParseMessage(response);
     }
 
     public void Initialize()
