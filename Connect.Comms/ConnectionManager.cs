@@ -259,19 +259,19 @@ public sealed class ConnectionManager(ILogger<ConnectionManager> logger, IDevice
                 }
             }
 
-            var restResponse = await _tcpCommander.SendAsync("GNI", gizmo);
-            if (!restResponse.Success)
+            var tcpResponse = await _tcpCommander.SendAsync("GNI", gizmo);
+            if (!tcpResponse.Success)
                 return new NetworkInformation(true);
 
-            if (!restResponse.ResponseCommand.Equals("NET",
+            if (!tcpResponse.ResponseCommand.Equals("NET",
                     StringComparison.OrdinalIgnoreCase))
             {
                 LogWarning("ⓜ{CurrentMethod}ⓜ₀🅼{Message}🅼🅲{Content}🅲", currentMethod,
-                    $"Response command ({restResponse.ResponseCommand}) does not match expected (NET)", restResponse);
+                    $"Response command ({tcpResponse.ResponseCommand}) does not match expected (NET)", tcpResponse);
                 return new NetworkInformation(true);
             }
 
-            var data = restResponse.Data;
+            var data = tcpResponse.Data;
             var ni = new CmdNetworkInfo(data);
             NullableExtensions.ThrowIfNull(ni, nameof(ni));
             ni.IPAddress = gizmo.IPAddress;
@@ -308,14 +308,14 @@ public sealed class ConnectionManager(ILogger<ConnectionManager> logger, IDevice
             // For 32-bit devices, serialize CmdNetworkInfo to plain text and send via TCP
             var ni = new CmdNetworkInfo(networkInformation);
             var tcpRequestNetInfo = ni.FormatData();
-            var restResponse = await _tcpCommander.SendAsync("SNI", tcpRequestNetInfo, gizmo);
-            if (!restResponse.Success)
+            var response = await _tcpCommander.SendAsync("SNI", tcpRequestNetInfo, gizmo);
+            if (!response.Success)
                 return false;
 
-            if (!restResponse.ResponseCommand.Equals(ni.ResponseCommand, StringComparison.OrdinalIgnoreCase))
+            if (!response.ResponseCommand.Equals(ni.ResponseCommand, StringComparison.OrdinalIgnoreCase))
             {
                 LogWarning("ⓜ{CurrentMethod}ⓜ₀🅼{Message}🅼🅲{Content}🅲", nameof(SetNetworkInformation),
-                    $"Response command ({restResponse.ResponseCommand}) does not match expected ({ni.ResponseCommand})", restResponse);
+                    $"Response command ({response.ResponseCommand}) does not match expected ({ni.ResponseCommand})", response);
                 return false;
             }
 
@@ -343,15 +343,15 @@ public sealed class ConnectionManager(ILogger<ConnectionManager> logger, IDevice
                 eventIndex = 0;
             eventIndex %= limit;
             var hexIndex = eventIndex.ToString("X4");
-            var restResponse = await _tcpCommander.SendAsync("EVL", hexIndex, gizmo);
-            if (!restResponse.Success)
-                return new DeviceEvent(restResponse.ErrorMessage);
+            var response = await _tcpCommander.SendAsync("EVL", hexIndex, gizmo);
+            if (!response.Success)
+                return new DeviceEvent(response.ErrorMessage);
 
-            if (restResponse.Data.Length >= 46)
-                return new DeviceEvent(restResponse);
+            if (response.Data.Length >= 46)
+                return new DeviceEvent(response);
 
             var errMessage = string.Format(DisplayStrings.UnableToRetrieveEvent, eventIndex);
-            LogError("ⓜ{CurrentMethod}ⓜ₀🅼{Message}🅼🅲{Content}🅲", currentMethod, errMessage, restResponse);
+            LogError("ⓜ{CurrentMethod}ⓜ₀🅼{Message}🅼🅲{Content}🅲", currentMethod, errMessage, response);
             return new DeviceEvent(errMessage);
         }
         catch (Exception ex)
@@ -448,13 +448,13 @@ public sealed class ConnectionManager(ILogger<ConnectionManager> logger, IDevice
         var currentMethod = nameof(GetEventIndexAsync);
         try
         {
-            var restResponse = await _tcpCommander.SendAsync("EVR", parameters, gizmo);
-            if (!restResponse.Success)
+            var response = await _tcpCommander.SendAsync("EVR", parameters, gizmo);
+            if (!response.Success)
                 return 0;
 
-            if (!string.IsNullOrEmpty(restResponse.Data) && restResponse.Data.Length >= 16)
+            if (!string.IsNullOrEmpty(response.Data) && response.Data.Length >= 16)
             {
-                var index = int.Parse(restResponse.Data.AsSpan(12, 4), NumberStyles.HexNumber);
+                var index = int.Parse(response.Data.AsSpan(12, 4), NumberStyles.HexNumber);
                 if (parameters == "FFFF")
                     gizmo.Add(DisplayStrings.NewestEventIndex, index);
                 LogDebug("ⓜ{CurrentMethod}ⓜ₀🅼{Message}🅼", currentMethod, index);
@@ -462,7 +462,7 @@ public sealed class ConnectionManager(ILogger<ConnectionManager> logger, IDevice
             }
 
             LogWarning("ⓜ{CurrentMethod}ⓜ₀🅼{Message}🅼🅲{Content}🅲", currentMethod,
-                "Response is blank or too short for EventIndex", restResponse);
+                "Response is blank or too short for EventIndex", response);
             return 0;
         }
         catch (Exception ex)
@@ -693,12 +693,12 @@ public sealed class ConnectionManager(ILogger<ConnectionManager> logger, IDevice
                 // ------Progress = 51-----
                 await UpdateProgressBarAsync(device, DiscoveryProgress.VersionStart);
 
-                var versionUpdateFD = await GetFirmwareVersionAsync(gizmo);
-                if (!string.IsNullOrEmpty(versionUpdateFD) && versionUpdateFD.Contains('|'))
+                var versionAndBuildTime = await GetFirmwareVersionAsync(gizmo);
+                if (!string.IsNullOrEmpty(versionAndBuildTime) && versionAndBuildTime.Contains('|'))
                 {
-                    var arrayFVBT = versionUpdateFD.Split('|', StringSplitOptions.RemoveEmptyEntries);
-                    device.FirmwareVersion = arrayFVBT[0];
-                    device.BuildTime = arrayFVBT[1];
+                    var versionParts = versionAndBuildTime.Split('|', StringSplitOptions.RemoveEmptyEntries);
+                    device.FirmwareVersion = versionParts[0];
+                    device.BuildTime = versionParts[1];
                 }
 
                 if (string.IsNullOrEmpty(device.FirmwareVersion) || device.FirmwareVersion == "0.0.0")
@@ -1136,17 +1136,17 @@ public sealed class ConnectionManager(ILogger<ConnectionManager> logger, IDevice
     {
         var currentMethod = nameof(AddScheduleAsync);
         LogInformation("ⓜ{CurrentMethod}ⓜ₁⁰{Param0}⁰", currentMethod, sched);
-        var restResponse = new CommandResponse();
+        var response = new CommandResponse();
         try
         {
             if (sched.RecordID <= 1)
             {
-                var usr = new UpdateScheduleRecord(sched);
-                var tcpParams = usr.FormatData();
-                restResponse = await _tcpCommander.SendAsync("ADS", tcpParams, gizmo);
+                var scheduleRecord = new UpdateScheduleRecord(sched);
+                var tcpParams = scheduleRecord.FormatData();
+                response = await _tcpCommander.SendAsync("ADS", tcpParams, gizmo);
             }
 
-            return restResponse.Success;
+            return response.Success;
         }
         catch (Exception ex)
         {
