@@ -40,10 +40,10 @@ public sealed class InMemoryLogSink : ILogEventSink
         var sourceContextALL = logEvent.Properties.TryGetValue("SourceContext", out LogEventPropertyValue? propertyValueContext) ? propertyValueContext.ToString() : "";
         var sourceContext = sourceContextALL.Replace("\"", "");
         var methodName = GetSegment(logItem, "ⓜ");   // <-- Prints out the method name being used
-        var paramTypes = GetParameters(logItem); // Parse parameters
-        var command = GetSegment(logItem, "🅼");
-        var logDevice = GetSegment(logItem, "🅲");
-        var tag = GetSegment(logItem, "🅳");
+        var parameters = GetParameters(logItem); // Parse parameters
+        var message = GetSegment(logItem, "🅼");
+        var content = GetSegment(logItem, "🅲");
+        var device = GetSegment(logItem, "🅳");
         var exceptionString = GetSegment(logItem, "🅴");   // <-- Holds an exception information, if one was thrown
 
         if (string.IsNullOrEmpty(exceptionString))
@@ -62,25 +62,25 @@ public sealed class InMemoryLogSink : ILogEventSink
             threadId = parsedThreadId;
         }
 
-        // Move command to message if there's no message
-        if (string.IsNullOrEmpty(command) && !string.IsNullOrEmpty(logDevice))
+        // Move the content to the message if there's no message
+        if (string.IsNullOrEmpty(message) && !string.IsNullOrEmpty(content))
         {
-            command = logDevice;
-            logDevice = string.Empty;
+            message = content;
+            content = string.Empty;
         }
 
         // Merge both segments to one message
-        if (!string.IsNullOrEmpty(command) && !string.IsNullOrEmpty(logDevice))
+        if (!string.IsNullOrEmpty(message) && !string.IsNullOrEmpty(content))
             {
-            command = $"{command}: {logDevice}";
+            message = $"{message}: {content}";
         }
 
         // Append entire log if it could not be divided into pieces
-        if (string.IsNullOrEmpty(command + methodName))
+        if (string.IsNullOrEmpty(message + methodName))
         {
             if (!string.IsNullOrEmpty(logItem))
             {
-                command = logItem;
+                message = logItem;
             }
         }
 
@@ -90,12 +90,12 @@ public sealed class InMemoryLogSink : ILogEventSink
             Timestamp = logEvent.Timestamp,
             LevelValue = (int)logEvent.Level,
             ThreadId = threadId,
-            Message = command,
+            Message = message,
             MethodName = methodName,
             Exception = exceptionString,
             SourceContext = sourceContext,
-            Device = tag,
-            Parameters = paramTypes
+            Device = device,
+            Parameters = parameters
         });
     }
 

@@ -110,10 +110,10 @@ public sealed class LogEntry : CommonBase
     [DebuggerHidden]
     public string Device
     {
-        get => _ipAddress;
+        get => _device;
         set
         {
-            _ipAddress = value;
+            _device = value;
             RaisePropertyChanged(nameof(Device));
         }
     }
@@ -251,7 +251,7 @@ public sealed class LogEntry : CommonBase
     private string _eventStyle = "Black";
     private string _methodName = string.Empty;
     private List<string> _parameters = [];
-    private string _ipAddress = string.Empty;
+    private string _device = string.Empty;
     /// <summary>
     /// Returns the current object as serialized JSON.
     /// </summary>
@@ -278,10 +278,10 @@ public sealed class LogEntry : CommonBase
         {
             msg = Message;
         }
-        var ipAddress = string.IsNullOrEmpty(Device) ? "" : $" [{Device}]";
+        var deviceSuffix = string.IsNullOrEmpty(Device) ? "" : $" [{Device}]";
         var exceptionString = HasException ? $"{Environment.NewLine}Exception: {Exception}" : string.Empty;
 
-        return $"[{TimestampString} {LevelName}] [{ThreadId}] [{SourceContext}]{ipAddress} {msg}{exceptionString}";
+        return $"[{TimestampString} {LevelName}] [{ThreadId}] [{SourceContext}]{deviceSuffix} {msg}{exceptionString}";
     }
 
     /// <summary>
