@@ -37,7 +37,7 @@ public sealed class DeviceStatus : CommonBase
 
     private int _retryInterval;
 
-    private bool _halConnection;
+    private bool _parserConnected;
 
     private int _zensaVexion;
 
@@ -114,7 +114,7 @@ public sealed class DeviceStatus : CommonBase
     /// <summary>
     /// Parser Connected In Device
     /// </summary>
-    public bool ParserConnected { get => _halConnection; set { _halConnection = value; RaisePropertyChanged("ParserConnected"); } }
+    public bool ParserConnected { get => _parserConnected; set { _parserConnected = value; RaisePropertyChanged("ParserConnected"); } }
 
     /// <summary>
     /// The last time the Host IP Address was checked.
@@ -155,7 +155,7 @@ public sealed class DeviceStatus : CommonBase
         _hostPort = 0;
         _dnsServer = string.Empty;
         _retryInterval = 0;
-        _halConnection = false;
+        _parserConnected = false;
         _zensaVexion = 0;
         _isZensaVexed = false;
         _obStateDesc = string.Empty;

@@ -10,7 +10,7 @@ namespace Connect.Models.Entities
 
         private List<InputOutput> _ioPoint;
         private bool _inProgress;
-        private bool _activeGarbeniaConnction;
+        private bool _activeGarbeniaConnection;
 
         #endregion
 
@@ -20,10 +20,10 @@ namespace Connect.Models.Entities
         
         public bool ActiveZensaVexion
         {
-            get => _activeGarbeniaConnction;
+            get => _activeGarbeniaConnection;
             set
             {
-                _activeGarbeniaConnction = value;
+                _activeGarbeniaConnection = value;
                 RaisePropertyChanged("ActiveZensaVexion");
             }
         }
@@ -213,7 +213,7 @@ namespace Connect.Models.Entities
         {
             DeviceIdentifier = string.Empty;
             _inProgress = false;
-            _activeGarbeniaConnction = false;
+            _activeGarbeniaConnection = false;
 
             _ioPoint =
             [

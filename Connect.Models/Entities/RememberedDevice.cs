@@ -51,12 +51,12 @@ public sealed class RememberedDevice
 
 	public string IPAddress
 	{
-		get => _idAddress;
+		get => _ipAddress;
 		set
 		{
-			if (string.IsNullOrEmpty(value) || _idAddress == value) return;
-			_idAddress = value ?? string.Empty;
-			InfoItems.Add(nameof(IPAddress), _idAddress);
+			if (string.IsNullOrEmpty(value) || _ipAddress == value) return;
+			_ipAddress = value ?? string.Empty;
+			InfoItems.Add(nameof(IPAddress), _ipAddress);
 		}
 	}
 
@@ -180,7 +180,7 @@ public sealed class RememberedDevice
 	private string _firmwareVersion;
 	private string _hostname;
 	private string _id;
-	public string _idAddress;
+	public string _ipAddress;
 	private bool _isManaged;
 	private bool _isPlus;
 	public bool _isSerialNumberPassword;
@@ -201,7 +201,7 @@ public sealed class RememberedDevice
 		_firmwareVersion = "0.0.0";
 		_hostname = string.Empty;
 		_id = string.Empty;
-		_idAddress = string.Empty;
+		_ipAddress = string.Empty;
 		_isManaged = false;
 		_isPlus = true;
 		_isSerialNumberPassword = false;

@@ -11,31 +11,31 @@ public sealed class PointIndexCollection
     /// </summary>
     public ushort this[int index]
     {
-        get => pi[index];
-        set => pi[index] = value;
+        get => _pointIndices[index];
+        set => _pointIndices[index] = value;
     } // PointIndexCollection.this[]
 
     /// <summary>
     /// The number of items in the internal array
     /// </summary>
-    public int Count => pi.Length;
+    public int Count => _pointIndices.Length;
 
     /// <summary>
     /// Internal representation of indices.
     /// </summary>
-    private readonly ushort[] pi;
+    private readonly ushort[] _pointIndices;
     #endregion
 
     #region Constructors
     /// <summary>
     /// Default constructor.
     /// </summary>
-    public PointIndexCollection() => pi = Array.Empty<ushort>();
+    public PointIndexCollection() => _pointIndices = Array.Empty<ushort>();
 
     /// <summary>
     /// Builds an object from an array.
     /// </summary>
     /// <param name="pointIndices"></param>
-    public PointIndexCollection(ushort[] pointIndices) => pi = pointIndices;
+    public PointIndexCollection(ushort[] pointIndices) => _pointIndices = pointIndices;
     #endregion
 }
