@@ -18,7 +18,7 @@ namespace Connect.Repositories
         private readonly string _sitesFilename;
         private Site _currentSite;
         private ILogger<SiteRepository> logger;
-        private IDeviceRepository devices;
+        private IDeviceRepository _deviceRepository;
         #endregion
 
         #region Properties
@@ -33,7 +33,7 @@ namespace Connect.Repositories
             : base(logger, connectionManager)
         {
             this.logger = logger;
-            this.devices = devices;
+            _deviceRepository = devices;
             _sitesFilename = "sites.json";
             _currentSite = new Site(true);
         }
@@ -70,7 +70,7 @@ namespace Connect.Repositories
             try
             {
                 // Get the current gateway address
-                var activeNet = devices.AvailableNetworks.GetActive();
+                var activeNet = _deviceRepository.AvailableNetworks.GetActive();
 
                 if (activeNet.IsEmpty || !activeNet.HasActiveGateway)
                 {

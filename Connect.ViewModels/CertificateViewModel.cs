@@ -12,10 +12,10 @@ namespace Connect.ViewModels;
 public partial class CertificateViewModel : ViewModelDeviceBase
 {
 	private readonly ILogger<CertificateViewModel> _logger;
-	private readonly IFirmwareRepository _deviceRepo;
+	private readonly IFirmwareRepository _firmwareRepo;
 
 	private CertificateFile _certificateObject;
-	private ObservableCollection<CertificateFile> _certficateList;
+	private ObservableCollection<CertificateFile> _certificateList;
 	private ObservableCollection<string> _displayList;
 	private string _selectedFriendlyName;
 	private bool _sendEnabled;
@@ -24,9 +24,9 @@ public partial class CertificateViewModel : ViewModelDeviceBase
 		: base(logger, deviceRepo)
 	{
 		_logger = logger;
-		_deviceRepo = firmwareRepo;
+		_firmwareRepo = firmwareRepo;
 		_certificateObject = new CertificateFile(true);
-		_certficateList = [];
+		_certificateList = [];
 		_displayList = [];
 		_selectedFriendlyName = string.Empty;
 	}
@@ -43,10 +43,10 @@ public partial class CertificateViewModel : ViewModelDeviceBase
 
 	public ObservableCollection<CertificateFile> CertificateList
 	{
-		get => _certficateList;
+		get => _certificateList;
 		set
 		{
-			_certficateList = value;
+			_certificateList = value;
 			RaisePropertyChanged(nameof(CertificateList));
 		}
 	}
@@ -68,7 +68,7 @@ public partial class CertificateViewModel : ViewModelDeviceBase
 		{
 			_selectedFriendlyName = value;
 			SendEnabled = !string.IsNullOrEmpty(_selectedFriendlyName);
-			SelectedCertificateFile = _certficateList.Where(f => string.Equals(f.FriendlyName, value, StringComparison.OrdinalIgnoreCase)).FirstOrDefault();
+			SelectedCertificateFile = _certificateList.Where(f => string.Equals(f.FriendlyName, value, StringComparison.OrdinalIgnoreCase)).FirstOrDefault();
 			RaisePropertyChanged(nameof(SelectedFriendlyName));
 		}
 	}
@@ -93,8 +93,8 @@ public partial class CertificateViewModel : ViewModelDeviceBase
 		{
 			if (_initialized) return;
 
-			_deviceRepo.UpdateDeviceAsync += Repo_UpdateDevice;
-			_deviceRepo.StatusUpdateAsync += Repo_StatusText;
+			_firmwareRepo.UpdateDeviceAsync += Repo_UpdateDevice;
+			_firmwareRepo.StatusUpdateAsync += Repo_StatusText;
 			DeviceRepo.UpdateDeviceAsync += Repo_UpdateDevice;
 			DeviceRepo.StatusUpdateAsync += Repo_StatusText;
 			_initialized = true;
@@ -102,13 +102,13 @@ public partial class CertificateViewModel : ViewModelDeviceBase
 		else
 		{
 			if (_disposed) return;
-			_deviceRepo.UpdateDeviceAsync -= Repo_UpdateDevice;
-			_deviceRepo.StatusUpdateAsync -= Repo_StatusText;
+			_firmwareRepo.UpdateDeviceAsync -= Repo_UpdateDevice;
+			_firmwareRepo.StatusUpdateAsync -= Repo_StatusText;
 			DeviceRepo.UpdateDeviceAsync -= Repo_UpdateDevice;
 			DeviceRepo.StatusUpdateAsync -= Repo_StatusText;
 			_certificateObject = null;
 			_displayList.Clear();
-			_certficateList.Clear();
+			_certificateList.Clear();
 		}
 	}
 
@@ -118,7 +118,7 @@ public partial class CertificateViewModel : ViewModelDeviceBase
 
 		try
 		{
-			var cList = await _deviceRepo.GetCertificateListAsync();
+			var cList = await _firmwareRepo.GetCertificateListAsync();
 			CertificateList.Clear();
 			CertificateList.AddRange(cList);
 			BuildDisplayList();
@@ -158,7 +158,7 @@ public partial class CertificateViewModel : ViewModelDeviceBase
 			if (!SelectedCertificateFile.IsLocal)
 			{
 				// get remote certificate to save locally before adding to the device
-				if (!await _deviceRepo.SaveRemoteCertificateFileAsync(SelectedCertificateFile))
+				if (!await _firmwareRepo.SaveRemoteCertificateFileAsync(SelectedCertificateFile))
 				{
 					// update status bar
 					var us = string.Format(DisplayStrings.UnableToRetrieveFile, DisplayStrings.Certificate);

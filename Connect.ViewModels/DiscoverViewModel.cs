@@ -8,7 +8,7 @@ namespace Connect.ViewModels;
 
 public class DiscoverViewModel : ViewModelBase
 {
-    private ILogger<DiscoverViewModel> cl;
+    private ILogger<DiscoverViewModel> _logger;
     protected readonly IDeviceRepository _repo;
     protected bool _isLoading = true;
     private FoundNetwork _editNetwork = new();
@@ -24,7 +24,7 @@ public class DiscoverViewModel : ViewModelBase
 
     public DiscoverViewModel(ILogger<DiscoverViewModel> logger, IDeviceRepository repo) : base(logger)
     {
-        cl = logger;
+        _logger = logger;
         _repo = repo;
     }
 
@@ -213,7 +213,7 @@ public class DiscoverViewModel : ViewModelBase
         }
         catch (Exception e)
         {
-            LogException(cl, currentMethod, e);
+            LogException(_logger, currentMethod, e);
         }
 
         _isLoading = false;
@@ -231,7 +231,7 @@ public class DiscoverViewModel : ViewModelBase
         }
         catch (Exception e)
         {
-            LogException(cl, currentMethod, e);
+            LogException(_logger, currentMethod, e);
             _editNetwork = new(true);
             RaisePropertyChanged("EditNetwork");
         }

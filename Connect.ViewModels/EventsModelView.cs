@@ -13,7 +13,7 @@ public class EventsViewModel : ViewModelDeviceBase
 {
    #region Private Fields
 
-   private ILogger<EventsViewModel> cm;
+   private ILogger<EventsViewModel> _logger;
    public const int EVENT_MASK = 0x00007FFF;
 
    #endregion
@@ -33,7 +33,7 @@ public class EventsViewModel : ViewModelDeviceBase
 
    public EventsViewModel(ILogger<EventsViewModel> logger, IDeviceRepository deviceRepo) : base(logger, deviceRepo)
    {
-      cm = logger;
+      _logger = logger;
       EventDescriptions = [.. Enumerable.Repeat(string.Empty, 153)];
       EventColors = [.. Enumerable.Repeat(DisplayStrings.Black, 153)];
    }
@@ -191,7 +191,7 @@ public class EventsViewModel : ViewModelDeviceBase
       }
       catch (Exception ex)
       {
-         LogException(cm, callerinfo, SelectedDevice, ex);
+         LogException(_logger, callerinfo, SelectedDevice, ex);
       }
       finally
       {
@@ -219,7 +219,7 @@ public class EventsViewModel : ViewModelDeviceBase
       }
       catch (Exception ex)
       {
-         LogException(cm, callerinfo, SelectedDevice, ex);
+         LogException(_logger, callerinfo, SelectedDevice, ex);
          return deviceEvent;
       }
    }
@@ -370,7 +370,7 @@ public class EventsViewModel : ViewModelDeviceBase
       }
       catch (Exception ex)
       {
-         LogException(cm, callerinfo, SelectedDevice, ex);
+         LogException(_logger, callerinfo, SelectedDevice, ex);
          SelectedDevice.AddError(ex);
          return "System";
       }
@@ -394,7 +394,7 @@ public class EventsViewModel : ViewModelDeviceBase
       }
       catch (Exception ex)
       {
-         LogException(cm, callerinfo, SelectedDevice, ex);
+         LogException(_logger, callerinfo, SelectedDevice, ex);
          SelectedDevice.AddError(ex);
          return string.Empty;
       }

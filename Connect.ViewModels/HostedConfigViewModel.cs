@@ -14,7 +14,7 @@ namespace Connect.ViewModels
         private string _statusText;
         private string _badStatusText;
         private bool _inProgress;
-        private ObservableCollection<string> _displayList;
+        private ObservableCollection<string> _retryIntervalList;
         private string _selectedRetryInterval;
         public bool BulkMode { get; set; }
 
@@ -24,7 +24,7 @@ namespace Connect.ViewModels
             _outboundConfig = new HostedConfig(true);
             _statusText = string.Empty;
             _badStatusText = string.Empty;
-            _displayList = [];
+            _retryIntervalList = [];
             _selectedRetryInterval = string.Empty;
         }
 
@@ -105,10 +105,10 @@ namespace Connect.ViewModels
 
         public ObservableCollection<string> RetryIntervalList
         {
-            get => _displayList;
+            get => _retryIntervalList;
             set
             {
-                _displayList = value;
+                _retryIntervalList = value;
                 RaisePropertyChanged("RetryIntervalList");
             }
         }
@@ -119,7 +119,7 @@ namespace Connect.ViewModels
             set
             {
                 _selectedRetryInterval = value;
-                _outboundConfig.RetryInterval = _displayList.IndexOf(value);
+                _outboundConfig.RetryInterval = _retryIntervalList.IndexOf(value);
                 RaisePropertyChanged("SelectedRetryIntervalName");
             }
         }
@@ -136,10 +136,10 @@ namespace Connect.ViewModels
             base.Init(setObjects);
             if (setObjects)
             {
-                _displayList = new ObservableCollection<string>();
-                _displayList.Add(DisplayStrings.OB_RETRY_WAIT_SECONDS_DEFAULT);
-                _displayList.Add(DisplayStrings.OB_RETRY_WAIT_SECONDS_RANDOM);
-                _displayList.Add(DisplayStrings.OB_RETRY_WAIT_SECONDS_INCREASING);
+                _retryIntervalList = new ObservableCollection<string>();
+                _retryIntervalList.Add(DisplayStrings.OB_RETRY_WAIT_SECONDS_DEFAULT);
+                _retryIntervalList.Add(DisplayStrings.OB_RETRY_WAIT_SECONDS_RANDOM);
+                _retryIntervalList.Add(DisplayStrings.OB_RETRY_WAIT_SECONDS_INCREASING);
             }
         }
 
@@ -167,13 +167,13 @@ namespace Connect.ViewModels
                 {
                     SelectedDevice.HostedConfig = OutboundConfigData = config;
                 }
-                if (config.RetryInterval >= 0 && config.RetryInterval < _displayList.Count)
+                if (config.RetryInterval >= 0 && config.RetryInterval < _retryIntervalList.Count)
                 {
-                    SelectedRetryIntervalName = _displayList[config.RetryInterval];
+                    SelectedRetryIntervalName = _retryIntervalList[config.RetryInterval];
                 }
                 else
                 {
-                    SelectedRetryIntervalName = _displayList[0];
+                    SelectedRetryIntervalName = _retryIntervalList[0];
                 }
             }
             catch (Exception ex)

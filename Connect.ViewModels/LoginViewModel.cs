@@ -16,7 +16,7 @@ namespace Connect.ViewModels
         #region Members
 
         private readonly ILogger<LoginViewModel> _logger;
-        private readonly ILoginDataRepository _logDataRepo;
+        private readonly ILoginDataRepository _loginDataRepo;
         private LoginData _loginData;
         private string _selectedLanguageName = null!;
         private ObservableCollection<string> _languageList = new ObservableCollection<string>();
@@ -26,7 +26,7 @@ namespace Connect.ViewModels
         public LoginViewModel(ILogger<LoginViewModel> logger, ILoginDataRepository loginDataRepo) : base(logger)
         {
             _logger = logger;
-            _logDataRepo = loginDataRepo;
+            _loginDataRepo = loginDataRepo;
             _loginData = new LoginData(true);
         }
 
@@ -226,7 +226,7 @@ namespace Connect.ViewModels
                 }
             }
 
-            _logDataRepo.Init(setObjects);
+            _loginDataRepo.Init(setObjects);
         }
 
         #endregion
@@ -242,7 +242,7 @@ namespace Connect.ViewModels
             const string currentMethod = nameof(GetAsync);
             try
             {
-                UserLoginData = await _logDataRepo.GetAsync();
+                UserLoginData = await _loginDataRepo.GetAsync();
             }
             catch (Exception ex)
             {
@@ -262,7 +262,7 @@ namespace Connect.ViewModels
             LogInformation("ⓜ{CurrentMethod}ⓜ₀", currentMethod);
             try
             {
-                return await _logDataRepo.SaveAsync(_loginData);
+                return await _loginDataRepo.SaveAsync(_loginData);
             }
             catch (Exception ex)
             {
@@ -292,7 +292,7 @@ namespace Connect.ViewModels
                 UserLoginData.UpdateInProgress = true;
                 if (!bypass)
                 {
-                    token = await _logDataRepo.LoginAsync(UserLoginData);
+                    token = await _loginDataRepo.LoginAsync(UserLoginData);
                 }
                 else
                 {

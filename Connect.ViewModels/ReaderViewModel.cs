@@ -16,7 +16,7 @@ namespace Connect.ViewModels;
 
 public class ReaderViewModel : ViewModelDeviceBase
 {
-	ILogger<ReaderViewModel> db;
+	ILogger<ReaderViewModel> _logger;
 	private ObservableCollection<string> _displayList;
 	private ObservableCollection<string> _baudRateList;
 	private string _selectedReader;
@@ -28,7 +28,7 @@ public class ReaderViewModel : ViewModelDeviceBase
 
 	public ReaderViewModel(ILogger<ReaderViewModel> logger, IDeviceRepository deviceRepo) : base(logger, deviceRepo)
 	{
-		db = logger;
+		_logger = logger;
 		_displayList = [];
 		_baudRateList = [];
 		_selectedReader = string.Empty;
@@ -171,7 +171,7 @@ public class ReaderViewModel : ViewModelDeviceBase
 		}
 		catch (Exception ex)
 		{
-			LogException(db, currentMethod, SelectedDevice, ex);
+			LogException(_logger, currentMethod, SelectedDevice, ex);
 		}
 	}
 	public async Task<bool> SendToDeviceAsync()
@@ -227,7 +227,7 @@ public class ReaderViewModel : ViewModelDeviceBase
 		}
 		catch (Exception ex)
 		{
-			LogException(db, currentMethod, SelectedDevice, ex);
+			LogException(_logger, currentMethod, SelectedDevice, ex);
 			return false;
 		}
 	}
@@ -261,7 +261,7 @@ public class ReaderViewModel : ViewModelDeviceBase
 		}
 		catch (Exception ex)
 		{
-			LogException(db, currentMethod, SelectedDevice, ex);
+			LogException(_logger, currentMethod, SelectedDevice, ex);
 		}
 	}
 }

@@ -10,13 +10,13 @@ namespace Connect.ViewModels;
 
 public class SettingsViewModel : ViewModelBase
 {
-	ILogger<SettingsViewModel> db;
+	ILogger<SettingsViewModel> _logger;
 	ISettingsRepository settingsRepo;
 	private Settings _settings;
 
 	public SettingsViewModel(ILogger<SettingsViewModel> logger, ISettingsRepository settingsRepo) : base(logger)
 	{
-		db = logger;
+		_logger = logger;
 		this.settingsRepo = settingsRepo;
 		_settings = new Settings(true);
 	}
@@ -48,7 +48,7 @@ public class SettingsViewModel : ViewModelBase
 		}
 		catch (Exception ex)
 		{
-			LogException(db, currentMethod, ex);
+			LogException(_logger, currentMethod, ex);
 		}
 		return Settings;
 	}
@@ -63,7 +63,7 @@ public class SettingsViewModel : ViewModelBase
 		}
 		catch (Exception ex)
 		{
-			LogException(db, currentMethod, ex);
+			LogException(_logger, currentMethod, ex);
 			return false;
 		}
 	}

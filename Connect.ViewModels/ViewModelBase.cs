@@ -12,11 +12,11 @@ namespace Connect.ViewModels;
 
 public class ViewModelBase : Connect.Library.CommonBase
 {
-	ILogger<ViewModelBase> logDB;
+	ILogger<ViewModelBase> _logger;
 
 	public ViewModelBase(ILogger<ViewModelBase> logger) : base()
 	{
-		logDB = logger;
+		_logger = logger;
 	}
 
 	/// <summary>
@@ -27,42 +27,42 @@ public class ViewModelBase : Connect.Library.CommonBase
 	[DebuggerStepThrough]
 	protected void LogDebug(string message, params object []? args)
 	{
-		if (logDB.IsEnabled(LogLevel.Debug))
-			logDB.LogDebug(message, args);
+		if (_logger.IsEnabled(LogLevel.Debug))
+			_logger.LogDebug(message, args);
 	}
 
 	[DebuggerStepThrough]
 	protected void LogInformation(string message, params object? []?
 	 args)
 	{
-		if (logDB.IsEnabled(LogLevel.Information))
-			logDB.LogInformation(message, args);
+		if (_logger.IsEnabled(LogLevel.Information))
+			_logger.LogInformation(message, args);
 	}
 	[DebuggerStepThrough]
 	protected void LogWarning(string message, params object? []? args)
 	{
-		if (logDB.IsEnabled(LogLevel.Warning))
-			logDB.LogWarning(message, args);
+		if (_logger.IsEnabled(LogLevel.Warning))
+			_logger.LogWarning(message, args);
 	}
 	[DebuggerStepThrough]
 	protected void LogError(string message, params object? []? args)
 	{
-		if (logDB.IsEnabled(LogLevel.Error))
-			logDB.LogError(message, args);
+		if (_logger.IsEnabled(LogLevel.Error))
+			_logger.LogError(message, args);
 	}
 	[DebuggerStepThrough]
 	protected void FullLogging_LogDebug(string message, params object? []?
 args)
 	{
-		if (Connect.Library.AppSettings.FullLogging && logDB.IsEnabled(LogLevel.Debug))
-			logDB.LogDebug(message, args);
+		if (Connect.Library.AppSettings.FullLogging && _logger.IsEnabled(LogLevel.Debug))
+			_logger.LogDebug(message, args);
 	}
 	[DebuggerStepThrough]
 	protected void FullLogging_LogInformation(string
 	message, params object? []? args)
 	{
-		if (Connect.Library.AppSettings.FullLogging && logDB.IsEnabled(LogLevel.Information))
-			logDB.LogInformation(message, args);
+		if (Connect.Library.AppSettings.FullLogging && _logger.IsEnabled(LogLevel.Information))
+			_logger.LogInformation(message, args);
 	}
 	#endregion
 	#region UI Methods #############################################################################

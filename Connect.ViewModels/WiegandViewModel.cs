@@ -13,11 +13,11 @@ namespace Connect.ViewModels;
 
 public class WiegandViewModel : ViewModelDeviceBase
 {
-	ILogger<WiegandViewModel> db;
+	ILogger<WiegandViewModel> _logger;
 
 	public WiegandViewModel(ILogger<WiegandViewModel> logger, IDeviceRepository deviceRepo) : base(logger, deviceRepo)
 	{
-		db = logger;
+		_logger = logger;
 	}
 
 	public override void Init(bool setObjects)
@@ -45,7 +45,7 @@ public class WiegandViewModel : ViewModelDeviceBase
 		}
 		catch (Exception ex)
 		{
-			LogException(db, currentMethod, SelectedDevice, ex);
+			LogException(_logger, currentMethod, SelectedDevice, ex);
 		}
 	}
 	public async Task GetFromGarbenia()
@@ -58,7 +58,7 @@ public class WiegandViewModel : ViewModelDeviceBase
 		}
 		catch (Exception ex)
 		{
-			LogException(db, currentMethod, SelectedDevice, ex);
+			LogException(_logger, currentMethod, SelectedDevice, ex);
 		}
 	}
 
@@ -74,7 +74,7 @@ public class WiegandViewModel : ViewModelDeviceBase
 		}
 		catch (Exception ex)
 		{
-			LogException(db, currentMethod, SelectedDevice, ex);
+			LogException(_logger, currentMethod, SelectedDevice, ex);
 			return false;
 		}
 	}
