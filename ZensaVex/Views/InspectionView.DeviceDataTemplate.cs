@@ -8,7 +8,6 @@ using Microsoft.Maui.Controls;
 using Serilog;
 using ILogger = Serilog.ILogger;
 using Connect.Repositories;
-using MessageBox = Microsoft.Maui.Controls.Window;
 using Connect.Library;
 using System.ComponentModel.Design;
 using Connect.Models;

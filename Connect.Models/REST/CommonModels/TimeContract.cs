@@ -3,7 +3,6 @@ using Connect.Models.JSONContext;
 using System.Runtime.InteropServices;
 using System.Text.Json;
 using System.Text.Json.Serialization;
-using SerializerContract = Connect.Models.REST.CommonModels.TimeContract;
 
 namespace Connect.Models.REST.CommonModels;
 
@@ -136,7 +135,7 @@ public sealed class TimeContract
 
 		try
 		{
-			TimeContract? timeContract = JsonSerializer.Deserialize<SerializerContract>(
+			TimeContract? timeContract = JsonSerializer.Deserialize<TimeContract>(
 				json,
 				TimeContractJsonContext.Default.TimeContract);
 
