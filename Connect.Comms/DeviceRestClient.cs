@@ -131,15 +131,15 @@ public sealed class DeviceRestClient : CommsCommandBase, IDeviceRestClient
     /// </summary>
     private static async Task ReadBodyAsync(Stream stream, StringBuilder responseBuilder, byte[] buffer)
     {
-        int headerEnd = responseBuilder.ToString().IndexOf("\r\n\r\n");
-        Match lengthMatch = Regex.Match(responseBuilder.ToString()[..Math.Max(headerEnd, 0)],
-            @"Content-Length:\s*(\d+)", RegexOptions.IgnoreCase);
+        string received = responseBuilder.ToString();
+        int headerEnd = received.IndexOf("\r\n\r\n");
+        Match lengthMatch = Regex.Match(received[..Math.Max(headerEnd, 0)], @"Content-Length:\s*(\d+)", RegexOptions.IgnoreCase);
         if (headerEnd < 0 || !lengthMatch.Success)
             return;
 
         int bodyLength = int.Parse(lengthMatch.Groups[1].Value);
         int bytesRead = 1;
-        while (bytesRead > 0 && responseBuilder.Length - (headerEnd + 4) < bodyLength)
+        while (bytesRead > 0 && responseBuilder.Length - (headerEnd + "\r\n\r\n".Length) < bodyLength)
         {
             bytesRead = await stream.ReadAsync(buffer);
             responseBuilder.Append(Encoding.ASCII.GetString(buffer, 0, bytesRead));

@@ -41,7 +41,7 @@ namespace Connect.Models.Entities
             set
             {
                 _isPlus = value;
-                PrimaryPort = SecondaryPort = value ? 20800 : 18800;
+                PrimaryPort = SecondaryPort = value ? Global.EIDCPlusPort : Global.EIDC32Port;
                 RaisePropertyChanged("IsPlus");
             }
         }
@@ -197,13 +197,13 @@ namespace Connect.Models.Entities
         public HostedConfig()
         {
             _primaryHostAddress = string.Empty;
-            _primaryPort = 20800;
+            _primaryPort = Global.EIDCPlusPort;
             _primarySSL = true;
             _secondaryHostAddress = string.Empty;
-            _secondaryPort = 20800;
+            _secondaryPort = Global.EIDCPlusPort;
             _secondarySSL = true;
-            _retryInterval = 1;
-            _maxRandomRetryInterval = 600;
+            _retryInterval = DefaultValues.RetryInterval;
+            _maxRandomRetryInterval = DefaultValues.MaxRandomRetryInterval;
             _siteKey = string.Empty;
             _enabled = true;
             _sslCertVerification = true;
@@ -252,14 +252,14 @@ namespace Connect.Models.Entities
             if (_isPlus)
             {
                 PrimaryHostAddress = SecondaryHostAddress = string.Empty;
-                PrimaryPort = SecondaryPort = 20800;
+                PrimaryPort = SecondaryPort = Global.EIDCPlusPort;
                 BypassCertServer = false;
             }
             else
             {
                 PrimaryHostAddress = AppSettings.RegistrationPrimary;
                 SecondaryHostAddress = AppSettings.RegistrationSecondary;
-                PrimaryPort = SecondaryPort = 18800;
+                PrimaryPort = SecondaryPort = Global.EIDC32Port;
                 PrimarySSL = SecondarySSL = true;
                 Enabled = true;
             }
@@ -267,8 +267,8 @@ namespace Connect.Models.Entities
             IsEmpty = false;
             SSLCertVerification = true;
             SiteKey = string.Empty;
-            RetryInterval = 1;
-            MaxRandomRetryInterval = 600;
+            RetryInterval = DefaultValues.RetryInterval;
+            MaxRandomRetryInterval = DefaultValues.MaxRandomRetryInterval;
         }
 
         public void Load(IHostedConfigParameters data)

@@ -189,11 +189,7 @@ public sealed class DiscoverViewModelCommands : DiscoverViewModel, IDiscoverView
 
         if(startAddress.CompareTo(endAddress) > 0)
         {
-            string sa = EditNetwork.StartAddress;
-            string ea = EditNetwork.EndAddress;
-
-            EditNetwork.EndAddress = sa;
-            EditNetwork.StartAddress = ea;
+            (EditNetwork.EndAddress, EditNetwork.StartAddress) = (EditNetwork.StartAddress, EditNetwork.EndAddress);
         }
 
         return true;
@@ -267,15 +263,8 @@ public sealed class DiscoverViewModelCommands : DiscoverViewModel, IDiscoverView
         if(hasEndAddress && startAddress.CompareTo(endAddress) > 0)
         {
             //switch the two around
-            string sa = StartAddress;
-            string ea = EndAddress;
-
-            EndAddress = sa;
-            StartAddress = ea;
-
-            IPAddress ip = endAddress;
-            endAddress = startAddress;
-            startAddress = ip;
+            (EndAddress, StartAddress) = (StartAddress, EndAddress);
+            (endAddress, startAddress) = (startAddress, endAddress);
 
         }
 

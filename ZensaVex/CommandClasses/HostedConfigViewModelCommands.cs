@@ -57,11 +57,11 @@ namespace ZensaVex.CommandClasses
             {
                 OutboundConfigData.PrimaryHostAddress = AppSettings.RegistrationPrimary;
                 OutboundConfigData.SecondaryHostAddress = AppSettings.RegistrationSecondary;
-                OutboundConfigData.PrimaryPort = OutboundConfigData.SecondaryPort = 18800;
+                OutboundConfigData.PrimaryPort = OutboundConfigData.SecondaryPort = Global.EIDC32Port;
                 OutboundConfigData.PrimarySSL = OutboundConfigData.SecondarySSL = true;
                 OutboundConfigData.SSLCertVerification = true;
-                OutboundConfigData.RetryInterval = 1;
-                OutboundConfigData.MaxRandomRetryInterval = 600;
+                OutboundConfigData.RetryInterval = DefaultValues.RetryInterval;
+                OutboundConfigData.MaxRandomRetryInterval = DefaultValues.MaxRandomRetryInterval;
             }
         }
 
@@ -201,23 +201,23 @@ namespace ZensaVex.CommandClasses
 
                     if (OutboundConfigData.PrimaryPort <= 0)
                     {
-                        OutboundConfigData.PrimaryPort = 18800;
+                        OutboundConfigData.PrimaryPort = Global.EIDC32Port;
                     }
 
                     if (OutboundConfigData.SecondaryPort <= 0)
                     {
-                        OutboundConfigData.SecondaryPort = 18800;
+                        OutboundConfigData.SecondaryPort = Global.EIDC32Port;
                     }
                 }
 
                 if (OutboundConfigData.RetryInterval < 0)
                 {
-                    OutboundConfigData.RetryInterval = 1;
+                    OutboundConfigData.RetryInterval = DefaultValues.RetryInterval;
                 }
 
                 if (this.OutboundConfigData.MaxRandomRetryInterval < 0)
                 {
-                    this.OutboundConfigData.MaxRandomRetryInterval = 600;
+                    this.OutboundConfigData.MaxRandomRetryInterval = DefaultValues.MaxRandomRetryInterval;
                 }
 
                 if (this.OutboundConfigData.MaxRandomRetryInterval < OutboundConfigData.RetryInterval)

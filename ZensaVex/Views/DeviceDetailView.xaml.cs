@@ -19,7 +19,7 @@ public partial class DeviceDetailView : ContentPage
         InitializeComponent();
         _helper = new PageHelper(logger);
         ViewModel = commands;
-        commands.CopyToClipboardCommand = new Command(async() => await Clipboard.Default.SetTextAsync((string)commands.SelectedDevice!.ToString()), () => true);
+        commands.CopyToClipboardCommand = new Command(async() => await Clipboard.Default.SetTextAsync(commands.SelectedDevice!.ToString()));
     }
 
     protected override async void OnAppearing()
