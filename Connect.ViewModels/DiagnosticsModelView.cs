@@ -48,13 +48,12 @@ public class DiagnosticsModelView : ViewModelDeviceBase
         get => _restEndpoints;
         set
         {
-            var eps = value;
-            _restEndpoints = eps;
+            _restEndpoints = value;
             RaisePropertyChanged("RESTEndpoints");
             RESTCall.Commands = [.. _restEndpoints];
 
-            var descs = eps.OrderBy(c => c.DisplayText).Select(c => c.DisplayText);
-            RESTDisplayList = new ObservableCollection<string>(descs);
+            var displayTexts = value.OrderBy(c => c.DisplayText).Select(c => c.DisplayText);
+            RESTDisplayList = new ObservableCollection<string>(displayTexts);
         }
     }
 
@@ -63,13 +62,12 @@ public class DiagnosticsModelView : ViewModelDeviceBase
         get => _tcpEndpoints;
         set
         {
-            var eps = value;
-            _tcpEndpoints = eps;
+            _tcpEndpoints = value;
             RaisePropertyChanged("TCPEndpoints");
             TCPCall.Commands = [.. _tcpEndpoints];
 
-            var descs = eps.OrderBy(c => c.DisplayText).Select(c => c.DisplayText);
-            TCPDisplayList = new ObservableCollection<string>(descs);
+            var displayTexts = value.OrderBy(c => c.DisplayText).Select(c => c.DisplayText);
+            TCPDisplayList = new ObservableCollection<string>(displayTexts);
         }
     }
 
