@@ -126,8 +126,10 @@ public class DataParser
     /// <returns></returns>
     protected static string FormatString(string unformattedString, int length)
     {
-        if (string.IsNullOrEmpty(unformattedString) || length <= 0)
+        if (length <= 0)
             return string.Empty;
+
+        unformattedString ??= string.Empty;
 
         if (unformattedString.Length > length)
             unformattedString = unformattedString.Substring(0, length);

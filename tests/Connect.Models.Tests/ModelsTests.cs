@@ -1,7 +1,9 @@
+using Connect.Models.Entities;
 using Connect.Models.Enums;
 using Connect.Models.Firmware;
 using Connect.Models.REST.Points;
 using Connect.Models.REST.Response;
+using Connect.Models.TCP;
 
 namespace Connect.Models.Tests;
 
@@ -79,5 +81,15 @@ public class ModelsTests
         Assert.Equal("index.htm", System.Text.Encoding.ASCII.GetString(sent, 4, 9));
         Assert.Equal(data, sent[24..]);
         Assert.Equal(data, file.PrepareByteArray(isPlus: false));
+    }
+
+    [Fact]
+    public void AScheduleWithoutADescriptionIsPaddedToTheFieldWidth()
+    {
+        string named = new UpdateScheduleRecord(Schedule.Never).FormatData();
+        string blank = new UpdateScheduleRecord(new Schedule()).FormatData();
+
+        Assert.Equal(named.Length, blank.Length);
+        Assert.EndsWith(new string('0', 36), blank);
     }
 }
